@@ -1,0 +1,5 @@
+namespace Entities {
+    internal class ForcedAttributes {
+        internal bool Landscape { get; set; } = false;
+    }
+}

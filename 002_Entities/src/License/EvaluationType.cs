@@ -1,0 +1,8 @@
+namespace License
+{
+    internal enum EvaluationType
+    {
+        Trial_Days = 0,
+        Runtime_Minutes = 1
+    }
+}

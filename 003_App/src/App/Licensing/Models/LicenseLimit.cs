@@ -1,0 +1,8 @@
+namespace App.Licensing.Models
+{
+    internal enum LicenseLimit
+    {
+        Trial_Days,
+        Runtime_Minutes
+    }
+}

@@ -1,0 +1,49 @@
+using PluginBase;
+using System;
+using Entities;
+using PdfGeneration;
+namespace PDFPlugins
+{
+    /// <summary>
+    /// Plugin para añadir página en blanco (vertical)
+    /// </summary>
+    public class PDFBlankVPagePlugin : ICommandAdd
+    {
+        /// <summary>
+        /// Nombre del menu contextual
+        /// </summary>
+        public string MenuName => Entities.Configuration.Helper.FilesConfiguration.Spanish ? "Añadir Página en blanco (Vertical)" : "Add Blank page (Portrait)";
+        /// <summary>
+        /// Guarda los errores
+        /// </summary>
+        private string _error;
+        /// <summary>
+        /// Error producido en el paso de documentos
+        /// </summary>
+        public string Error
+        {
+            get { return _error; }
+            set
+            {
+                _error = value;
+            }
+        }
+        /// <summary>
+        /// Metodo donde se incluye la lógica del plugin
+        /// </summary>
+        public FileEn Execute(string currentTempDir)
+        {
+            FileEn file = null;
+            try
+            {
+                file = PdfPageWriter.CreateFilePage(currentTempDir, iTextSharp.text.PageSize.A4);
+            }
+            catch (Exception e)
+            {
+                Error = e.ToString();
+                file = null;
+            }
+            return file;
+        }
+    }
+}

@@ -1,0 +1,175 @@
+namespace FilePrinting
+{
+    using System;
+    using System.Collections;
+    using System.Collections.Generic;
+    using System.Drawing;
+    using System.Linq;
+    using System.Windows.Forms;
+
+    using Entities;
+    using Entities.Configuration;
+
+    using BrightIdeasSoftware;
+
+    internal partial class MainForm
+        : Form
+    {
+        private void BuildSummary()
+        {
+            this.UpdateItemCount(null);
+
+            LarchHolder.ryXGpoxEI(this.pagesValueLabel, (string)GetResourceByIndex(182), LarchHolder.eVEnJNesd);
+            LarchHolder.ryXGpoxEI(this.AARGm8Gboo, (string)GetResourceByIndex(182), LarchHolder.eVEnJNesd);
+            LarchHolder.ryXGpoxEI(this.totalValueLabel, Localization.StringTable.hlkq7NtrdK(182), LarchHolder.eVEnJNesd);
+            LarchHolder.ryXGpoxEI(this.amountValueLabel, (string)GetResourceByIndex(182), LarchHolder.eVEnJNesd);
+
+            bool hasItems = GetObjects(this.fileListView) != null ? ((ObjectListView)this.fileListView).Items != null : false;
+
+            if (hasItems)
+            {
+                PriceRangeEvaluator evaluator = new PriceRangeEvaluator();
+
+                SingletonHolder013.ryXGpoxEI(GetItems(this.cancelButton2), SingletonHolder013.bTjTZARI2D);
+                SetObjectsSource(this.cancelButton2, null);
+
+                List<PrintingSummaryEn> sourceList = new List<PrintingSummaryEn>();
+
+                List<FileEn> list = ((IEnumerable)GetObjects(this.fileListView)).Cast<FileEn>().ToList<FileEn>()
+                    .Where(DelegateCache.Instance.HasPrimaryFlag).ToList<FileEn>();
+
+                evaluator.MinPrice = list.Where(DelegateCache.Instance.IsPrintable)
+                    .Sum(new Func<FileEn, int>(CalculatePageCount));
+                evaluator.MinOffset = list.Where(DelegateCache.Instance.IsNotStandardType)
+                    .Sum(new Func<FileEn, int>(CalculateCopyTotal));
+                evaluator.MaxPrice = list.Where(DelegateCache.Instance.IsEligibleForPrint)
+                    .Sum(new Func<FileEn, int>(CalculateSheetUsage));
+                evaluator.MaxOffset = list.Where(DelegateCache.Instance.IsNonDefaultType)
+                    .Sum(new Func<FileEn, int>(CalculatePrintArea));
+
+                bool showBW = evaluator.MinPrice + evaluator.MinOffset >= 1;
+
+                if (showBW)
+                {
+                    PrintingSummaryEn PSE = new PrintingSummaryEn();
+
+                    SingletonHolder051.ryXGpoxEI(PSE, Entities.Enums.PrinterTypeEnum.BlackAndWhite, SingletonHolder051.Instance01);
+                    ControlPropertySetter.ryXGpoxEI(PSE, evaluator.MinPrice, ControlPropertySetter.ysQdzFVorC);
+                    ControlPropertySetter.ryXGpoxEI(PSE, evaluator.MinOffset, ControlPropertySetter.bp1CAGkRZo);
+
+                    sourceList.Add(PSE);
+                }
+
+                bool showColor = evaluator.MaxPrice + evaluator.MaxOffset >= 1;
+
+                if (showColor)
+                {
+                    PrintingSummaryEn PSE = new PrintingSummaryEn();
+
+                    SingletonHolder051.ryXGpoxEI(PSE, Entities.Enums.PrinterTypeEnum.Color, SingletonHolder051.Instance01);
+                    ControlPropertySetter.ryXGpoxEI(PSE, evaluator.MaxPrice, ControlPropertySetter.ysQdzFVorC);
+                    ControlPropertySetter.ryXGpoxEI(PSE, evaluator.MaxOffset, ControlPropertySetter.bp1CAGkRZo);
+
+                    sourceList.Add(PSE);
+                }
+
+                if (ControlActions.ryXGpoxEI(this.closeButton, ControlActions.WiJ8ipxce0) && this.fallbackPriceSingle != 0.0)
+                {
+                    evaluator.FirstSummaryValue = this.fallbackPriceSingle;
+                }
+                else
+                {
+                    evaluator.FirstSummaryValue = LichenHolder.ryXGpoxEI(
+                        SingletonHolder042.ryXGpoxEI(
+                            PriceListProvider.ryXGpoxEI(Helper.Prices, PriceListProvider.W8wDeh2lD).Find(DelegateCache.Instance.IsThermalPrinter),
+                            SingletonHolder042.Instance).Find(evaluator.IsInRangeA),
+                        LichenHolder.Slot1);
+                }
+
+                if (ControlActions.ryXGpoxEI(this.closeButton, ControlActions.WiJ8ipxce0) && this.fallbackPriceDouble != 0.0)
+                {
+                    evaluator.SecondSummaryValue = this.fallbackPriceDouble;
+                }
+                else
+                {
+                    evaluator.SecondSummaryValue = LichenHolder.ryXGpoxEI(
+                        SingletonHolder042.ryXGpoxEI(
+                            PriceListProvider.ryXGpoxEI(Helper.Prices, PriceListProvider.W8wDeh2lD).Find(DelegateCache.Instance.IsThermalPrinterConfig),
+                            SingletonHolder042.Instance).Find(evaluator.IsInRangeB),
+                        LichenHolder.Slot2);
+                }
+
+                evaluator.ThirdSummaryValue = ControlActions.ryXGpoxEI(this.closeButton, ControlActions.WiJ8ipxce0) && this.fallbackPriceMulti != 0.0 ?
+                    this.fallbackPriceMulti :
+                    LichenHolder.ryXGpoxEI(
+                        SingletonHolder042.ryXGpoxEI(
+                            PriceListProvider.ryXGpoxEI(Helper.Prices, PriceListProvider.W8wDeh2lD).Find(DelegateCache.Instance.IsNetworkPrinter),
+                            SingletonHolder042.Instance).Find(evaluator.IsInRangeC),
+                        LichenHolder.Slot1);
+
+                evaluator.FourthSummaryValue = ControlActions.ryXGpoxEI(this.closeButton, ControlActions.WiJ8ipxce0) && this.DGDGafak75 != 0.0 ?
+                    this.DGDGafak75 :
+                    LichenHolder.ryXGpoxEI(
+                        SingletonHolder042.ryXGpoxEI(
+                            PriceListProvider.ryXGpoxEI(Helper.Prices, PriceListProvider.W8wDeh2lD).Find(DelegateCache.Instance.IsNetworkPrinterConfig),
+                            SingletonHolder042.Instance).Find(evaluator.IsInRangeD),
+                        LichenHolder.Slot2);
+
+                sourceList.Where(DelegateCache.Instance.IsSummaryThermal).ToList<PrintingSummaryEn>()
+                    .ForEach(evaluator.ApplySummaryPair);
+                sourceList.Where(DelegateCache.Instance.IsSummaryNetwork).ToList<PrintingSummaryEn>()
+                    .ForEach(evaluator.ApplySummaryValues);
+
+                SetListObjects(this.cancelButton2, sourceList);
+
+                int total = sourceList.Where(DelegateCache.Instance.IsSummaryRollPrinter)
+                    .Sum(new Func<PrintingSummaryEn, int>(DelegateCache.Instance.tSKEIIOLAN));
+                LarchHolder.ryXGpoxEI(this.pagesValueLabel, IntegerFormatter.ryXGpoxEI(ref total, IntegerFormatter.KgvdFqdAFD), LarchHolder.eVEnJNesd);
+
+                total = sourceList.Where(DelegateCache.Instance.IsSummaryLabelPrinter)
+                    .Sum(new Func<PrintingSummaryEn, int>(DelegateCache.Instance.GetSummaryPages));
+                LarchHolder.ryXGpoxEI(this.AARGm8Gboo, IntegerFormatter.ryXGpoxEI(ref total, IntegerFormatter.KgvdFqdAFD), LarchHolder.eVEnJNesd);
+
+                total = sourceList.Where(DelegateCache.Instance.IsSummaryInkjet)
+                    .Sum(new Func<PrintingSummaryEn, int>(DelegateCache.Instance.GetSummaryCopyCount));
+                LarchHolder.ryXGpoxEI(this.totalValueLabel, IntegerFormatter.ryXGpoxEI(ref total, IntegerFormatter.KgvdFqdAFD), LarchHolder.eVEnJNesd);
+
+                total = sourceList.Where(DelegateCache.Instance.IsSummaryMatrix)
+                    .Sum(new Func<PrintingSummaryEn, int>(DelegateCache.Instance.GetSummaryPageCount));
+                LarchHolder.ryXGpoxEI(this.amountValueLabel, IntegerFormatter.ryXGpoxEI(ref total, IntegerFormatter.KgvdFqdAFD), LarchHolder.eVEnJNesd);
+            }
+
+            this.ComputeWeightTotals();
+        }
+
+        private void ComputeWeightTotals()
+        {
+            LarchHolder.ryXGpoxEI(this.averageValueLabel, (string)GetResourceByIndex(182), LarchHolder.eVEnJNesd);
+            LarchHolder.ryXGpoxEI(this.sheetsValueLabel, (string)GetResourceByIndex(182), LarchHolder.eVEnJNesd);
+            LarchHolder.ryXGpoxEI(this.weightValueLabel, (string)GetResourceByIndex(182), LarchHolder.eVEnJNesd);
+
+            bool hasItems = GetObjects(this.cancelButton2) != null ? ((ObjectListView)this.cancelButton2).Items != null : false;
+
+            if (hasItems)
+            {
+                double value = GarnetHolder.ryXGpoxEI(
+                    ((ObjectListView)this.cancelButton2).Objects.Cast<PrintingSummaryEn>().ToList<PrintingSummaryEn>()
+                        .Sum(new Func<PrintingSummaryEn, double>(DelegateCache.Instance.GetSummaryScale)),
+                    2, MidpointRounding.AwayFromZero, GarnetHolder.Instance);
+                LarchHolder.ryXGpoxEI(this.weightValueLabel, SingletonHolder007.ryXGpoxEI(ref value, SingletonHolder007.Instance), LarchHolder.eVEnJNesd);
+
+                value = ((IEnumerable)GetObjects(this.cancelButton2)).Cast<PrintingSummaryEn>().ToList<PrintingSummaryEn>()
+                    .Where(DelegateCache.Instance.IsSummaryColor)
+                    .Sum(new Func<PrintingSummaryEn, double>(DelegateCache.Instance.GetSummaryMargin));
+                LarchHolder.ryXGpoxEI(this.averageValueLabel, SingletonHolder007.ryXGpoxEI(ref value, SingletonHolder007.Instance), LarchHolder.eVEnJNesd);
+
+                value = ((IEnumerable)GetObjects(this.cancelButton2)).Cast<PrintingSummaryEn>().ToList<PrintingSummaryEn>()
+                    .Where(DelegateCache.Instance.IsSummaryGrayscale)
+                    .Sum(new Func<PrintingSummaryEn, double>(DelegateCache.Instance.bNNES1nwVD));
+                LarchHolder.ryXGpoxEI(this.sheetsValueLabel, SingletonHolder007.ryXGpoxEI(ref value, SingletonHolder007.Instance), LarchHolder.eVEnJNesd);
+
+                this.SaveJob(null, null);
+            }
+        }
+    }
+}

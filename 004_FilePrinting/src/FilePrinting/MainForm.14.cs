@@ -1,0 +1,99 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using Entities;
+using BrightIdeasSoftware;
+using Entities.Configuration;
+using Common;
+using System.Security.Principal;
+
+namespace FilePrinting
+{
+    internal partial class MainForm : Form
+    {
+        #region Events
+        private void OnCellEditFinishing(object sender, CellEditEventArgs e)
+        {
+            var context = new CellEditContext();
+            context.EditArgs = e;
+            var unchanged = e.NewValue == null || e.NewValue.Equals(e.Value);
+            if (unchanged)
+            {
+                return;
+            }
+
+            var column = e.Column;
+            var tracked = column == this.StatusColumn
+                || column == this.OrientationColumn
+                || column == this.CopiesColumn
+                || column == this.NameColumn
+                || column == this.DuplexColumn
+                || column == this.CommentColumn
+                || column == this.SizeColumn
+                || column == this.DateColumn
+                || column == this.printerColumn2;
+
+            if (tracked)
+            {
+                var file = (FileEn)e.RowObject;
+                if (column != this.CopiesColumn && column != this.NameColumn && column != this.DuplexColumn)
+                {
+                    var orientation = Helper.OrientationConfiguration.Orientations.Find(context.MatchesOrientation);
+                    file.Width = orientation.Width;
+                    file.Height = orientation.Height;
+                    file.Landscape = orientation.Landscape;
+                }
+                else
+                {
+                    var selectedOrientation = Helper.OrientationConfiguration.Orientations.Find(context.IsOrientationChecked);
+                    file.OrientationName = selectedOrientation != null
+                        ? selectedOrientation.Name
+                        : (string)GetResourceByIndex(7968);
+                }
+
+                if (column == this.printerColumn2)
+                {
+                    string printerName = Helper.Printers.printers.Find(context.MatchesFileName).RealName;
+                    if (file.Duplex && !CanPrintDuplex(printerName))
+                    {
+                        file.Duplex = false;
+                    }
+
+                    file.DuplexSupported = Helper.Printers.printers.Find(context.MatchesRowFileName).Duplex;
+                }
+            }
+
+            BuildSummary();
+            ShowSelectedPdf();
+            this.fileListView.RefreshObjects(this.fileListView.SelectedObjects);
+        }
+
+        private void OnFormatCell(object sender, FormatCellEventArgs e)
+        {
+            var job = (FileEn)((FormatRowEventArgs)e).Model;
+            var invalid = ShouldShowColumn(job, e.Column);
+            if (e.Column.IsEditable && e.Column != this.BorderColumn && !invalid)
+            {
+                var border = new CellBorderDecoration();
+                border.BorderPen = new Pen(Helper.GeneralConfiguration.ColumnBorderColor, 2);
+                border.FillBrush = null;
+                border.BoundsPadding = Size.Empty;
+                border.CornerRounding = 0.0f;
+                e.SubItem.Decoration = border;
+            }
+
+            if (invalid)
+            {
+                if (e.Column == this.ErrorColumn)
+                {
+                    e.Item.SubItems[e.Column.DisplayIndex].ForeColor = Color.DarkRed;
+                }
+                else
+                {
+                    e.Item.SubItems[e.Column.DisplayIndex].ForeColor = Color.Red;
+                }
+            }
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,37 @@
+using BrightIdeasSoftware;
+using Entities;
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+namespace FilePrinting
+{
+	internal partial class MainForm : Form
+	{
+		private sealed partial class DropTargetState
+		{
+			internal bool Matches(ListViewItem i) => AllowedNames.Contains(ValueConverter.ryXGpoxEI((FileEn)((OLVListItem)i).RowObject, ValueConverter.AkK8hroAoq));
+		}
+
+		private sealed class DragDropState
+		{
+			public List<string> Names;
+			public Func<ListViewItem, bool> Predicate;
+
+			internal bool Matches(ListViewItem i) => Names.Contains(ValueConverter.ryXGpoxEI((FileEn)GetRowObject((OLVListItem)i), ValueConverter.AkK8hroAoq));
+
+			internal static object GetRowObject(object a) => ((OLVListItem)a).RowObject;
+		}
+
+		private sealed class DropItemState
+		{
+			public FileEn CurrentFile;
+
+			internal void WriteEntry(FileEn f)
+			{
+				MaplesHolder.ryXGpoxEI(f, SingletonHolder116.ryXGpoxEI(CurrentFile, SingletonHolder116.Instance01), MaplesHolder.Slot12);
+				MaplesHolder.ryXGpoxEI(f, ValueConverter.ryXGpoxEI(CurrentFile, ValueConverter.f2gTsvFSQu), MaplesHolder.Slot13);
+			}
+		}
+	}
+}

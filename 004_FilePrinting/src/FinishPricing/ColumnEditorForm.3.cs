@@ -1,0 +1,133 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using Entities;
+using Entities.Configuration;
+
+namespace FinishPricing
+{
+    internal partial class ColumnEditorForm : Form
+    {
+        private bool validateSizes(PlainFinishesConfig config, bool swap = false)
+        {
+            int min = 1;
+            List<string> sizes = GetFinishNames();
+            foreach (var size in sizes)
+            {
+                List<PlainFinishPrices> prices = config.Prices.Where(x => x.title.ToLower() == size).ToList().OrderBy(x => x.min_count).OrderBy(x => x.max_count).ToList();
+                List<PlainFinishSizes> setSizes = config.Sizes.Where(x => x.size.ToLower() == size).ToList().OrderBy(x => x.min_count).OrderBy(x => x.order_index).ToList();
+                if (prices.Count == 1)
+                {
+                    if (Convert.ToInt32(prices[0].min_count) < min || Convert.ToInt32(prices[0].max_count) < min || prices[0].price < 0)
+                    {
+                        MessageBox.Show(String.Format("Invalid price: the counts must be at least {0} and the price must not be negative.", min), "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        return false;
+                    }
+                    if (Convert.ToInt32(prices[0].min_count) > Convert.ToInt32(prices[0].max_count))
+                    {
+                        MessageBox.Show("The minimum count cannot be greater than the maximum count.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        return false;
+                    }
+                    if (swap && Convert.ToInt32(prices[0].min_count) != min)
+                    {
+                        MessageBox.Show(String.Format("« {0} » Primul Titlu pentru « {0} » trebuie sa inceapa de la {1}\nПервая строка «{0}» должна быть {1}", size, min), "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        return false;
+                    }
+                }
+                else if (prices.Count > 1)
+                {
+                    for (int i = 0; i < prices.Count - 1; i++)//each price row against every following row
+                    {
+                        for (int j = i + 1; j < prices.Count; j++)
+                        {
+                            if (Convert.ToInt32(prices[i].min_count) < min || Convert.ToInt32(prices[i].max_count) < min || prices[i].price < 0
+                                || Convert.ToInt32(prices[j].min_count) < min || Convert.ToInt32(prices[j].max_count) < min || prices[j].price < 0)
+                            {
+                                MessageBox.Show(String.Format("Invalid price row: the counts must be at least {0} and the price must not be negative.", min), "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                                return false;
+                            }
+                            if (Convert.ToInt32(prices[i].min_count) > Convert.ToInt32(prices[i].max_count) || Convert.ToInt32(prices[j].min_count) > Convert.ToInt32(prices[j].max_count))
+                            {
+                                MessageBox.Show("The minimum count cannot be greater than the maximum count.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                                return false;
+                            }
+                            if (Convert.ToInt32(prices[i].max_count) >= Convert.ToInt32(prices[j].min_count))//current max must be less than next min
+                            {
+                                MessageBox.Show("Max count Titlul este mai mare decat urmatorul Titlul minim\n Значение максимум выше допустимого значения", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                                return false;
+                            }
+                            if (swap && Convert.ToInt32(prices[i + 1].min_count) > Convert.ToInt32(prices[i].max_count) + 1)//no gap between neighbouring rows
+                            {
+                                MessageBox.Show("Configurarea este gresita\n Введены неверные данные", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                                return false;
+                            }
+                        }
+                    }
+                    if (swap && Convert.ToInt32(prices[0].min_count) != min)
+                    {
+                        MessageBox.Show(String.Format("« {0} » Primul Titlu pentru « {0} » trebuie sa inceapa de la {1}\nПервая строка «{0}» должна быть {1}", size, min), "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        return false;
+                    }
+                }
+
+                if (setSizes.Count == 1)
+                {
+                    if (Convert.ToInt32(setSizes[0].min_count) < min || Convert.ToInt32(setSizes[0].max_count) < min || string.IsNullOrEmpty(setSizes[0].value))
+                    {
+                        MessageBox.Show(String.Format("Invalid size row: the counts must be at least {0} and a value is required.", min), "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        return false;
+                    }
+                    if (Convert.ToInt32(setSizes[0].min_count) > Convert.ToInt32(setSizes[0].max_count))
+                    {
+                        MessageBox.Show("The minimum count cannot be greater than the maximum count.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        return false;
+                    }
+                    if (swap && Convert.ToInt32(setSizes[0].min_count) != min)
+                    {
+                        MessageBox.Show(String.Format("« {0} » Primul Titlu pentru « {0} » trebuie sa inceapa de la {1}\nПервая строка «{0}» должна быть {1}", size, min), "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        return false;
+                    }
+                }
+                else if (setSizes.Count > 1)
+                {
+                    for (int i = 0; i < setSizes.Count - 1; i++)
+                    {
+                        for (int j = i + 1; j < setSizes.Count; j++)
+                        {
+                            if (Convert.ToInt32(setSizes[i].min_count) < min || Convert.ToInt32(setSizes[i].max_count) < min || string.IsNullOrEmpty(setSizes[i].value)
+                                || Convert.ToInt32(setSizes[j].min_count) < min || Convert.ToInt32(setSizes[j].max_count) < min || string.IsNullOrEmpty(setSizes[j].value))
+                            {
+                                MessageBox.Show(String.Format("Invalid size row: the counts must be at least {0} and a value is required.", min), "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                                return false;
+                            }
+                            if (Convert.ToInt32(setSizes[i].min_count) > Convert.ToInt32(setSizes[i].max_count) || Convert.ToInt32(setSizes[j].min_count) > Convert.ToInt32(setSizes[j].max_count))
+                            {
+                                MessageBox.Show("The minimum count cannot be greater than the maximum count.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                                return false;
+                            }
+                            if (Convert.ToInt32(setSizes[i].max_count) >= Convert.ToInt32(setSizes[j].min_count))
+                            {
+                                MessageBox.Show("Max count Titlul este mai mare decat urmatorul Titlul minim\n Значение максимум выше допустимого значения", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                                return false;
+                            }
+                            if (swap && Convert.ToInt32(setSizes[i + 1].min_count) > Convert.ToInt32(setSizes[i].max_count) + 1)
+                            {
+                                MessageBox.Show("Configurarea este gresita\n Введены неверные данные", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                                return false;
+                            }
+                        }
+                    }
+                    if (swap && Convert.ToInt32(setSizes[0].min_count) != min)
+                    {
+                        MessageBox.Show(String.Format("« {0} » Primul Titlu pentru « {0} » trebuie sa inceapa de la {1}\nПервая строка «{0}» должна быть {1}", size, min), "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        return false;
+                    }
+                }
+            }
+            return true;
+        }
+
+    }
+}

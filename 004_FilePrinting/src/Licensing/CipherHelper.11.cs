@@ -1,0 +1,176 @@
+using System;
+using System.Collections;
+using System.Linq;
+using System.Management;
+
+namespace Licensing
+{
+	internal sealed partial class CipherHelper
+	{
+		private static string CollectWmiValues()
+		{
+			if (ScratchFlag6)
+			{
+				return ScratchText6 as string;
+			}
+			ScratchFlag6 = true;
+			try
+			{
+				ArrayList arrayList = new ArrayList();
+				ManagementObjectCollection.ManagementObjectEnumerator enumerator = (ManagementObjectCollection.ManagementObjectEnumerator)GetManagementEnumerator(new ManagementObjectSearcher((string)GetLiteral(25878)).Get());
+				try
+				{
+					while (enumerator.MoveNext())
+					{
+						ManagementObject managementObject = (ManagementObject)enumerator.Current;
+						if (managementObject[(string)GetLiteral(25940)] == null || managementObject[(string)GetLiteral(25826)] == null)
+						{
+							continue;
+						}
+						string kind = managementObject[(string)GetLiteral(25826)].ToString();
+						if (kind != (string)GetLiteral(25856) && kind != (string)GetLiteral(25866))
+						{
+							arrayList.Add(managementObject[(string)GetLiteral(25940)].ToString());
+						}
+					}
+				}
+				finally
+				{
+					if (enumerator != null)
+					{
+						enumerator.Dispose();
+					}
+				}
+				ManagementObjectCollection collection = new ManagementObjectSearcher((string)GetLiteral(26022)).Get();
+				IEnumerator enumerator2 = arrayList.GetEnumerator();
+				try
+				{
+					while (enumerator2.MoveNext())
+					{
+						string current = (string)enumerator2.Current;
+						ManagementObjectCollection.ManagementObjectEnumerator enumerator3 = collection.GetEnumerator();
+						try
+						{
+							while (enumerator3.MoveNext())
+							{
+								ManagementObject managementObject = (ManagementObject)enumerator3.Current;
+								if (managementObject[(string)GetLiteral(26092)] == null || managementObject[(string)GetLiteral(26092)].ToString() != current)
+								{
+									continue;
+								}
+								if (managementObject[(string)GetLiteral(25994)] == null)
+								{
+									continue;
+								}
+								object value = managementObject[(string)GetLiteral(25994)];
+								if (value == null || value.ToString() == string.Empty || value.ToString()[0] == Convert.ToChar(31))
+								{
+									break;
+								}
+								ScratchText6 = value.ToString().Trim();
+								string result = (string)ScratchText6;
+								return result;
+							}
+						}
+						finally
+						{
+							if (enumerator3 != null)
+							{
+								enumerator3.Dispose();
+							}
+						}
+					}
+				}
+				finally
+				{
+					IDisposable idisposable = enumerator2 as IDisposable;
+					if (idisposable != null)
+					{
+						idisposable.Dispose();
+					}
+				}
+			}
+			catch
+			{
+				ScratchText6 = string.Empty;
+			}
+			return string.Empty;
+		}
+
+		private static string ReadClassProperties()
+		{
+			if (ScratchFlag7)
+			{
+				return ScratchText7 as string;
+			}
+			try
+			{
+				string string_ = string.Empty;
+				foreach (ManagementObject managementObject in new ManagementObjectSearcher((string)GetLiteral(26182)).Get().OfType<ManagementObject>())
+				{
+					if (string_ != string.Empty)
+					{
+						continue;
+					}
+					try
+					{
+						string_ = managementObject[(string)GetLiteral(25600)].ToString();
+						if (string_.Length != 0)
+						{
+							break;
+						}
+						string_ = string.Empty;
+					}
+					catch
+					{
+					}
+				}
+				ScratchText7 = string_;
+			}
+			catch
+			{
+				try
+				{
+					string text = string.Empty;
+					ManagementObjectCollection.ManagementObjectEnumerator enumerator = (ManagementObjectCollection.ManagementObjectEnumerator)GetManagementEnumerator(new ManagementClass((string)GetLiteral(25648)).GetInstances());
+					try
+					{
+						while (enumerator.MoveNext())
+						{
+							ManagementObject managementObject = (ManagementObject)enumerator.Current;
+							if (text != string.Empty)
+							{
+								continue;
+							}
+							try
+							{
+								text = managementObject.Properties[(string)GetLiteral(25600)].Value.ToString();
+								if (text.Length != 0)
+								{
+									break;
+								}
+								text = string.Empty;
+							}
+							catch
+							{
+							}
+						}
+					}
+					finally
+					{
+						if (enumerator != null)
+						{
+							enumerator.Dispose();
+						}
+					}
+					ScratchText7 = text;
+				}
+				catch
+				{
+				}
+			}
+			ScratchFlag7 = true;
+			return ScratchText7 as string;
+		}
+	}
+}

@@ -1,0 +1,182 @@
+using System.Management;
+namespace Licensing
+{
+    internal sealed partial class CipherHelper
+    {
+        private static string QueryDiskSerial()
+        {
+            string result;
+            try
+            {
+                string text = string.Empty;
+                ManagementClass managementClass = new ManagementClass((string)GetLiteral(25430));
+                ManagementObjectCollection managementObjectCollection = WmiInstanceQuery.Invoke(managementClass, WmiInstanceQuery.Primary);
+                ManagementObjectCollection.ManagementObjectEnumerator managementObjectEnumerator = (ManagementObjectCollection.ManagementObjectEnumerator)GetManagementEnumerator(managementObjectCollection);
+                try
+                {
+                    while (EnumeratorMoveNext.Invoke(managementObjectEnumerator, EnumeratorMoveNext.Instance))
+                    {
+                        ManagementObject managementObject = (ManagementObject)EnumeratorCurrent.Invoke(managementObjectEnumerator, EnumeratorCurrent.Instance);
+                        try
+                        {
+                            if (StringAppender.Invoke(PropertiesGetter.Invoke(managementObject, PropertiesGetter.Instance), (string)GetLiteral(26428), StringAppender.Instance) != null
+                                && PropertyReader.Invoke(StringAppender.Invoke(PropertiesGetter.Invoke(managementObject, PropertiesGetter.Instance), (string)GetLiteral(26428), StringAppender.Instance), PropertyReader.Instance08) != null
+                                && StringCompare.Invoke(text, string.Empty, StringCompare.Secondary))
+                            {
+                                text = StringConcat.Invoke(PropertyReader.Invoke(StringAppender.Invoke(PropertiesGetter.Invoke(managementObject, PropertiesGetter.Instance), (string)GetLiteral(26428), StringAppender.Instance), PropertyReader.Instance08), StringConcat.Instance);
+                                if (IntComparer.Invoke(text, IntComparer.MetricsService) != 0)
+                                {
+                                    break;
+                                }
+                                text = string.Empty;
+                            }
+                        }
+                        catch
+                        {
+                        }
+                    }
+                }
+                finally
+                {
+                    if (managementObjectEnumerator != null)
+                    {
+                        EnumeratorDispose.Invoke(managementObjectEnumerator, EnumeratorDispose.Instance02);
+                    }
+                }
+                if (StringCompare.Invoke(text, string.Empty, StringCompare.Secondary))
+                {
+                    text = "";
+                }
+                result = text;
+            }
+            catch
+            {
+                result = "";
+            }
+            return result;
+        }
+        private static string GetProcessorId()
+        {
+            if (!ScratchFlag14)
+            {
+                ScratchText14 = GetFooterTable();
+                ScratchFlag14 = true;
+            }
+            return (string)ScratchText14;
+        }
+        private static string QueryAdapterAddress()
+        {
+            string result;
+            try
+            {
+                string text = string.Empty;
+                ManagementClass managementClass = new ManagementClass((string)GetLiteral(25430));
+                ManagementObjectCollection managementObjectCollection = WmiInstanceQuery.Invoke(managementClass, WmiInstanceQuery.Primary);
+                ManagementObjectCollection.ManagementObjectEnumerator managementObjectEnumerator = managementObjectCollection.GetEnumerator();
+                try
+                {
+                    while (EnumeratorMoveNext.Invoke(managementObjectEnumerator, EnumeratorMoveNext.Instance))
+                    {
+                        ManagementObject managementObject = (ManagementObject)EnumeratorCurrent.Invoke(managementObjectEnumerator, EnumeratorCurrent.Instance);
+                        try
+                        {
+                            if (StringCompare.Invoke(text, string.Empty, StringCompare.Secondary)
+                                && StringAppender.Invoke(PropertiesGetter.Invoke(managementObject, PropertiesGetter.Instance), (string)GetLiteral(25346), StringAppender.Instance) != null
+                                && PropertyReader.Invoke(StringAppender.Invoke(PropertiesGetter.Invoke(managementObject, PropertiesGetter.Instance), Localization.StringTable.GetString(25346), StringAppender.Instance), PropertyReader.Instance08) != null)
+                            {
+                                text = StringConcat.Invoke(PropertyReader.Invoke(StringAppender.Invoke(PropertiesGetter.Invoke(managementObject, PropertiesGetter.Instance), Localization.StringTable.GetString(25346), StringAppender.Instance), PropertyReader.Instance08), StringConcat.Instance);
+                                if (IntComparer.Invoke(text, IntComparer.MetricsService) != 0)
+                                {
+                                    break;
+                                }
+                                text = string.Empty;
+                            }
+                        }
+                        catch
+                        {
+                        }
+                    }
+                }
+                finally
+                {
+                    if (managementObjectEnumerator != null)
+                    {
+                        EnumeratorDispose.Invoke(managementObjectEnumerator, EnumeratorDispose.Instance02);
+                    }
+                }
+                if (StringCompare.Invoke(text, string.Empty, StringCompare.Secondary))
+                {
+                    text = "";
+                }
+                result = text;
+            }
+            catch
+            {
+                result = "";
+            }
+            return result;
+        }
+        private static string GetBoardSerial()
+        {
+            if (!ScratchFlag15)
+            {
+                ScratchText15 = GetTrailerTable();
+                ScratchFlag15 = true;
+            }
+            return (string)ScratchText15;
+        }
+
+        private static string QueryDriveModel()
+        {
+            string result;
+            try
+            {
+                string value = string.Empty;
+                ManagementClass managementClass = new ManagementClass((string)GetLiteral(25430));
+                ManagementObjectCollection managementObjectCollection = WmiInstanceQuery.Invoke(managementClass, WmiInstanceQuery.Primary);
+                ManagementObjectCollection.ManagementObjectEnumerator managementObjectEnumerator = managementObjectCollection.GetEnumerator();
+                try
+                {
+                    while (EnumeratorMoveNext.Invoke(managementObjectEnumerator, EnumeratorMoveNext.Instance))
+                    {
+                        ManagementObject managementObject = (ManagementObject)EnumeratorCurrent.Invoke(managementObjectEnumerator, EnumeratorCurrent.Instance);
+                        try
+                        {
+                            if (StringCompare.Invoke(value, string.Empty, StringCompare.Secondary)
+                                && StringAppender.Invoke(PropertiesGetter.Invoke(managementObject, PropertiesGetter.Instance), Localization.StringTable.GetString(25994), StringAppender.Instance) != null
+                                && PropertyReader.Invoke(StringAppender.Invoke(PropertiesGetter.Invoke(managementObject, PropertiesGetter.Instance), (string)GetLiteral(25994), StringAppender.Instance), PropertyReader.Instance08) != null)
+                            {
+                                value = StringConcat.Invoke(PropertyReader.Invoke(StringAppender.Invoke(PropertiesGetter.Invoke(managementObject, PropertiesGetter.Instance), (string)GetLiteral(25994), StringAppender.Instance), PropertyReader.Instance08), StringConcat.Instance);
+                                if (IntComparer.Invoke(value, IntComparer.MetricsService) != 0)
+                                {
+                                    break;
+                                }
+                                value = string.Empty;
+                            }
+                        }
+                        catch
+                        {
+                        }
+                    }
+                }
+                finally
+                {
+                    if (managementObjectEnumerator != null)
+                    {
+                        EnumeratorDispose.Invoke(managementObjectEnumerator, EnumeratorDispose.Instance02);
+                    }
+                }
+                if (StringCompare.Invoke(value, string.Empty, StringCompare.Secondary))
+                {
+                    value = "";
+                }
+                result = value;
+            }
+            catch
+            {
+                result = "";
+            }
+            return result;
+        }
+    }
+}

@@ -1,0 +1,92 @@
+using System;
+using System.Management;
+
+namespace Licensing
+{
+    internal sealed partial class CipherHelper
+    {
+        private static string ReadDeviceId()
+        {
+            if (!CipherHelper.ScratchFlag1)
+            {
+                CipherHelper.ScratchFlag1 = true;
+                try
+                {
+                    string text = string.Empty;
+                    ManagementClass managementClass = new ManagementClass((string)GetLiteral(25704));
+                    ManagementObjectCollection instances = managementClass.GetInstances();
+                    ManagementObjectCollection.ManagementObjectEnumerator enumerator = (ManagementObjectCollection.ManagementObjectEnumerator)GetManagementEnumerator(instances);
+                    try
+                    {
+                        while (enumerator.MoveNext())
+                        {
+                            ManagementObject managementObject = (ManagementObject)enumerator.Current;
+                            try
+                            {
+                                if (text == string.Empty)
+                                {
+                                    PropertyData idProperty = managementObject.Properties[(string)GetLiteral(25738)];
+                                    if (idProperty != null && idProperty.Value != null)
+                                    {
+                                        text = idProperty.Value.ToString();
+                                        if (text.Length > 0 && text.IndexOf((string)GetLiteral(25764)) >= 0)
+                                        {
+                                            text = "";
+                                        }
+                                        PropertyData nameProperty = managementObject.Properties[(string)GetLiteral(25782)];
+                                        if (nameProperty != null && nameProperty.Value != null)
+                                        {
+                                            if (nameProperty.Value.ToString().Trim().IndexOf((string)GetLiteral(25804)) >= 0)
+                                            {
+                                                text = "";
+                                            }
+                                        }
+                                        PropertyData vendorProperty = managementObject.Properties[(string)GetLiteral(25826)];
+                                        if (vendorProperty != null && vendorProperty.Value != null)
+                                        {
+                                            if (vendorProperty.Value.ToString() == (string)GetLiteral(25856))
+                                            {
+                                                text = "";
+                                            }
+                                            if (vendorProperty.Value.ToString() == (string)GetLiteral(25866))
+                                            {
+                                                text = "";
+                                            }
+                                        }
+                                        if (text.Length != 0)
+                                        {
+                                            break;
+                                        }
+                                        text = string.Empty;
+                                    }
+                                }
+                            }
+                            catch
+                            {
+                            }
+                        }
+                    }
+                    finally
+                    {
+                        if (enumerator != null)
+                        {
+                            enumerator.Dispose();
+                        }
+                    }
+                    CipherHelper.ScratchText1 = text;
+                    if (((string)CipherHelper.ScratchText1).Length > 0)
+                    {
+                        char[] anyOf = new char[1] { '\\' };
+                        string[] array = CipherHelper.ScratchText1.ToString().Split(anyOf);
+                        CipherHelper.ScratchText1 = array[array.Length - 1];
+                    }
+                }
+                catch
+                {
+                    CipherHelper.ScratchText1 = "";
+                }
+            }
+            return (string)CipherHelper.ScratchText1;
+        }
+    }
+}

@@ -1,0 +1,8 @@
+namespace Licensing2
+{
+    internal enum LicenseLimit
+    {
+        Trial_Days,
+        Runtime_Minutes
+    }
+}

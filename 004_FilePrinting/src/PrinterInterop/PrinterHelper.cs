@@ -1,0 +1,201 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing.Printing;
+using System.IO;
+using System.Linq;
+using System.Runtime.InteropServices;
+
+namespace PrinterInterop
+{
+    internal abstract class PrinterHelper
+    {
+        [DllImport("winspool.Drv", EntryPoint = "DocumentPropertiesW", SetLastError = true, ExactSpelling = true, CallingConvention = CallingConvention.StdCall)]
+        private static extern int DocumentProperties(IntPtr windowHandle, IntPtr printerHandle, [MarshalAs(UnmanagedType.LPWStr)] string deviceName, IntPtr devModeOutput, IntPtr devModeInput, int mode);
+
+        [DllImport("kernel32.dll", EntryPoint = "GlobalFree", ExactSpelling = true)]
+        private static extern IntPtr GlobalFree(IntPtr memory);
+
+        [DllImport("kernel32.dll", EntryPoint = "GlobalLock", ExactSpelling = true)]
+        private static extern IntPtr GlobalLock(IntPtr memory);
+
+        [DllImport("kernel32.dll", EntryPoint = "GlobalUnlock", ExactSpelling = true)]
+        private static extern IntPtr GlobalUnlock(IntPtr memory);
+
+        internal static void ReadMemoryFromFile(object printerSettings, object fileName)
+        {
+            bool tokenMismatch = !Enumerable.SequenceEqual((IEnumerable<byte>)ByteSequenceHelper.ryXGpoxEI(AnvilHolder.ryXGpoxEI(SingletonHolder046.ryXGpoxEI(SingletonHolder046.Instance01), AnvilHolder.Instance), ByteSequenceHelper.eDcBZooyl), (IEnumerable<byte>)ByteSequenceHelper.ryXGpoxEI(AnvilHolder.ryXGpoxEI(SingletonHolder046.ryXGpoxEI(SingletonHolder046.Instance02), AnvilHolder.Instance), ByteSequenceHelper.eDcBZooyl));
+            if (tokenMismatch)
+            {
+                throw new UnauthorizedAccessException(Localization.StringTable.hlkq7NtrdK(0));
+            }
+
+            IntPtr hDevMode = IntPtr.Zero;
+            IntPtr devModePointer = IntPtr.Zero;
+            try
+            {
+                hDevMode = VelvetHolder.ryXGpoxEI(printerSettings, SingletonHolder082.ryXGpoxEI(printerSettings, SingletonHolder082.Instance), VelvetHolder.Instance);
+                devModePointer = GlobalLock(hDevMode);
+                FileStream fileStream = new FileStream((string)fileName, FileMode.Open, FileAccess.Read);
+                byte[] buffer = new byte[SingletonHolder011.ryXGpoxEI(fileStream, SingletonHolder011.Instance)];
+                SingletonHolder045.ryXGpoxEI(fileStream, buffer, 0, buffer.Length, SingletonHolder045.Instance);
+                SingletonHolder013.ryXGpoxEI(fileStream, SingletonHolder013.Instance13);
+                SingletonHolder013.ryXGpoxEI(fileStream, SingletonHolder013.Instance16);
+                for (int index = 0; index < buffer.Length; index++)
+                {
+                    ZincHolder.ryXGpoxEI(devModePointer, index, buffer[index], ZincHolder.Instance);
+                }
+                GlobalUnlock(hDevMode);
+                B4XXHhIxU98rPLrUGsD.ryXGpoxEI(printerSettings, hDevMode, B4XXHhIxU98rPLrUGsD.KS4IODOrYe);
+                B4XXHhIxU98rPLrUGsD.ryXGpoxEI(SingletonHolder082.ryXGpoxEI(printerSettings, SingletonHolder082.Instance), hDevMode, B4XXHhIxU98rPLrUGsD.BUmIwXV7PH);
+                GlobalFree(hDevMode);
+            }
+            catch (Exception)
+            {
+                if (SingletonHolder052.ryXGpoxEI(hDevMode, IntPtr.Zero, SingletonHolder052.Instance))
+                {
+                    GlobalUnlock(hDevMode);
+                    GlobalFree(hDevMode);
+                    hDevMode = IntPtr.Zero;
+                }
+                throw;
+            }
+        }
+
+        internal static void WriteMemoryToFile(object printerSettings, object fileName, IntPtr windowHandle)
+        {
+            bool tokenMismatch = !Enumerable.SequenceEqual((IEnumerable<byte>)ByteSequenceHelper.ryXGpoxEI(AnvilHolder.ryXGpoxEI(SingletonHolder046.ryXGpoxEI(SingletonHolder046.Instance01), AnvilHolder.Instance), ByteSequenceHelper.eDcBZooyl), (IEnumerable<byte>)ByteSequenceHelper.ryXGpoxEI(AnvilHolder.ryXGpoxEI(SingletonHolder046.ryXGpoxEI(SingletonHolder046.Instance02), AnvilHolder.Instance), ByteSequenceHelper.eDcBZooyl));
+            if (tokenMismatch)
+            {
+                throw new UnauthorizedAccessException((string)LookupString(0));
+            }
+
+            IntPtr hDevMode = IntPtr.Zero;
+            IntPtr devModePointer = IntPtr.Zero;
+            IntPtr handle = windowHandle;
+            try
+            {
+                hDevMode = VelvetHolder.ryXGpoxEI(printerSettings, SingletonHolder082.ryXGpoxEI(printerSettings, SingletonHolder082.Instance), VelvetHolder.Instance);
+                devModePointer = GlobalLock(hDevMode);
+                int size = DocumentProperties(handle, IntPtr.Zero, BeechHolder.ryXGpoxEI(printerSettings, BeechHolder.Slot6), IntPtr.Zero, devModePointer, 0);
+                if (size <= 0)
+                {
+                    GlobalUnlock(hDevMode);
+                    GlobalFree(hDevMode);
+                    hDevMode = IntPtr.Zero;
+                    throw new Exception(Localization.StringTable.hlkq7NtrdK(13902));
+                }
+                FileStream fileStream = new FileStream((string)fileName, FileMode.Create);
+                for (int index = 0; index < size; index++)
+                {
+                    CqiWJ1IQiwgqAkuePlm.ryXGpoxEI(fileStream, FlintHolder.ryXGpoxEI(devModePointer, index, FlintHolder.Instance), CqiWJ1IQiwgqAkuePlm.r6UInZ3NgU);
+                }
+                SingletonHolder013.ryXGpoxEI(fileStream, SingletonHolder013.Instance13);
+                SingletonHolder013.ryXGpoxEI(fileStream, SingletonHolder013.Instance16);
+                GlobalUnlock(hDevMode);
+                GlobalFree(hDevMode);
+                hDevMode = IntPtr.Zero;
+            }
+            catch (Exception)
+            {
+                if (SingletonHolder052.ryXGpoxEI(hDevMode, IntPtr.Zero, SingletonHolder052.Instance))
+                {
+                    GlobalUnlock(hDevMode);
+                    GlobalFree(hDevMode);
+                    hDevMode = IntPtr.Zero;
+                }
+                throw;
+            }
+        }
+
+        internal static PrinterSettings ReadPrinterSettings(object printerSettings, IntPtr windowHandle, out int dialogResult)
+        {
+            bool tokenMismatch = !Enumerable.SequenceEqual((IEnumerable<byte>)ByteSequenceHelper.ryXGpoxEI(AnvilHolder.ryXGpoxEI(SingletonHolder046.ryXGpoxEI(SingletonHolder046.Instance01), AnvilHolder.Instance), ByteSequenceHelper.eDcBZooyl), (IEnumerable<byte>)ByteSequenceHelper.ryXGpoxEI(AnvilHolder.ryXGpoxEI(SingletonHolder046.ryXGpoxEI(SingletonHolder046.Instance02), AnvilHolder.Instance), ByteSequenceHelper.eDcBZooyl));
+            if (tokenMismatch)
+            {
+                throw new UnauthorizedAccessException(Localization.StringTable.hlkq7NtrdK(0));
+            }
+
+            IntPtr hDevMode = IntPtr.Zero;
+            IntPtr devModeBuffer = IntPtr.Zero;
+            string printerName = BeechHolder.ryXGpoxEI(printerSettings, BeechHolder.Slot6);
+            try
+            {
+                try
+                {
+                    hDevMode = VelvetHolder.ryXGpoxEI(printerSettings, SingletonHolder082.ryXGpoxEI(printerSettings, SingletonHolder082.Instance), VelvetHolder.Instance);
+                    IntPtr devModePointer = GlobalLock(hDevMode);
+                    int size = DocumentProperties(windowHandle, IntPtr.Zero, printerName, devModePointer, devModePointer, 0);
+                    if (size < 0)
+                    {
+                        LUxBLDItHPJGdLAfyU8.ryXGpoxEI(devModeBuffer, LUxBLDItHPJGdLAfyU8.gYTIpcAdP1);
+                        LUxBLDItHPJGdLAfyU8.ryXGpoxEI(hDevMode, LUxBLDItHPJGdLAfyU8.gYTIpcAdP1);
+                        devModeBuffer = IntPtr.Zero;
+                        hDevMode = IntPtr.Zero;
+                        throw new Exception((string)LookupString(14012));
+                    }
+
+                    devModeBuffer = QuayHolder.ryXGpoxEI(size, QuayHolder.Instance);
+                    dialogResult = DocumentProperties(windowHandle, IntPtr.Zero, printerName, devModeBuffer, devModePointer, 14);
+                    if (dialogResult < 0)
+                    {
+                        LUxBLDItHPJGdLAfyU8.ryXGpoxEI(devModeBuffer, LUxBLDItHPJGdLAfyU8.gYTIpcAdP1);
+                        LUxBLDItHPJGdLAfyU8.ryXGpoxEI(hDevMode, LUxBLDItHPJGdLAfyU8.gYTIpcAdP1);
+                        devModeBuffer = IntPtr.Zero;
+                        hDevMode = IntPtr.Zero;
+                        throw new Exception((string)LookupString(14100));
+                    }
+
+                    if (dialogResult == 2)
+                    {
+                        GlobalUnlock(hDevMode);
+                        if (SingletonHolder052.ryXGpoxEI(hDevMode, IntPtr.Zero, SingletonHolder052.Instance))
+                        {
+                            LUxBLDItHPJGdLAfyU8.ryXGpoxEI(hDevMode, LUxBLDItHPJGdLAfyU8.gYTIpcAdP1);
+                            hDevMode = IntPtr.Zero;
+                        }
+                        if (SingletonHolder052.ryXGpoxEI(devModeBuffer, IntPtr.Zero, SingletonHolder052.Instance))
+                        {
+                            GlobalFree(devModeBuffer);
+                            devModeBuffer = IntPtr.Zero;
+                        }
+                    }
+
+                    GlobalUnlock(hDevMode);
+                    if (SingletonHolder052.ryXGpoxEI(hDevMode, IntPtr.Zero, SingletonHolder052.Instance))
+                    {
+                        LUxBLDItHPJGdLAfyU8.ryXGpoxEI(hDevMode, LUxBLDItHPJGdLAfyU8.gYTIpcAdP1);
+                        hDevMode = IntPtr.Zero;
+                    }
+                    if (SingletonHolder052.ryXGpoxEI(devModeBuffer, IntPtr.Zero, SingletonHolder052.Instance))
+                    {
+                        B4XXHhIxU98rPLrUGsD.ryXGpoxEI(printerSettings, devModeBuffer, B4XXHhIxU98rPLrUGsD.KS4IODOrYe);
+                        B4XXHhIxU98rPLrUGsD.ryXGpoxEI(SingletonHolder082.ryXGpoxEI(printerSettings, SingletonHolder082.Instance), devModeBuffer, B4XXHhIxU98rPLrUGsD.BUmIwXV7PH);
+                        GlobalFree(devModeBuffer);
+                        devModeBuffer = IntPtr.Zero;
+                    }
+                }
+                catch (Exception ex)
+                {
+                    throw new Exception(StringJoiner.ryXGpoxEI((string)LookupString(14226), ValueConverter.ryXGpoxEI(ex, ValueConverter.AYi8COcKJD), StringJoiner.SXOdwOOXkN));
+                }
+            }
+            finally
+            {
+                if (SingletonHolder052.ryXGpoxEI(hDevMode, IntPtr.Zero, SingletonHolder052.Instance))
+                {
+                    LUxBLDItHPJGdLAfyU8.ryXGpoxEI(hDevMode, LUxBLDItHPJGdLAfyU8.gYTIpcAdP1);
+                }
+                if (SingletonHolder052.ryXGpoxEI(devModeBuffer, IntPtr.Zero, SingletonHolder052.Instance))
+                {
+                    LUxBLDItHPJGdLAfyU8.ryXGpoxEI(devModeBuffer, LUxBLDItHPJGdLAfyU8.gYTIpcAdP1);
+                }
+            }
+            return (PrinterSettings)printerSettings;
+        }
+
+        internal static object LookupString(int index)
+        {
+            return Localization.StringTable.hlkq7NtrdK(index);
+        }
+    }
+}
