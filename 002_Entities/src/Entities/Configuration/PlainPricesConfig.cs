@@ -8,7 +8,7 @@ namespace Entities.Configuration
 	/// Prices configuration for a printer
 	/// </summary>
 	[Serializable]
-	[LicenseProvider(typeof(Licensing.LicenseKeyProvider))]
+	[LicenseProvider(typeof(Licensing2.LicenseKeyProvider))]
 	public class PlainPricesConfig
 	{
 		/// <summary>

@@ -7,7 +7,7 @@ namespace Entities.Configuration
     /// <summary>
     /// Printer configuration for file printing, including visible and real names
     /// </summary>
-    [LicenseProvider(typeof(Licensing.LicenseKeyProvider))]
+    [LicenseProvider(typeof(Licensing2.LicenseKeyProvider))]
     [Serializable]
     public class PlainPrintersConfig
     {

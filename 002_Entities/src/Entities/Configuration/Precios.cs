@@ -8,7 +8,7 @@ namespace Entities.Configuration
 	/// Centralized configuration for enable prices
 	/// </summary>
 	[XmlRoot(ElementName = "Precios")]
-	[LicenseProvider(typeof(Licensing.LicenseKeyProvider))]
+	[LicenseProvider(typeof(Licensing2.LicenseKeyProvider))]
 	public class Precios
 	{
 		[XmlElement(ElementName = "TipoImpresora")]

@@ -7,7 +7,7 @@ namespace Entities.Configuration
 	/// Centralized pricing set for a group of pages
 	/// </summary>
 	[XmlRoot(ElementName = "PrintingPricesRange")]
-	[LicenseProvider(typeof(Licensing.LicenseKeyProvider))]
+	[LicenseProvider(typeof(Licensing2.LicenseKeyProvider))]
 	public class PrintingPricesRange
 	{
 		[XmlElement(ElementName = "From")]

@@ -9,7 +9,7 @@ namespace Entities.Configuration
 	/// Printer type
 	/// </summary>
 	[XmlRoot(ElementName = "TipoImpresora")]
-	[LicenseProvider(typeof(Licensing.LicenseKeyProvider))]
+	[LicenseProvider(typeof(Licensing2.LicenseKeyProvider))]
 	public class TipoImpresora
 	{
 		[XmlElement(ElementName = "PrintingPricesRange")]

@@ -1,0 +1,10 @@
+// Stand-in for a hidden-string lookup under another name: returns Localization.StringTable's placeholder.
+namespace AlgorithmProvider
+{
+    internal static class Base64Codec
+    {
+        internal static string Decode(int id) => Localization.StringTable.GetString(id);
+
+        internal static string L3hoFlcqP6(int id) => Localization.StringTable.GetString(id);
+    }
+}

@@ -1,0 +1,7 @@
+namespace Common.Code
+{
+    public static class Constants
+    {
+        public const string BACKSLASH = "\\";
+    }
+}
