@@ -3,8 +3,12 @@ namespace AlgorithmProvider
 {
     internal static class Base64Codec
     {
+        internal static void w65ov7siki() => Localization.StringTable.Initialize();
+
         internal static string Decode(int id) => Localization.StringTable.GetString(id);
 
         internal static string L3hoFlcqP6(int id) => Localization.StringTable.GetString(id);
+
+        internal static string LookupString(int id) => Localization.StringTable.GetString(id);
     }
 }

@@ -8,9 +8,17 @@ namespace Localization
         {
         }
 
+        internal static void FIhqKk7tvL() => Initialize();
+
         internal static string GetString(int id)
         {
             return "#" + id;
         }
+
+        internal static string Get(int id) => GetString(id);
+
+        internal static string Lookup(int id) => GetString(id);
+
+        internal static string hlkq7NtrdK(int id) => GetString(id);
     }
 }
