@@ -121,7 +121,7 @@ namespace Licensing2
             targetKey.Close();
         }
 
-        public override License GetLicense(LicenseContext context, Type type, object instance, bool allowExceptions)
+        public override System.ComponentModel.License GetLicense(LicenseContext context, Type type, object instance, bool allowExceptions)
         {
             // Context, type, instance and allowExceptions are not used.
             return BuildLicense(new byte[0]);
