@@ -1,6 +1,8 @@
 // Stand-in for the ObjectListView library: a column that shows one aspect (a property path or a
 // getter) of each row object.
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 
@@ -43,18 +45,7 @@ namespace BrightIdeasSoftware
             {
                 return null;
             }
-            object value = rowObject;
-            foreach (string name in AspectName.Split('.'))
-            {
-                if (value == null)
-                {
-                    return null;
-                }
-                value = Member(value.GetType(), name) is PropertyInfo property ? property.GetValue(value, null)
-                    : Member(value.GetType(), name) is FieldInfo field ? field.GetValue(value)
-                    : null;
-            }
-            return value;
+            return Walk(rowObject, AspectName.Split('.'));
         }
 
         public string GetStringValue(object rowObject)
@@ -85,12 +76,7 @@ namespace BrightIdeasSoftware
                 return;
             }
             string[] names = AspectName.Split('.');
-            object target = rowObject;
-            for (int i = 0; i < names.Length - 1 && target != null; i++)
-            {
-                var member = Member(target.GetType(), names[i]);
-                target = member is PropertyInfo p ? p.GetValue(target, null) : (member as FieldInfo)?.GetValue(target);
-            }
+            object target = Walk(rowObject, names.Take(names.Length - 1));
             if (target == null)
             {
                 return;
@@ -114,6 +100,21 @@ namespace BrightIdeasSoftware
         public string ConvertGroupKeyToTitle(object groupKey)
         {
             return GroupKeyToTitleConverter != null ? GroupKeyToTitleConverter(groupKey) : groupKey?.ToString() ?? "";
+        }
+
+        /// <summary>Follows the property or field names from the object; null where one of them is null.</summary>
+        private static object Walk(object value, IEnumerable<string> names)
+        {
+            foreach (string name in names)
+            {
+                if (value == null)
+                {
+                    return null;
+                }
+                var member = Member(value.GetType(), name);
+                value = member is PropertyInfo property ? property.GetValue(value, null) : (member as FieldInfo)?.GetValue(value);
+            }
+            return value;
         }
 
         private static MemberInfo Member(Type type, string name)
