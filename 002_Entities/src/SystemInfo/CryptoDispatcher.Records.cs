@@ -1,0 +1,21 @@
+namespace SystemInfo
+{
+    internal sealed partial class CryptoDispatcher
+    {
+        /// <summary>The record's field text under the key, or null.</summary>
+        internal static object InvokeStringMapGet(LicenseRecord record, object key)
+        {
+            return record.GetValue((string)key);
+        }
+
+        internal static object InvokeCollectionGet(object records, object name)
+        {
+            return ((LicenseRecordList)records).GetRecord((string)name);
+        }
+
+        internal static object InvokeTextSourceE2F8(LicenseSource source)
+        {
+            return source.GetTextSource();
+        }
+    }
+}
