@@ -4,7 +4,7 @@ internal static class Holder104
 {
     internal static readonly int InstanceB = 0;
 
-    internal static int dtwh8Fb7o(string text, int slot) => text.Length;
+    internal static int dtwh8Fb7o(object text, int slot) => ((string)text).Length;
 
-    internal static int Invoke(string text, int slot) => dtwh8Fb7o(text, slot);
+    internal static int Invoke(object text, int slot) => dtwh8Fb7o(text, slot);
 }

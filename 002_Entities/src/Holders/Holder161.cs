@@ -4,7 +4,7 @@ internal static class Holder161
 {
     internal static readonly int Instance = 0;
 
-    internal static string dtwh8Fb7o(string text, int start, int length, int slot) => text.Substring(start, length);
+    internal static string dtwh8Fb7o(object text, int start, int length, int slot) => ((string)text).Substring(start, length);
 
-    internal static string Invoke(string text, int start, int length, int slot) => dtwh8Fb7o(text, start, length, slot);
+    internal static string Invoke(object text, int start, int length, int slot) => dtwh8Fb7o(text, start, length, slot);
 }

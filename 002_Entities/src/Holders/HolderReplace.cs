@@ -4,5 +4,5 @@ internal static class HolderReplace
 {
     internal static readonly int InstanceA = 0;
 
-    internal static string Invoke(string text, string oldValue, string newValue, int slot) => text.Replace(oldValue, newValue);
+    internal static string Invoke(object text, string oldValue, string newValue, int slot) => ((string)text).Replace(oldValue, newValue);
 }

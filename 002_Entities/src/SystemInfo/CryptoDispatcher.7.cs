@@ -11,11 +11,11 @@ namespace SystemInfo {
 				try {
 					if (InvokeStringMapGet(record, BoxValue(11600)) != null) {
 						if (Holder104.dtwh8Fb7o(InvokeStringMapGet(record, BoxValue(11600)), Holder104.InstanceB) > 0) {
-							tUIWYoSxlh = Holder22.dtwh8Fb7o((string)InvokeStringMapGet(record, BoxValue(11600)), Holder22.InstanceF);
+							Option61 = Holder22.dtwh8Fb7o((string)InvokeStringMapGet(record, BoxValue(11600)), Holder22.InstanceF);
 						}
 					}
 				} catch {
-					tUIWYoSxlh = false;
+					Option61 = false;
 				}
 
 				try {
@@ -32,115 +32,115 @@ namespace SystemInfo {
 
 				try {
 					if (InvokeStringMapGet(record, BoxValue(12654)) != null) {
-						d0iWmQN2sB = Holder22.dtwh8Fb7o(record.zFvDHt5PjE((string)BoxValue(12654)), Holder22.InstanceF);
+						Option63 = Holder22.dtwh8Fb7o(record.zFvDHt5PjE((string)BoxValue(12654)), Holder22.InstanceF);
 					}
 					else {
-						d0iWmQN2sB = false;
+						Option63 = false;
 					}
 				} catch {
-					d0iWmQN2sB = false;
+					Option63 = false;
 				}
 
 				try {
 					if (InvokeStringMapGet(record, BoxValue(11444)) != null) {
-						cLhf9JwU0v = Holder22.dtwh8Fb7o((string)InvokeStringMapGet(record, AlgorithmProvider.Base64Codec.L3hoFlcqP6(11444)), Holder22.InstanceF);
+						Option67 = Holder22.dtwh8Fb7o((string)InvokeStringMapGet(record, AlgorithmProvider.Base64Codec.L3hoFlcqP6(11444)), Holder22.InstanceF);
 					}
 					else {
-						cLhf9JwU0v = false;
+						Option67 = false;
 					}
 				} catch {
-					cLhf9JwU0v = false;
+					Option67 = false;
 				}
 
 				try {
 					if (InvokeStringMapGet(record, BoxValue(11482)) != null) {
-						OdjfcmDSHa = Holder22.dtwh8Fb7o((string)InvokeStringMapGet(record, BoxValue(11482)), Holder22.InstanceF);
+						Option68 = Holder22.dtwh8Fb7o((string)InvokeStringMapGet(record, BoxValue(11482)), Holder22.InstanceF);
 					}
 					else {
-						OdjfcmDSHa = true;
+						Option68 = true;
 					}
 				} catch {
-					OdjfcmDSHa = true;
+					Option68 = true;
 				}
 
 				try {
 					if (record.zFvDHt5PjE((string)BoxValue(11520)) != null) {
-						toHfzO3Xos = Holder22.dtwh8Fb7o((string)InvokeStringMapGet(record, BoxValue(11520)), Holder22.InstanceF);
+						Option69 = Holder22.dtwh8Fb7o((string)InvokeStringMapGet(record, BoxValue(11520)), Holder22.InstanceF);
 					}
 					else {
-						toHfzO3Xos = true;
+						Option69 = true;
 					}
 				} catch {
-					toHfzO3Xos = true;
+					Option69 = true;
 				}
 
 				try {
 					if (record.zFvDHt5PjE((string)BoxValue(11562)) != null) {
-						GwVWZ1saOS = Holder22.dtwh8Fb7o((string)InvokeStringMapGet(record, AlgorithmProvider.Base64Codec.L3hoFlcqP6(11562)), Holder22.InstanceF);
+						Option70 = Holder22.dtwh8Fb7o((string)InvokeStringMapGet(record, AlgorithmProvider.Base64Codec.L3hoFlcqP6(11562)), Holder22.InstanceF);
 					}
 					else {
-						GwVWZ1saOS = true;
+						Option70 = true;
 					}
 				} catch {
-					GwVWZ1saOS = true;
+					Option70 = true;
 				}
 
 				try {
 					if (InvokeStringMapGet(record, BoxValue(12704)) != null) {
-						I9nWyIbbfq = Holder22.dtwh8Fb7o((string)InvokeStringMapGet(record, AlgorithmProvider.Base64Codec.L3hoFlcqP6(12704)), Holder22.InstanceF);
+						Option65 = Holder22.dtwh8Fb7o((string)InvokeStringMapGet(record, AlgorithmProvider.Base64Codec.L3hoFlcqP6(12704)), Holder22.InstanceF);
 					}
 					else {
-						I9nWyIbbfq = false;
+						Option65 = false;
 					}
 				} catch {
-					I9nWyIbbfq = false;
+					Option65 = false;
 				}
 
 				try {
 					if (InvokeStringMapGet(record, BoxValue(12758)) != null) {
-						OXYWOCqVA2 = (License.EvaluationType)Holder59.dtwh8Fb7o(Holder143.dtwh8Fb7o(typeof(License.EvaluationType).TypeHandle, Holder143.Instance), record.zFvDHt5PjE((string)BoxValue(12758)), Holder59.Instance);
+						EvaluationTypeSetting = (License.EvaluationType)Holder59.dtwh8Fb7o(Holder143.dtwh8Fb7o(typeof(License.EvaluationType).TypeHandle, Holder143.Instance), record.zFvDHt5PjE((string)BoxValue(12758)), Holder59.Instance);
 					}
 					else {
-						OXYWOCqVA2 = License.EvaluationType.Trial_Days;
+						EvaluationTypeSetting = License.EvaluationType.Trial_Days;
 					}
 				} catch {
-					OXYWOCqVA2 = License.EvaluationType.Trial_Days;
+					EvaluationTypeSetting = License.EvaluationType.Trial_Days;
 				}
 
 				try {
 					if (InvokeStringMapGet(record, BoxValue(12808)) != null) {
-						eCTWPgGMsw = Holder140.dtwh8Fb7o((string)InvokeStringMapGet(record, BoxValue(12808)), Holder140.InstanceB);
+						Number03 = Holder140.dtwh8Fb7o((string)InvokeStringMapGet(record, BoxValue(12808)), Holder140.InstanceB);
 					}
 					else {
-						eCTWPgGMsw = 1;
+						Number03 = 1;
 					}
 				} catch {
-					eCTWPgGMsw = 1;
+					Number03 = 1;
 				}
 
 				try {
 					if (record.zFvDHt5PjE(AlgorithmProvider.Base64Codec.L3hoFlcqP6(12440)) != null) {
-						EouWKroKKv = Holder22.dtwh8Fb7o((string)InvokeStringMapGet(record, BoxValue(12440)), Holder22.InstanceF);
+						Option73 = Holder22.dtwh8Fb7o((string)InvokeStringMapGet(record, BoxValue(12440)), Holder22.InstanceF);
 					}
 					else {
-						EouWKroKKv = false;
+						Option73 = false;
 					}
 				} catch {
-					EouWKroKKv = false;
+					Option73 = false;
 				}
 
 				try {
 					if (record.zFvDHt5PjE((string)BoxValue(12502)) != null) {
-						rA1W1Mjfdm = Holder22.dtwh8Fb7o((string)InvokeStringMapGet(record, BoxValue(12502)), Holder22.InstanceF);
+						Option74 = Holder22.dtwh8Fb7o((string)InvokeStringMapGet(record, BoxValue(12502)), Holder22.InstanceF);
 					}
 					else {
-						rA1W1Mjfdm = true;
+						Option74 = true;
 					}
 				} catch {
-					rA1W1Mjfdm = true;
+					Option74 = true;
 				}
 
-				if (rA1W1Mjfdm) {
+				if (Option74) {
 					oW7W4NarKl = new CryptoDispatcher.CipherStore().GetData();
 				}
 				else {
@@ -149,45 +149,45 @@ namespace SystemInfo {
 
 				try {
 					if (record.zFvDHt5PjE((string)BoxValue(12574)) != null) {
-						YIZWV0OXd9 = Holder22.dtwh8Fb7o((string)InvokeStringMapGet(record, BoxValue(12574)), Holder22.InstanceF);
+						Option75 = Holder22.dtwh8Fb7o((string)InvokeStringMapGet(record, BoxValue(12574)), Holder22.InstanceF);
 					}
 					else {
-						YIZWV0OXd9 = false;
+						Option75 = false;
 					}
 				} catch {
-					YIZWV0OXd9 = false;
+					Option75 = false;
 				}
 
 				try {
 					if (InvokeStringMapGet(record, AlgorithmProvider.Base64Codec.L3hoFlcqP6(12130)) != null) {
-						menWN6Vb5Y = Holder140.dtwh8Fb7o((string)InvokeStringMapGet(record, BoxValue(12130)), Holder140.InstanceB);
+						Number07 = Holder140.dtwh8Fb7o((string)InvokeStringMapGet(record, BoxValue(12130)), Holder140.InstanceB);
 					}
 					else {
-						menWN6Vb5Y = 1;
+						Number07 = 1;
 					}
 				} catch {
-					menWN6Vb5Y = 1;
+					Number07 = 1;
 				}
 
 				try {
 					if (InvokeStringMapGet(record, BoxValue(12178)) != null) {
-						RjvWpGlTJW = Holder140.dtwh8Fb7o((string)InvokeStringMapGet(record, BoxValue(12178)), Holder140.InstanceB);
+						Number08 = Holder140.dtwh8Fb7o((string)InvokeStringMapGet(record, BoxValue(12178)), Holder140.InstanceB);
 					}
 					else {
-						RjvWpGlTJW = 5;
+						Number08 = 5;
 					}
 				} catch {
-					RjvWpGlTJW = 5;
+					Number08 = 5;
 				}
 
 				try {
-					axmWFI024b = record.zFvDHt5PjE((string)BoxValue(13558));
+					Text15 = record.zFvDHt5PjE((string)BoxValue(13558));
 				} catch {
-					axmWFI024b = "";
+					Text15 = "";
 				}
 
 				try {
-					VfrWvQFDoS = null;
+					SystemSnapshot = null;
 					if (InvokeStringMapGet(record, BoxValue(13686)) != null) {
 						string digits = (string)InvokeStringMapGet(record, BoxValue(13686));
 						byte[] data = new byte[Holder104.dtwh8Fb7o(digits, Holder104.InstanceB) / 3];
@@ -198,19 +198,19 @@ namespace SystemInfo {
 						MemoryStream stream = new MemoryStream();
 						Holder145.dtwh8Fb7o(stream, data, 0, data.Length, Holder145.Instance);
 						Holder105.dtwh8Fb7o(stream, 0L, Holder105.Instance);
-						VfrWvQFDoS = new CryptoDispatcher.LicenseSource((Stream)stream);
+						SystemSnapshot = new CryptoDispatcher.LicenseSource((Stream)stream);
 					}
 				} catch {
 				}
 
 				try {
-					Holder135.dtwh8Fb7o(mBbWiJSuDX, Holder135.InstanceJ);
+					Holder135.dtwh8Fb7o(Pairs, Holder135.InstanceJ);
 					string pairs = (string)InvokeStringMapGet(record, BoxValue(10640));
 					string[] parts = Holder21.dtwh8Fb7o(pairs, new char[1] { '|' }, Holder21.Instance);
 					for (int i = 0; i < parts.Length / 2; i++) {
 						string key = WiFE2EYBOmCQDNfoeto.dtwh8Fb7o(WiFE2EYBOmCQDNfoeto.dtwh8Fb7o(parts[i * 2], (string)BoxValue(10596), AlgorithmProvider.Base64Codec.L3hoFlcqP6(896), WiFE2EYBOmCQDNfoeto.InstanceA), AlgorithmProvider.Base64Codec.L3hoFlcqP6(10612), (string)BoxValue(3298), WiFE2EYBOmCQDNfoeto.InstanceA);
 						string value = WiFE2EYBOmCQDNfoeto.dtwh8Fb7o(WiFE2EYBOmCQDNfoeto.dtwh8Fb7o(parts[i * 2 + 1], AlgorithmProvider.Base64Codec.L3hoFlcqP6(10596), (string)BoxValue(896), WiFE2EYBOmCQDNfoeto.InstanceA), (string)BoxValue(10612), (string)BoxValue(3298), WiFE2EYBOmCQDNfoeto.InstanceA);
-						Holder92.dtwh8Fb7o(mBbWiJSuDX, key, value, Holder92.InstanceC);
+						Holder92.dtwh8Fb7o(Pairs, key, value, Holder92.InstanceC);
 					}
 				} catch {
 				}

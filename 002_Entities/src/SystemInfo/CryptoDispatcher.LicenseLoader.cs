@@ -131,6 +131,7 @@ namespace SystemInfo
       public Color Color2;
       public List<string> Items = new List<string>();
       public IDictionary Pairs = new Hashtable();
+      public LicenseSource SystemSnapshot;
     }
   }
 }

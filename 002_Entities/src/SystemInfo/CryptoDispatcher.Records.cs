@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using System.Drawing;
+
 namespace SystemInfo
 {
     internal sealed partial class CryptoDispatcher
@@ -16,6 +19,17 @@ namespace SystemInfo
         internal static object InvokeTextSourceE2F8(LicenseSource source)
         {
             return source.GetTextSource();
+        }
+
+        internal static void ClearList(List<string> list)
+        {
+            list.Clear();
+        }
+
+        /// <summary>A colour written as HTML ("#RRGGBB" or a name); empty where there is none.</summary>
+        internal static Color ParseColor(object text)
+        {
+            return ColorTranslator.FromHtml((string)text);
         }
     }
 }
