@@ -132,6 +132,7 @@ namespace SystemInfo
       public List<string> Items = new List<string>();
       public IDictionary Pairs = new Hashtable();
       public LicenseSource SystemSnapshot;
+      public CipherStore LastError = new CipherStore();
     }
   }
 }

@@ -21,6 +21,11 @@ namespace SystemInfo
             return source.GetTextSource();
         }
 
+        internal static void InvokeSrkSetText(CipherStore store, object text)
+        {
+            store.Parse((string)text);
+        }
+
         internal static void ClearList(List<string> list)
         {
             list.Clear();
