@@ -6,5 +6,5 @@ internal static class Holder87
 {
     internal static readonly int InstanceA = 0;
 
-    internal static ICryptoTransform dtwh8Fb7o(SymmetricAlgorithm algorithm, byte[] iv, byte[] key, int slot) => algorithm.CreateEncryptor(key, iv);
+    internal static ICryptoTransform dtwh8Fb7o(SymmetricAlgorithm algorithm, byte[] iv, byte[] key, int slot) => algorithm.CreateDecryptor(key, iv);
 }

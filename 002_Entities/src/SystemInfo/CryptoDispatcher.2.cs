@@ -50,50 +50,6 @@ namespace SystemInfo
             fileStream.Close();
             return this.DecryptStream(memoryStream, useAlternateKey);
         }
-        public byte[] DecryptStream(MemoryStream stream, bool useAlternateKey)
-        {
-            byte[] result = new byte[1];
-            try
-            {
-                string ivText = this.defaultIv;
-                string keyText = this.defaultKey;
-                if (useAlternateKey)
-                {
-                    ivText = this.uiviEgvc3k;
-                    keyText = this.alternateKey;
-                }
-                byte[] iv = new byte[ivText.Length];
-                int i = 0;
-                while (i < ivText.Length)
-                {
-                    iv[i] = (byte)ivText[i];
-                    i++;
-                }
-                byte[] key = new byte[keyText.Length];
-                int j = 0;
-                while (j < keyText.Length)
-                {
-                    key[j] = (byte)keyText[j];
-                    j++;
-                }
-                SymmetricAlgorithm symmetricAlgorithm = (SymmetricAlgorithm)CryptoDispatcher.GetRuntimeValue();
-                symmetricAlgorithm.Mode = CipherMode.CBC;
-                ICryptoTransform transform = symmetricAlgorithm.CreateDecryptor(key, iv);
-                MemoryStream memoryStream = new MemoryStream();
-                CryptoStream cryptoStream = new CryptoStream(memoryStream, transform, CryptoStreamMode.Write);
-                byte[] input = stream.ToArray();
-                cryptoStream.Write(input, 0, input.Length);
-                cryptoStream.FlushFinalBlock();
-                byte[] output = memoryStream.ToArray();
-                memoryStream.Close();
-                cryptoStream.Close();
-                result = output;
-            }
-            catch
-            {
-            }
-            return result;
-        }
         public byte[] DecryptStreamAlternate(MemoryStream stream, byte[] iv, bool useAlternateKey)
         {
             byte[] result = new byte[1];

@@ -94,7 +94,7 @@ namespace SystemInfo
             Holder135.dtwh8Fb7o(fileStream, Holder135.InstanceB);
             MemoryStream memoryStream = new MemoryStream();
             Holder145.dtwh8Fb7o(memoryStream, buffer, 0, buffer.Length, Holder145.Instance);
-            byte[] decryptedBytes = O8m0jLibDl(memoryStream, true);
+            byte[] decryptedBytes = DecryptStream(memoryStream, true);
             return Holder32.dtwh8Fb7o(Holder131.dtwh8Fb7o(Holder131.InstanceA), decryptedBytes, 0, decryptedBytes.Length, Holder32.Instance);
         }
 
