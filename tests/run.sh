@@ -7,11 +7,9 @@ dotnet build tests/FilePrinting.Tests -nologo -v q
 runner="$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 out=$(mktemp)
 status=0
-if [ -z "${DISPLAY:-}" ]; then
-  xvfb-run -a mono "$runner" tests/FilePrinting.Tests/bin/Debug/net48/FilePrinting.Tests.dll "$@" | tee "$out" || status=$?
-else
-  mono "$runner" tests/FilePrinting.Tests/bin/Debug/net48/FilePrinting.Tests.dll "$@" | tee "$out" || status=$?
-fi
+display=()
+[ -n "${DISPLAY:-}" ] || display=(xvfb-run -a)
+"${display[@]}" mono "$runner" tests/FilePrinting.Tests/bin/Debug/net48/FilePrinting.Tests.dll "$@" | tee "$out" || status=$?
 summary=$(grep -E "Total: [0-9]+" "$out" | tail -1)
 total=$(sed -E 's/.*Total: ([0-9]+).*/\1/' <<<"$summary")
 failed=$(sed -E 's/.*Failed: ([0-9]+).*/\1/' <<<"$summary")
