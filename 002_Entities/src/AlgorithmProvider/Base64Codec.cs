@@ -1,7 +1,7 @@
 // Stand-in for a hidden-string lookup under another name: returns Localization.StringTable's placeholder.
 namespace AlgorithmProvider
 {
-    internal static class Base64Codec
+    internal static partial class Base64Codec
     {
         internal static void w65ov7siki() => Localization.StringTable.Initialize();
 

@@ -21,11 +21,11 @@ namespace Licensing2
         private bool ValidateLicense(SystemInfo.CryptoDispatcher.LicenseLoader license)
         {
             // check if license has a location and it was loaded from it
-            if (license.FileLocation.Length > 0 && license.FileLocation.IndexOf(AlgorithmProvider.Base64Codec.LookupString(902)) < 0)
+            if (license.FileName.Length > 0 && license.FileName.IndexOf(AlgorithmProvider.Base64Codec.LookupString(902)) < 0)
             {
                 // get directory from which to load license
                 string licenseDirectory = Path.GetDirectoryName(Application.ExecutablePath);
-                string licenseFile = license.FileLocation;
+                string licenseFile = license.FileName;
                 // A location starting with LookupString(15088) names a special folder. The text up
                 // to and including the first LookupString(4136) has three strings removed and is
                 // parsed as an Environment.SpecialFolder name, and the rest is appended to that
@@ -66,9 +66,9 @@ namespace Licensing2
                     {
                         // load license
                         SystemInfo.CryptoDispatcher.LicenseLoader loaded = new SystemInfo.CryptoDispatcher.LicenseLoader();
-                        // The file is loaded with the caller's ValidateOnLoad setting, with the
+                        // The file is loaded with the caller's Encrypted setting, with the
                         // caller's licence passed as the reference.
-                        loaded.LoadFile(licenseDirectory + AlgorithmProvider.Base64Codec.LookupString(13854) + licenseFile, license.ValidateOnLoad, license);
+                        loaded.LoadFile(licenseDirectory + AlgorithmProvider.Base64Codec.LookupString(13854) + licenseFile, license.Encrypted, license);
                         bool keyMatches = true;
                         // Every byte of the loaded key is compared with the byte at the same index
                         // in the expected key, and the loop does not stop at the first mismatch.
@@ -85,7 +85,7 @@ namespace Licensing2
                         if (keyMatches == false)
                         {
                             // unload license
-                            loaded.Unload();
+                            loaded.Release();
                             // loading failed
                             return false;
                         }
@@ -100,13 +100,13 @@ namespace Licensing2
                             // matches if ValidateToken accepts it or it equals any one of the nine
                             // strings.
                             machineId = SystemInfo.CryptoDispatcher.ColorConverter.LoadKeyXml();
-                            keyName = SystemInfo.CryptoDispatcher.ColorConverter.BuildPrimaryToken(loaded.MachineFlag1, loaded.MachineFlag2, loaded.MachineFlag3, loaded.MachineFlag4);
-                            domainName = SystemInfo.CryptoDispatcher.ColorConverter.BuildSecondaryToken(loaded.MachineFlag1, loaded.MachineFlag2, loaded.MachineFlag3, loaded.MachineFlag4);
-                            productId = SystemInfo.CryptoDispatcher.ColorConverter.BuildTertiaryToken(loaded.MachineFlag1, loaded.MachineFlag2, loaded.MachineFlag3, loaded.MachineFlag4);
-                            installPath = SystemInfo.CryptoDispatcher.ColorConverter.ReadPrimaryToken(loaded.MachineFlag1, loaded.MachineFlag2, loaded.MachineFlag3, loaded.MachineFlag4);
-                            computerName = SystemInfo.CryptoDispatcher.ColorConverter.ReadTertiaryToken(loaded.MachineFlag1, loaded.MachineFlag2, loaded.MachineFlag3, loaded.MachineFlag4);
-                            hostName = SystemInfo.CryptoDispatcher.ColorConverter.ReadQuaternaryToken(loaded.MachineFlag1, loaded.MachineFlag2, loaded.MachineFlag3, loaded.MachineFlag4);
-                            licenseType = SystemInfo.CryptoDispatcher.ColorConverter.ReadSecondaryToken(loaded.MachineFlag1, loaded.MachineFlag2, loaded.MachineFlag3, loaded.MachineFlag4);
+                            keyName = SystemInfo.CryptoDispatcher.ColorConverter.BuildPrimaryToken(loaded.UseFirstFactor, loaded.UseSecondFactor, loaded.UseThirdFactor, loaded.UseFourthFactor);
+                            domainName = SystemInfo.CryptoDispatcher.ColorConverter.BuildSecondaryToken(loaded.UseFirstFactor, loaded.UseSecondFactor, loaded.UseThirdFactor, loaded.UseFourthFactor);
+                            productId = SystemInfo.CryptoDispatcher.ColorConverter.BuildTertiaryToken(loaded.UseFirstFactor, loaded.UseSecondFactor, loaded.UseThirdFactor, loaded.UseFourthFactor);
+                            installPath = SystemInfo.CryptoDispatcher.ColorConverter.ReadPrimaryToken(loaded.UseFirstFactor, loaded.UseSecondFactor, loaded.UseThirdFactor, loaded.UseFourthFactor);
+                            computerName = SystemInfo.CryptoDispatcher.ColorConverter.ReadTertiaryToken(loaded.UseFirstFactor, loaded.UseSecondFactor, loaded.UseThirdFactor, loaded.UseFourthFactor);
+                            hostName = SystemInfo.CryptoDispatcher.ColorConverter.ReadQuaternaryToken(loaded.UseFirstFactor, loaded.UseSecondFactor, loaded.UseThirdFactor, loaded.UseFourthFactor);
+                            licenseType = SystemInfo.CryptoDispatcher.ColorConverter.ReadSecondaryToken(loaded.UseFirstFactor, loaded.UseSecondFactor, loaded.UseThirdFactor, loaded.UseFourthFactor);
                             fallbackKey = SystemInfo.CryptoDispatcher.ColorConverter.ReadLabel();
                             // When the label equals LookupString(2494), the host-name token takes
                             // its place, and the fallback comparison then repeats the host-name
@@ -114,17 +114,17 @@ namespace Licensing2
                             if (fallbackKey == AlgorithmProvider.Base64Codec.LookupString(2494))
                                 fallbackKey = hostName;
                             // single computer
-                            if (loaded.NetworkSource == null)
+                            if (loaded.SystemSnapshot == null)
                             {
                                 // is single computer
-                                if (loaded.MachineKey.Length > 0)
+                                if (loaded.BoundKey.Length > 0)
                                 {
                                     // hash matches
-                                    if (SystemInfo.CryptoDispatcher.ColorConverter.ValidateToken(loaded.MachineKey, loaded.MachineFlag1, loaded.MachineFlag2, loaded.MachineFlag3, loaded.MachineFlag4) || machineId.ToString() == loaded.MachineKey.ToString() || keyName.ToString() == loaded.MachineKey.ToString() || domainName.ToString() == loaded.MachineKey.ToString() || productId.ToString() == loaded.MachineKey.ToString() || installPath.ToString() == loaded.MachineKey.ToString() || computerName.ToString() == loaded.MachineKey.ToString() || hostName.ToString() == loaded.MachineKey.ToString() || licenseType.ToString() == loaded.MachineKey.ToString() || fallbackKey.ToString() == loaded.MachineKey.ToString())
+                                    if (SystemInfo.CryptoDispatcher.ColorConverter.ValidateToken(loaded.BoundKey, loaded.UseFirstFactor, loaded.UseSecondFactor, loaded.UseThirdFactor, loaded.UseFourthFactor) || machineId.ToString() == loaded.BoundKey.ToString() || keyName.ToString() == loaded.BoundKey.ToString() || domainName.ToString() == loaded.BoundKey.ToString() || productId.ToString() == loaded.BoundKey.ToString() || installPath.ToString() == loaded.BoundKey.ToString() || computerName.ToString() == loaded.BoundKey.ToString() || hostName.ToString() == loaded.BoundKey.ToString() || licenseType.ToString() == loaded.BoundKey.ToString() || fallbackKey.ToString() == loaded.BoundKey.ToString())
                                     {
                                         // unload prior license
                                         if (activeLicense != null)
-                                            activeLicense.Unload();
+                                            activeLicense.Release();
                                         // replace old license with a new one
                                         activeLicense = loaded;
                                         // A failed read is swallowed. The licence stays accepted,
@@ -146,14 +146,14 @@ namespace Licensing2
                                     else
                                     {
                                         // this was single computer license, and different keycode machine was matched, fail
-                                        loaded.Unload();
+                                        loaded.Release();
                                         return false;
                                     }
                                 }
                                 else
                                 {
                                     // fail, since this is single computer license, loading network license, fail
-                                    loaded.Unload();
+                                    loaded.Release();
                                     // A machine-bound licence with neither a network list nor a
                                     // machine key is rejected, so it always needs one of the two.
                                     return false;
@@ -163,14 +163,14 @@ namespace Licensing2
                             else
                             {
                                 // is single computer
-                                if (loaded.MachineKey.Length > 0)
+                                if (loaded.BoundKey.Length > 0)
                                 {
                                     // hash matches
-                                    if (SystemInfo.CryptoDispatcher.ColorConverter.ValidateToken(loaded.MachineKey, loaded.MachineFlag1, loaded.MachineFlag2, loaded.MachineFlag3, loaded.MachineFlag4) || machineId.ToString() == loaded.MachineKey.ToString() || keyName.ToString() == loaded.MachineKey.ToString() || domainName.ToString() == loaded.MachineKey.ToString() || productId.ToString() == loaded.MachineKey.ToString() || installPath.ToString() == loaded.MachineKey.ToString() || computerName.ToString() == loaded.MachineKey.ToString() || hostName.ToString() == loaded.MachineKey.ToString() || licenseType.ToString() == loaded.MachineKey.ToString() || fallbackKey.ToString() == loaded.MachineKey.ToString())
+                                    if (SystemInfo.CryptoDispatcher.ColorConverter.ValidateToken(loaded.BoundKey, loaded.UseFirstFactor, loaded.UseSecondFactor, loaded.UseThirdFactor, loaded.UseFourthFactor) || machineId.ToString() == loaded.BoundKey.ToString() || keyName.ToString() == loaded.BoundKey.ToString() || domainName.ToString() == loaded.BoundKey.ToString() || productId.ToString() == loaded.BoundKey.ToString() || installPath.ToString() == loaded.BoundKey.ToString() || computerName.ToString() == loaded.BoundKey.ToString() || hostName.ToString() == loaded.BoundKey.ToString() || licenseType.ToString() == loaded.BoundKey.ToString() || fallbackKey.ToString() == loaded.BoundKey.ToString())
                                     {
                                         // unload prior license
                                         if (activeLicense != null)
-                                            activeLicense.Unload();
+                                            activeLicense.Release();
                                         // replace old license with a new one
                                         activeLicense = loaded;
                                         try
@@ -188,7 +188,7 @@ namespace Licensing2
                                     else
                                     {
                                         // different keycode machine was matched, fail
-                                        loaded.Unload();
+                                        loaded.Release();
                                         return false;
                                     }
                                 }
@@ -198,10 +198,10 @@ namespace Licensing2
                                     // must match the licence's list record by record.
                                     SystemInfo.CryptoDispatcher.LicenseSource localSource = SystemInfo.CryptoDispatcher.ReadInventory();
                                     // lists number donot match or network list does not exist, fail
-                                    if (localSource.GetRecords().Count != loaded.NetworkSource.GetRecords().Count)
+                                    if (localSource.GetRecords().Count != loaded.SystemSnapshot.GetRecords().Count)
                                     {
                                         // this license is not good, reject!
-                                        loaded.Unload();
+                                        loaded.Release();
                                         return false;
                                     }
                                     // Records are paired by index, so the same records in a
@@ -209,12 +209,12 @@ namespace Licensing2
                                     for (int j = 0; j < localSource.GetRecords().Count; j++)
                                     {
                                         SystemInfo.CryptoDispatcher.LicenseRecord localRecord = localSource.GetRecords().GetItem(j);
-                                        SystemInfo.CryptoDispatcher.LicenseRecord licenseRecord = loaded.NetworkSource.GetRecords().GetItem(j);
+                                        SystemInfo.CryptoDispatcher.LicenseRecord licenseRecord = loaded.SystemSnapshot.GetRecords().GetItem(j);
                                         // lists do not match, fail
                                         if (localRecord.GetFieldCount() != licenseRecord.GetFieldCount())
                                         {
                                             // this license is not good, reject!
-                                            loaded.Unload();
+                                            loaded.Release();
                                             return false;
                                         }
                                         // Names are compared after trimming, and the comparison is
@@ -222,7 +222,7 @@ namespace Licensing2
                                         if (localRecord.Name.Trim().ToString() != licenseRecord.Name.Trim().ToString())
                                         {
                                             // this license is not good, reject!
-                                            loaded.Unload();
+                                            loaded.Release();
                                             return false;
                                         }
                                         // A field that is null on either side is skipped, so a
@@ -234,7 +234,7 @@ namespace Licensing2
                                                     if (localRecord.GetField(k).GetValue().Trim().ToString() != licenseRecord.GetField(k).GetValue().Trim().ToString())
                                                     {
                                                         // this license is not good, reject!
-                                                        loaded.Unload();
+                                                        loaded.Release();
                                                         return false;
                                                     }
                                     }
@@ -243,7 +243,7 @@ namespace Licensing2
                         }
                         // unload prior license
                         if (activeLicense != null)
-                            activeLicense.Unload();
+                            activeLicense.Release();
                         // replace old license with a new one
                         activeLicense = loaded;
                         // Licences that are not machine-bound reach this point, as do network
@@ -274,10 +274,10 @@ namespace Licensing2
 
             // get directory from which to load license
             string searchPattern = AlgorithmProvider.Base64Codec.LookupString(15520);
-            if (license.FileLocation.Length > 0)
-                searchPattern = license.FileLocation;
+            if (license.FileName.Length > 0)
+                searchPattern = license.FileName;
             string searchDirectory = Path.GetDirectoryName(Application.ExecutablePath);
-            string searchFile = license.FileLocation;
+            string searchFile = license.FileName;
             // The special-folder expansion is the same as above, except that the file part also
             // becomes the search pattern. On failure the executable folder and the whole location
             // are used.
@@ -312,7 +312,7 @@ namespace Licensing2
                 {
                     // load license
                     SystemInfo.CryptoDispatcher.LicenseLoader candidate = new SystemInfo.CryptoDispatcher.LicenseLoader();
-                    candidate.LoadFile(files[fileIndex], license.ValidateOnLoad, license);
+                    candidate.LoadFile(files[fileIndex], license.Encrypted, license);
                     bool candidateKeyMatches = true;
                     // The key rule is the same as for an exact path: byte by byte against the
                     // expected key, with at least 32 bytes. A shorter expected key throws, and the
@@ -326,35 +326,35 @@ namespace Licensing2
                     if (candidateKeyMatches == false)
                     {
                         // unload license
-                        candidate.Unload();
+                        candidate.Release();
                         // loading failed
                         continue;
                     }
                     if (candidate.IsMachineBound == true)
                     {
                         machineId = SystemInfo.CryptoDispatcher.ColorConverter.LoadKeyXml();
-                        keyName = SystemInfo.CryptoDispatcher.ColorConverter.BuildPrimaryToken(candidate.MachineFlag1, candidate.MachineFlag2, candidate.MachineFlag3, candidate.MachineFlag4);
-                        domainName = SystemInfo.CryptoDispatcher.ColorConverter.BuildSecondaryToken(candidate.MachineFlag1, candidate.MachineFlag2, candidate.MachineFlag3, candidate.MachineFlag4);
-                        productId = SystemInfo.CryptoDispatcher.ColorConverter.BuildTertiaryToken(candidate.MachineFlag1, candidate.MachineFlag2, candidate.MachineFlag3, candidate.MachineFlag4);
-                        installPath = SystemInfo.CryptoDispatcher.ColorConverter.ReadPrimaryToken(candidate.MachineFlag1, candidate.MachineFlag2, candidate.MachineFlag3, candidate.MachineFlag4);
-                        computerName = SystemInfo.CryptoDispatcher.ColorConverter.ReadTertiaryToken(candidate.MachineFlag1, candidate.MachineFlag2, candidate.MachineFlag3, candidate.MachineFlag4);
-                        hostName = SystemInfo.CryptoDispatcher.ColorConverter.ReadQuaternaryToken(candidate.MachineFlag1, candidate.MachineFlag2, candidate.MachineFlag3, candidate.MachineFlag4);
-                        licenseType = SystemInfo.CryptoDispatcher.ColorConverter.ReadSecondaryToken(candidate.MachineFlag1, candidate.MachineFlag2, candidate.MachineFlag3, candidate.MachineFlag4);
+                        keyName = SystemInfo.CryptoDispatcher.ColorConverter.BuildPrimaryToken(candidate.UseFirstFactor, candidate.UseSecondFactor, candidate.UseThirdFactor, candidate.UseFourthFactor);
+                        domainName = SystemInfo.CryptoDispatcher.ColorConverter.BuildSecondaryToken(candidate.UseFirstFactor, candidate.UseSecondFactor, candidate.UseThirdFactor, candidate.UseFourthFactor);
+                        productId = SystemInfo.CryptoDispatcher.ColorConverter.BuildTertiaryToken(candidate.UseFirstFactor, candidate.UseSecondFactor, candidate.UseThirdFactor, candidate.UseFourthFactor);
+                        installPath = SystemInfo.CryptoDispatcher.ColorConverter.ReadPrimaryToken(candidate.UseFirstFactor, candidate.UseSecondFactor, candidate.UseThirdFactor, candidate.UseFourthFactor);
+                        computerName = SystemInfo.CryptoDispatcher.ColorConverter.ReadTertiaryToken(candidate.UseFirstFactor, candidate.UseSecondFactor, candidate.UseThirdFactor, candidate.UseFourthFactor);
+                        hostName = SystemInfo.CryptoDispatcher.ColorConverter.ReadQuaternaryToken(candidate.UseFirstFactor, candidate.UseSecondFactor, candidate.UseThirdFactor, candidate.UseFourthFactor);
+                        licenseType = SystemInfo.CryptoDispatcher.ColorConverter.ReadSecondaryToken(candidate.UseFirstFactor, candidate.UseSecondFactor, candidate.UseThirdFactor, candidate.UseFourthFactor);
                         fallbackKey = SystemInfo.CryptoDispatcher.ColorConverter.ReadLabel();
                         if (fallbackKey == AlgorithmProvider.Base64Codec.LookupString(2494))
                             fallbackKey = hostName;
                         // single computer
-                        if (candidate.NetworkSource == null)
+                        if (candidate.SystemSnapshot == null)
                         {
                             // is single computer
-                            if (candidate.MachineKey.Length > 0)
+                            if (candidate.BoundKey.Length > 0)
                             {
                                 // hash matches
-                                if (SystemInfo.CryptoDispatcher.ColorConverter.ValidateToken(candidate.MachineKey, candidate.MachineFlag1, candidate.MachineFlag2, candidate.MachineFlag3, candidate.MachineFlag4) || machineId.ToString() == candidate.MachineKey.ToString() || keyName.ToString() == candidate.MachineKey.ToString() || domainName.ToString() == candidate.MachineKey.ToString() || productId.ToString() == candidate.MachineKey.ToString() || installPath.ToString() == candidate.MachineKey.ToString() || computerName.ToString() == candidate.MachineKey.ToString() || hostName.ToString() == candidate.MachineKey.ToString() || licenseType.ToString() == candidate.MachineKey.ToString() || fallbackKey.ToString() == candidate.MachineKey.ToString())
+                                if (SystemInfo.CryptoDispatcher.ColorConverter.ValidateToken(candidate.BoundKey, candidate.UseFirstFactor, candidate.UseSecondFactor, candidate.UseThirdFactor, candidate.UseFourthFactor) || machineId.ToString() == candidate.BoundKey.ToString() || keyName.ToString() == candidate.BoundKey.ToString() || domainName.ToString() == candidate.BoundKey.ToString() || productId.ToString() == candidate.BoundKey.ToString() || installPath.ToString() == candidate.BoundKey.ToString() || computerName.ToString() == candidate.BoundKey.ToString() || hostName.ToString() == candidate.BoundKey.ToString() || licenseType.ToString() == candidate.BoundKey.ToString() || fallbackKey.ToString() == candidate.BoundKey.ToString())
                                 {
                                     // unload prior license
                                     if (activeLicense != null)
-                                        activeLicense.Unload();
+                                        activeLicense.Release();
                                     // replace old license with a new one
                                     activeLicense = candidate;
                                     try
@@ -372,7 +372,7 @@ namespace Licensing2
                                 else
                                 {
                                     // this was single computer license, and different keycode machine was matched, fail
-                                    candidate.Unload();
+                                    candidate.Release();
                                     // Unlike a key mismatch, a machine or network mismatch ends
                                     // the whole search with false. Files after this one in the
                                     // list are never tried. Only a key mismatch or an exception
@@ -384,7 +384,7 @@ namespace Licensing2
                             {
 
                                 // fail, since this is single computer license, loading network license, fail
-                                candidate.Unload();
+                                candidate.Release();
                                 return false;
                             }
                         }
@@ -392,14 +392,14 @@ namespace Licensing2
                         else
                         {
                             // is single computer
-                            if (candidate.MachineKey.Length > 0)
+                            if (candidate.BoundKey.Length > 0)
                             {
                                 // hash matches
-                                if (SystemInfo.CryptoDispatcher.ColorConverter.ValidateToken(candidate.MachineKey, candidate.MachineFlag1, candidate.MachineFlag2, candidate.MachineFlag3, candidate.MachineFlag4) || machineId.ToString() == candidate.MachineKey.ToString() || keyName.ToString() == candidate.MachineKey.ToString() || domainName.ToString() == candidate.MachineKey.ToString() || productId.ToString() == candidate.MachineKey.ToString() || installPath.ToString() == candidate.MachineKey.ToString() || computerName.ToString() == candidate.MachineKey.ToString() || hostName.ToString() == candidate.MachineKey.ToString() || licenseType.ToString() == candidate.MachineKey.ToString() || fallbackKey.ToString() == candidate.MachineKey.ToString())
+                                if (SystemInfo.CryptoDispatcher.ColorConverter.ValidateToken(candidate.BoundKey, candidate.UseFirstFactor, candidate.UseSecondFactor, candidate.UseThirdFactor, candidate.UseFourthFactor) || machineId.ToString() == candidate.BoundKey.ToString() || keyName.ToString() == candidate.BoundKey.ToString() || domainName.ToString() == candidate.BoundKey.ToString() || productId.ToString() == candidate.BoundKey.ToString() || installPath.ToString() == candidate.BoundKey.ToString() || computerName.ToString() == candidate.BoundKey.ToString() || hostName.ToString() == candidate.BoundKey.ToString() || licenseType.ToString() == candidate.BoundKey.ToString() || fallbackKey.ToString() == candidate.BoundKey.ToString())
                                 {
                                     // unload prior license
                                     if (activeLicense != null)
-                                        activeLicense.Unload();
+                                        activeLicense.Release();
                                     // replace old license with a new one
                                     activeLicense = candidate;
                                     try
@@ -417,7 +417,7 @@ namespace Licensing2
                                 else
                                 {
                                     // different keycode machine was matched, fail
-                                    candidate.Unload();
+                                    candidate.Release();
                                     return false;
                                 }
                             }
@@ -425,27 +425,27 @@ namespace Licensing2
                             {
                                 SystemInfo.CryptoDispatcher.LicenseSource inventory = SystemInfo.CryptoDispatcher.ReadInventory();
                                 // lists number donot match or network list does not exist, fail
-                                if (inventory.GetRecords().Count != candidate.NetworkSource.GetRecords().Count)
+                                if (inventory.GetRecords().Count != candidate.SystemSnapshot.GetRecords().Count)
                                 {
                                     // this license is not good, reject!
-                                    candidate.Unload();
+                                    candidate.Release();
                                     return false;
                                 }
                                 for (int m = 0; m < inventory.GetRecords().Count; m++)
                                 {
                                     SystemInfo.CryptoDispatcher.LicenseRecord inventoryRecord = inventory.GetRecords().GetItem(m);
-                                    SystemInfo.CryptoDispatcher.LicenseRecord candidateRecord = candidate.NetworkSource.GetRecords().GetItem(m);
+                                    SystemInfo.CryptoDispatcher.LicenseRecord candidateRecord = candidate.SystemSnapshot.GetRecords().GetItem(m);
                                     // lists do not match, fail
                                     if (inventoryRecord.GetFieldCount() != candidateRecord.GetFieldCount())
                                     {
                                         // this license is not good, reject!
-                                        candidate.Unload();
+                                        candidate.Release();
                                         return false;
                                     }
                                     if (inventoryRecord.Name.Trim().ToString() != candidateRecord.Name.Trim().ToString())
                                     {
                                         // this license is not good, reject!
-                                        candidate.Unload();
+                                        candidate.Release();
                                         return false;
                                     }
                                     for (int p = 0; p < inventoryRecord.GetFieldCount(); p++)
@@ -454,7 +454,7 @@ namespace Licensing2
                                                 if (inventoryRecord.GetField(p).GetValue().Trim().ToString() != candidateRecord.GetField(p).GetValue().Trim().ToString())
                                                 {
                                                     // this license is not good, reject!
-                                                    candidate.Unload();
+                                                    candidate.Release();
                                                     return false;
                                                 }
                                 }
@@ -463,7 +463,7 @@ namespace Licensing2
                     }
                     // unload prior license
                     if (activeLicense != null)
-                        activeLicense.Unload();
+                        activeLicense.Release();
                     // replace old license with a new one
                     activeLicense = candidate;
                     try

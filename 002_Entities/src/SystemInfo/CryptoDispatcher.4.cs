@@ -17,7 +17,7 @@ namespace SystemInfo
             {
                 ArrayList candidates = new ArrayList();
                 ManagementObjectSearcher searcher = new ManagementObjectSearcher(AlgorithmProvider.Base64Codec.L3hoFlcqP6(1902));
-                ManagementObjectCollection.ManagementObjectEnumerator itemEnumerator = (ManagementObjectCollection.ManagementObjectEnumerator)GetManagementEnumerator(Holder56.dtwh8Fb7o(searcher, Holder56.InstanceC));
+                ManagementObjectCollection.ManagementObjectEnumerator itemEnumerator = (ManagementObjectCollection.ManagementObjectEnumerator)ColorConverter.GetManagementEnumerator(Holder56.dtwh8Fb7o(searcher, Holder56.InstanceC));
                 try
                 {
                     while (Holder119.dtwh8Fb7o(itemEnumerator, Holder119.InstanceA))
@@ -90,7 +90,7 @@ namespace SystemInfo
                     while (Holder119.dtwh8Fb7o(candidateEnumerator, Holder119.InstanceB))
                     {
                         string candidate = (string)Holder114.dtwh8Fb7o(candidateEnumerator, Holder114.InstanceB);
-                        ManagementObjectCollection.ManagementObjectEnumerator entryEnumerator = (ManagementObjectCollection.ManagementObjectEnumerator)GetManagementEnumerator(entries);
+                        ManagementObjectCollection.ManagementObjectEnumerator entryEnumerator = (ManagementObjectCollection.ManagementObjectEnumerator)ColorConverter.GetManagementEnumerator(entries);
                         try
                         {
                             while (Holder119.dtwh8Fb7o(entryEnumerator, Holder119.InstanceA))

@@ -774,9 +774,9 @@ namespace SystemInfo
           this.Option61 = false;
         this.Option62 = false;
         if (InvokeStringMapGet(record, BoxValue(12654)) != null)
-          this.Option63 = Holder22.Invoke(record.GetValue((string) BoxValue(12654)), Holder22.InstanceF);
+          this.IsMachineBound = Holder22.Invoke(record.GetValue((string) BoxValue(12654)), Holder22.InstanceF);
         else
-          this.Option63 = false;
+          this.IsMachineBound = false;
         if (InvokeStringMapGet(record, BoxValue(12858)) != null)
           this.Option64 = Holder22.Invoke(record.GetValue((string) BoxValue(12858)), Holder22.InstanceF);
         else
@@ -797,46 +797,46 @@ namespace SystemInfo
         try
         {
           if ((object) record.GetValue((string) BoxValue(11444)) != null)
-            this.Option67 = Holder22.Invoke((string) InvokeStringMapGet(record, AlgorithmProvider.Base64Codec.Decode(11444)), Holder22.InstanceF);
+            this.UseFourthFactor = Holder22.Invoke((string) InvokeStringMapGet(record, AlgorithmProvider.Base64Codec.Decode(11444)), Holder22.InstanceF);
           else
-            this.Option67 = false;
+            this.UseFourthFactor = false;
         }
         catch (Exception)
         {
-          this.Option67 = false;
+          this.UseFourthFactor = false;
         }
         try
         {
           if (InvokeStringMapGet(record, BoxValue(11482)) != null)
-            this.Option68 = Holder22.Invoke(record.GetValue((string) BoxValue(11482)), Holder22.InstanceF);
+            this.UseSecondFactor = Holder22.Invoke(record.GetValue((string) BoxValue(11482)), Holder22.InstanceF);
           else
-            this.Option68 = true;
+            this.UseSecondFactor = true;
         }
         catch (Exception)
         {
-          this.Option68 = true;
+          this.UseSecondFactor = true;
         }
         try
         {
           if ((object) record.GetValue(AlgorithmProvider.Base64Codec.Decode(11520)) != null)
-            this.Option69 = Holder22.Invoke(record.GetValue((string) BoxValue(11520)), Holder22.InstanceF);
+            this.UseThirdFactor = Holder22.Invoke(record.GetValue((string) BoxValue(11520)), Holder22.InstanceF);
           else
-            this.Option69 = true;
+            this.UseThirdFactor = true;
         }
         catch (Exception)
         {
-          this.Option69 = true;
+          this.UseThirdFactor = true;
         }
         try
         {
           if (InvokeStringMapGet(record, BoxValue(11562)) != null)
-            this.Option70 = Holder22.Invoke((string) InvokeStringMapGet(record, BoxValue(11562)), Holder22.InstanceF);
+            this.UseFirstFactor = Holder22.Invoke((string) InvokeStringMapGet(record, BoxValue(11562)), Holder22.InstanceF);
           else
-            this.Option70 = true;
+            this.UseFirstFactor = true;
         }
         catch (Exception)
         {
-          this.Option70 = true;
+          this.UseFirstFactor = true;
         }
         try
         {
@@ -885,13 +885,13 @@ namespace SystemInfo
         try
         {
           if (InvokeStringMapGet(record, AlgorithmProvider.Base64Codec.Decode(12574)) != null)
-            this.Option75 = Holder22.Invoke(record.GetValue(AlgorithmProvider.Base64Codec.Decode(12574)), Holder22.InstanceF);
+            this.Encrypted = Holder22.Invoke(record.GetValue(AlgorithmProvider.Base64Codec.Decode(12574)), Holder22.InstanceF);
           else
-            this.Option75 = false;
+            this.Encrypted = false;
         }
         catch (Exception)
         {
-          this.Option75 = false;
+          this.Encrypted = false;
         }
         if (Holder158.Invoke(record.GetValue((string) BoxValue(11880)), (string) BoxValue(13976), Holder158.InstanceA))
           this.EvaluationMode = License.EvaluationType.Trial_Days;
@@ -979,13 +979,13 @@ namespace SystemInfo
         this.Text14 = (string) InvokeStringMapGet(record, BoxValue(12990));
         try
         {
-          this.Text15 = record.GetValue((string) BoxValue(13558));
-          if ((object) this.Text15 == null)
-            this.Text15 = (string) BoxValue(6644);
+          this.BoundKey = record.GetValue((string) BoxValue(13558));
+          if ((object) this.BoundKey == null)
+            this.BoundKey = (string) BoxValue(6644);
         }
         catch (Exception)
         {
-          this.Text15 = (string) BoxValue(6644);
+          this.BoundKey = (string) BoxValue(6644);
         }
         try
         {
@@ -998,7 +998,7 @@ namespace SystemInfo
           this.Text16 = "";
         }
         this.Text17 = record.GetValue((string) BoxValue(13066));
-        this.Text18 = (string) InvokeStringMapGet(record, BoxValue(13116));
+        this.FileName = (string) InvokeStringMapGet(record, BoxValue(13116));
         try
         {
           if (Holder104.Invoke(Holder126.Invoke(record.GetValue((string) BoxValue(13156)), Holder126.InstanceA), Holder104.InstanceB) > 0)

@@ -32,57 +32,57 @@ namespace SystemInfo {
 
 				try {
 					if (InvokeStringMapGet(record, BoxValue(12654)) != null) {
-						Option63 = Holder22.dtwh8Fb7o(record.zFvDHt5PjE((string)BoxValue(12654)), Holder22.InstanceF);
+						IsMachineBound = Holder22.dtwh8Fb7o(record.zFvDHt5PjE((string)BoxValue(12654)), Holder22.InstanceF);
 					}
 					else {
-						Option63 = false;
+						IsMachineBound = false;
 					}
 				} catch {
-					Option63 = false;
+					IsMachineBound = false;
 				}
 
 				try {
 					if (InvokeStringMapGet(record, BoxValue(11444)) != null) {
-						Option67 = Holder22.dtwh8Fb7o((string)InvokeStringMapGet(record, AlgorithmProvider.Base64Codec.L3hoFlcqP6(11444)), Holder22.InstanceF);
+						UseFourthFactor = Holder22.dtwh8Fb7o((string)InvokeStringMapGet(record, AlgorithmProvider.Base64Codec.L3hoFlcqP6(11444)), Holder22.InstanceF);
 					}
 					else {
-						Option67 = false;
+						UseFourthFactor = false;
 					}
 				} catch {
-					Option67 = false;
+					UseFourthFactor = false;
 				}
 
 				try {
 					if (InvokeStringMapGet(record, BoxValue(11482)) != null) {
-						Option68 = Holder22.dtwh8Fb7o((string)InvokeStringMapGet(record, BoxValue(11482)), Holder22.InstanceF);
+						UseSecondFactor = Holder22.dtwh8Fb7o((string)InvokeStringMapGet(record, BoxValue(11482)), Holder22.InstanceF);
 					}
 					else {
-						Option68 = true;
+						UseSecondFactor = true;
 					}
 				} catch {
-					Option68 = true;
+					UseSecondFactor = true;
 				}
 
 				try {
 					if (record.zFvDHt5PjE((string)BoxValue(11520)) != null) {
-						Option69 = Holder22.dtwh8Fb7o((string)InvokeStringMapGet(record, BoxValue(11520)), Holder22.InstanceF);
+						UseThirdFactor = Holder22.dtwh8Fb7o((string)InvokeStringMapGet(record, BoxValue(11520)), Holder22.InstanceF);
 					}
 					else {
-						Option69 = true;
+						UseThirdFactor = true;
 					}
 				} catch {
-					Option69 = true;
+					UseThirdFactor = true;
 				}
 
 				try {
 					if (record.zFvDHt5PjE((string)BoxValue(11562)) != null) {
-						Option70 = Holder22.dtwh8Fb7o((string)InvokeStringMapGet(record, AlgorithmProvider.Base64Codec.L3hoFlcqP6(11562)), Holder22.InstanceF);
+						UseFirstFactor = Holder22.dtwh8Fb7o((string)InvokeStringMapGet(record, AlgorithmProvider.Base64Codec.L3hoFlcqP6(11562)), Holder22.InstanceF);
 					}
 					else {
-						Option70 = true;
+						UseFirstFactor = true;
 					}
 				} catch {
-					Option70 = true;
+					UseFirstFactor = true;
 				}
 
 				try {
@@ -149,13 +149,13 @@ namespace SystemInfo {
 
 				try {
 					if (record.zFvDHt5PjE((string)BoxValue(12574)) != null) {
-						Option75 = Holder22.dtwh8Fb7o((string)InvokeStringMapGet(record, BoxValue(12574)), Holder22.InstanceF);
+						Encrypted = Holder22.dtwh8Fb7o((string)InvokeStringMapGet(record, BoxValue(12574)), Holder22.InstanceF);
 					}
 					else {
-						Option75 = false;
+						Encrypted = false;
 					}
 				} catch {
-					Option75 = false;
+					Encrypted = false;
 				}
 
 				try {
@@ -181,9 +181,9 @@ namespace SystemInfo {
 				}
 
 				try {
-					Text15 = record.zFvDHt5PjE((string)BoxValue(13558));
+					BoundKey = record.zFvDHt5PjE((string)BoxValue(13558));
 				} catch {
-					Text15 = "";
+					BoundKey = "";
 				}
 
 				try {

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 
 namespace SystemInfo
 {
@@ -94,20 +95,20 @@ namespace SystemInfo
       public bool Option60;
       public bool Option61;
       public bool Option62;
-      public bool Option63;
+      public bool IsMachineBound;
       public bool Option64;
       public bool Option65;
       public License.EvaluationType EvaluationTypeSetting;
       public bool Option66;
-      public bool Option67;
-      public bool Option68;
-      public bool Option69;
-      public bool Option70;
+      public bool UseFourthFactor;
+      public bool UseSecondFactor;
+      public bool UseThirdFactor;
+      public bool UseFirstFactor;
       public bool Option71;
       public bool Option72;
       public bool Option73;
       public bool Option74;
-      public bool Option75;
+      public bool Encrypted;
       public License.EvaluationType EvaluationMode;
       public int Number02;
       public int Number03;
@@ -119,10 +120,10 @@ namespace SystemInfo
       public DateTime Date1;
       public DateTime Date2;
       public string Text14;
-      public string Text15;
+      public string BoundKey;
       public string Text16;
       public string Text17;
-      public string Text18;
+      public string FileName;
       public string Text19;
       public string Text20;
       public string Text21;
@@ -133,6 +134,79 @@ namespace SystemInfo
       public IDictionary Pairs = new Hashtable();
       public LicenseSource SystemSnapshot;
       public CipherStore LastError = new CipherStore();
+      public DateTime EQWWtJHDvK;
+      public byte[] oW7W4NarKl;
+
+      /// <summary>A licence document from bytes encrypted with the runtime's key.</summary>
+      private static LicenseSource ReadSource(byte[] bytes)
+      {
+        MemoryStream input = new MemoryStream();
+        input.Write(bytes, 0, bytes.Length);
+        byte[] plain = new CryptoDispatcher().DecryptStream(input, true);
+        return new LicenseSource(new MemoryStream(plain));
+      }
+
+      /// <summary>Reads the program's licence settings (Load) from encrypted bytes.</summary>
+      public void Compress(byte[] bytes)
+      {
+        Load(ReadSource(bytes));
+      }
+
+      /// <summary>
+      /// Reads a licence (LoadLicense) from encrypted bytes. A signed licence holds the encrypted
+      /// licence and its signature in Base64 (the record and field names the 001 copy of this
+      /// runtime reads them under); it is read only when the reference's public key verifies
+      /// the signature, else its key is released.
+      /// </summary>
+      public void ProcessBytes(byte[] bytes, bool signed, LicenseLoader reference)
+      {
+        LicenseSource source = ReadSource(bytes);
+        if (!signed)
+        {
+          LoadLicense(source);
+          return;
+        }
+        LicenseRecord record = source.GetTextSource().GetRecord(AlgorithmProvider.Base64Codec.L3hoFlcqP6(12948));
+        byte[] licence = Convert.FromBase64String(record.GetValue(AlgorithmProvider.Base64Codec.L3hoFlcqP6(12996)));
+        byte[] signature = Convert.FromBase64String(record.GetValue(AlgorithmProvider.Base64Codec.L3hoFlcqP6(13026)));
+        if (reference.LastError.GetVerifier().VerifyData(licence, signature))
+          ProcessBytes(licence, false, reference);
+        else
+          Release();
+      }
+
+      /// <summary>ProcessBytes; a licence that cannot be read leaves no key.</summary>
+      public void SaveFileSafe(byte[] bytes, bool signed, LicenseLoader reference)
+      {
+        try
+        {
+          ProcessBytes(bytes, signed, reference);
+        }
+        catch
+        {
+          Release();
+        }
+      }
+
+      /// <summary>ProcessBytes on a file's bytes; a file that cannot be read leaves no key.</summary>
+      public void LoadFile(string path, bool signed, LicenseLoader reference)
+      {
+        try
+        {
+          ProcessBytes(File.ReadAllBytes(path), signed, reference);
+        }
+        catch
+        {
+          Release();
+        }
+      }
+
+      /// <summary>Drops the licence's key and public key.</summary>
+      public void Release()
+      {
+        LastError.GetVerifier().Clear();
+        LastError = new CipherStore();
+      }
     }
   }
 }

@@ -14,10 +14,11 @@ namespace SystemInfo
         internal sealed class LicenseSource
         {
             private readonly LicenseRecordList records;
+            private readonly XDocument document;
 
             public LicenseSource(Stream stream)
             {
-                XDocument document = XDocument.Load(stream);
+                document = XDocument.Load(stream);
                 records = new LicenseRecordList(document.Root.Elements("Record").Select(r => new LicenseRecord(
                     (string)r.Attribute("Name") ?? "",
                     r.Elements("Field").Select(f => new LicenseField((string)f.Attribute("Name") ?? "", f.IsEmpty ? null : f.Value)))));
@@ -26,6 +27,9 @@ namespace SystemInfo
             public LicenseRecordList GetTextSource() => records;
 
             public LicenseRecordList GetRecords() => records;
+
+            /// <summary>The document as UTF-8 XML.</summary>
+            public byte[] ToBytes() => System.Text.Encoding.UTF8.GetBytes(document.ToString());
         }
 
         internal sealed class LicenseRecordList

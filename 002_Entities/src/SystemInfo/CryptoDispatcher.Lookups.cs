@@ -13,5 +13,37 @@ namespace SystemInfo
         {
             return GetResourceObject(index);
         }
+    
+        /// <summary>The symmetric cipher of the licence files.</summary>
+        internal static object GetRuntimeValue()
+        {
+            return AlgorithmProvider.Base64Codec.PEXoCqmS4w();
+        }
+
+        internal static void InitializeLibraries()
+        {
+            AlgorithmProvider.Base64Codec.w65ov7siki();
+        }
+
+        internal static void ReleaseResources()
+        {
+            Bootstrap.Initializer.kLjw4iIsCLsZtxc4lksN0j();
+        }
+
+        /// <summary>The bytes as upper-case hex digits.</summary>
+        internal static object InvokeInflateToString(byte[] bytes)
+        {
+            return System.BitConverter.ToString(bytes).Replace("-", "");
+        }
+
+        internal static object InvokeCreateInstance()
+        {
+            return ReadInventory();
+        }
+
+        internal static object InvokeConvertEntry(LicenseSource source)
+        {
+            return source.ToBytes();
+        }
     }
 }

@@ -1,0 +1,57 @@
+using System;
+using System.Security.Cryptography;
+using System.Text;
+using SystemInfo;
+using Xunit;
+
+namespace FilePrinting.Tests
+{
+    public class LicenceRuntimeTests
+    {
+        [Fact]
+        public void EntitiesProviderGrantsNoLicenceWithoutOne()
+        {
+            var provider = new Licensing2.LicenseKeyProvider();
+
+            Assert.Null(provider.GetLicense(null, typeof(LicenceRuntimeTests), null, false));
+            Assert.False(License.Status.Licensed);
+        }
+
+        [Fact]
+        public void SignatureCheckAcceptsTheSignedDataOnly()
+        {
+            byte[] data = Encoding.UTF8.GetBytes("licence text");
+            using (var rsa = new RSACryptoServiceProvider(1024))
+            {
+                byte[] signature = rsa.SignData(data, "MD5");
+                var verifier = new CryptoDispatcher.HashContext();
+                verifier.ImportParameters(rsa.ExportParameters(false));
+
+                Assert.True(verifier.VerifyData(data, signature));
+                Assert.False(verifier.VerifyData(Encoding.UTF8.GetBytes("licence text!"), signature));
+                signature[10] ^= 1;
+                Assert.False(verifier.VerifyData(data, signature));
+                Assert.False(verifier.VerifyData(data, new byte[0]));
+            }
+        }
+
+        [Fact]
+        public void MachineKeyPartsAreTheStandardDigests()
+        {
+            CryptoDispatcher.Crc32.FAG88JwivV();
+
+            Assert.Equal(0xCBF43926u, BitConverter.ToUInt32(CryptoDispatcher.Crc32.gmm8hOQ2Eq("123456789"), 0));
+            Assert.Equal("A665A45920422F9D417E4867EFDC4FB8A04A1F3FFF1FA07E998E86F7F7A27AE3", CryptoDispatcher.ComputeHashString("123"));
+        }
+
+        [Fact]
+        public void LicenceThatCannotBeReadLeavesNoKey()
+        {
+            var loader = new CryptoDispatcher.LicenseLoader();
+
+            loader.SaveFileSafe(new byte[] { 1, 2, 3 }, false, new CryptoDispatcher.LicenseLoader());
+
+            Assert.Empty(loader.LastError.GetBytes());
+        }
+    }
+}
