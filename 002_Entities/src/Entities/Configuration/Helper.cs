@@ -85,8 +85,16 @@ namespace Entities.Configuration
 
         private static FinishesConfig LoadFinishes(object e)
         {
-            FinishesConfig orientation = null;
-            return orientation;
+            FinishesConfig finishes = null;
+            if (File.Exists((string)e))
+            {
+                using (FileStream file = IO.OpenFile((string)e))
+                {
+                    System.Xml.Serialization.XmlSerializer serializer = new System.Xml.Serialization.XmlSerializer(typeof(FinishesConfig));
+                    finishes = serializer.Deserialize(file) as FinishesConfig;
+                }
+            }
+            return finishes;
         }
 
         private static OrientationConfig LoadOrientation(object e)
