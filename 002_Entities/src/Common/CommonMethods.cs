@@ -11,15 +11,21 @@ namespace Common
     public static class CommonMethods
     {
         /// <summary>
-        /// XML text of the object, as Entities.Configuration.Helper reads it back with XmlSerializer.
+        /// XML text of the object, declared UTF-8 as File.WriteAllText writes it, so that
+        /// Entities.Configuration.Helper reads the file back with XmlSerializer.
         /// </summary>
         public static string Serialize(object value)
         {
-            using (var writer = new StringWriter())
+            using (var writer = new Utf8StringWriter())
             {
                 new XmlSerializer(value.GetType()).Serialize(writer, value);
                 return writer.ToString();
             }
+        }
+
+        private sealed class Utf8StringWriter : StringWriter
+        {
+            public override System.Text.Encoding Encoding => System.Text.Encoding.UTF8;
         }
 
         public static string Serialize<T>(T value)

@@ -22,6 +22,16 @@ namespace Entities
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         private string _iD;
         /// <summary>
+        /// Clave única de la fila, distinta en cada página de un archivo dividido
+        /// </summary>
+        public string CheckSum { get; set; }
+
+        /// <summary>
+        /// Archivo o carpeta, según lo que nombre la ruta del archivo procesado
+        /// </summary>
+        public FileTypes FileType => System.IO.Directory.Exists(this.InternalFilePath) ? FileTypes.Folder : FileTypes.File;
+
+        /// <summary>
         /// Ruta del archivo original PDF
         /// </summary>
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]

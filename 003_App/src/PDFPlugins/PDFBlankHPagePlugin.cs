@@ -2,7 +2,7 @@ using System;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 using Entities;
-using Entities.Configuration.Helper;
+using static Entities.Configuration.Helper;
 using PluginBase;
 using PdfGeneration;
 namespace PDFPlugins

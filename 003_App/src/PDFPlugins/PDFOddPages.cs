@@ -3,11 +3,7 @@ using System;
 using System.Collections.Generic;
 using Entities.Enums;
 using Entities;
-using Entities.Exceptions;
-using Entities.Extensions;
-using Entities.Services;
-using Entities.Configuration.Helper;
-using Entities.Controls;
+using static Entities.Configuration.Helper;
 using iTextSharp.text.pdf;
 using iTextSharp.text;
 using FileOperations;
@@ -20,7 +16,7 @@ namespace PDFPlugins
     /// </summary>
     public class PDFOddPages : ICommandUpdate
     {
-        public string MenuName => Resources.PDFPluginMessages.PDFPluginMessage_DeleteOddPages;
+        public string MenuName => Resources.PDFPluginMessages.PDFPluginMessage_DeletePairPages;
         private string _Error;
         /// <summary>
         ///     Mensaje de error ante una excepción al ejecutar el plugin.
@@ -50,11 +46,11 @@ namespace PDFPlugins
             {
                 foreach (FileEn file in files)
                 {
-                    string result = FileUtilities.FormatFileName(file.Name, FilesConfiguration.PDFExtension, currentTempDir);
+                    string result = FileUtilities.FormatFileName(file.InternalPrintFilePath, FilesConfiguration.PDFExtension, currentTempDir);
 
-                    PageCopier.CopyPages(file.Name, result, TypePages.Pares);
+                    PageCopier.CopyPages(file.InternalPrintFilePath, result, TypePages.Pares);
 
-                    file.Name = result;
+                    file.ReplaceFile(result);
                 }
                 return true;
             }

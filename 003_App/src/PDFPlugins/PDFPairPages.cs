@@ -3,11 +3,7 @@ using System;
 using System.Collections.Generic;
 using Entities.Enums;
 using Entities;
-using Entities.Exceptions;
-using Entities.Extensions;
-using Entities.Services;
-using Entities.Configuration.Helper;
-using Entities.Controls;
+using static Entities.Configuration.Helper;
 using iTextSharp.text.pdf;
 using iTextSharp.text;
 using FileOperations;
@@ -20,7 +16,7 @@ namespace PDFPlugins
     /// </summary>
     public class PDFPairPages : ICommandUpdate
     {
-        public string MenuName => Resources.PDFPluginMessages.PDFPluginMessage_DeletePairPages;
+        public string MenuName => Resources.PDFPluginMessages.PDFPluginMessage_DeleteOddPages;
         private string _Error;
 
         /// <summary>
@@ -56,11 +52,11 @@ namespace PDFPlugins
 
                 foreach (FileEn file in files)
                 {
-                    string result = FileUtilities.FormatFileName(file.Name, FilesConfiguration.PDFExtension, currentTempDir);
+                    string result = FileUtilities.FormatFileName(file.InternalPrintFilePath, FilesConfiguration.PDFExtension, currentTempDir);
 
-                    PageCopier.CopyPages(file.Name, result, TypePages.Impares);
+                    PageCopier.CopyPages(file.InternalPrintFilePath, result, TypePages.Impares);
 
-                    file.Name = result;
+                    file.ReplaceFile(result);
                 }
                 
                 return true;

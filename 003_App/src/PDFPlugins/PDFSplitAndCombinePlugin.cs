@@ -41,19 +41,16 @@ namespace PDFPlugins
                 List<List<Entities.FileEn>> splittedFiles = new List<List<Entities.FileEn>>();
                 foreach (Entities.FileEn file in files)
                 {
-                    List<string> splittedFilesPath = SplitAndSave(file.Path, currentTempDir);
+                    List<string> splittedFilesPath = SplitAndSave(file.InternalPrintFilePath, currentTempDir);
                     List<Entities.FileEn> splittedFilesEn = new List<Entities.FileEn>();
                     for (int i = 0; i < splittedFilesPath.Count; i++)
                     {
                         Entities.FileEn tempFileEn = (Entities.FileEn)FileUtilities.CloneThroughBinary(file);
-                        tempFileEn.Path = splittedFilesPath[i];
-                        tempFileEn.FileName = splittedFilesPath[i];
+                        tempFileEn.ReplaceFile(splittedFilesPath[i]);
                         tempFileEn.CheckSum = FileUtilities.NewGuidText();
 
-                        if ((file.PrintingType == Entities.Enums.PrintingTypeEnum.Black_White) ||
-                            (file.PrintingType == Entities.Enums.PrintingTypeEnum.Color) ||
-                            file.PrintingType == Entities.Enums.PrintingTypeEnum.NotMentioned)
-                            tempFileEn.PrintingTypeDescription = FileUtilities.GetEnumDescription(Entities.Enums.PrintingTypeEnum.Black_White);
+                        // Whatever the file's colour mode, its pages print in black and white.
+                        tempFileEn.Color = false;
                         tempFileEn.ID = file.ID;
                         splittedFilesEn.Add(tempFileEn);
                     }

@@ -3,7 +3,7 @@ using iTextSharp.text;
 using System.IO;
 using iTextSharp.text.pdf;
 using Entities;
-using Entities.Configuration.Helper;
+using static Entities.Configuration.Helper;
 using System.Drawing.Printing;
 using FileOperations;
 
@@ -22,7 +22,7 @@ namespace PdfGeneration
         internal static FileEn CreateFilePage(string currentTempDir, Rectangle dimension)
         {
             FileEn file = new FileEn();
-            string name = FileUtilities.FormatFileName(file.Id, FilesConfiguration.PDFExtension, currentTempDir);
+            string name = FileUtilities.FormatFileName(file.ID, FilesConfiguration.PDFExtension, currentTempDir);
             // Create a Document object
             var document = new Document(dimension);
             var fs = new FileStream(name, FileMode.Create, FileAccess.Write);
@@ -47,8 +47,8 @@ namespace PdfGeneration
             if (currentPrinter == null)
                 currentPrinter = Printers.printers[0];
             FileEn filePrinter = new FileEn(name, name);
-            filePrinter.Id = FileUtilities.NewGuidText();
-            filePrinter.PrinterName = currentPrinter.VisibleName;
+            filePrinter.ID = FileUtilities.NewGuidText();
+            filePrinter.Printer = currentPrinter.VisibleName;
             file = filePrinter;
             return file;
         }

@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.IO;
 using System.Windows.Forms;
-using Entities.Configuration.Helper;
+using static Entities.Configuration.Helper;
 using FileOperations;
 using PluginBase;
 
@@ -35,9 +35,9 @@ namespace PdfPageExporter
             {
                 foreach (var f in fileEns)
                 {
-                    string destFile = FileUtilities.FormatFileName(f.FullPath, FilesConfiguration.PDFExtension, folder);
-                    WriteRotatedPages(f.FullPath, destFile, PageRotation.Auto);
-                    f.FullPath = destFile;
+                    string destFile = FileUtilities.FormatFileName(f.InternalPrintFilePath, FilesConfiguration.PDFExtension, folder);
+                    WriteRotatedPages(f.InternalPrintFilePath, destFile, PageRotation.Auto);
+                    f.ReplaceFile(destFile);
                 }
                 return true;
             }

@@ -96,20 +96,6 @@ namespace FilePrinting
             ControlPropertySetter.Set(fileListView, index + 1, ControlPropertySetter.Instance);
         }
 
-        private void OnCellEditStarting(object sender, CellEditEventArgs e)
-        {
-            var isEditable = IsColumnEditable(GetEditColumn(e));
-            if (!isEditable)
-                return;
-
-            var matches = JuniperHolder.Compare(ValueConverter.Convert(e.Column, ValueConverter.AspectAccessor), "", JuniperHolder.Primary);
-            if (!matches)
-                return;
-
-            SingletonHolder034.SetRange((NumericUpDown)e.Control, 0, 1000, SingletonHolder034.Instance);
-            KeyPressSubscribeHelper.Subscribe((NumericUpDown)e.Control, new KeyPressEventHandler(OnCopiesKeyPress), KeyPressSubscribeHelper.Instance);
-        }
-
         private void OnCopiesKeyPress(object sender, KeyPressEventArgs e)
         {
             bool isSeparator;

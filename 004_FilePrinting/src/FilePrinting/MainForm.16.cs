@@ -4,7 +4,7 @@ using System.Threading;
 using System.Windows.Forms;
 using BrightIdeasSoftware;
 using Entities;
-using Entities.Configuration.Helper;
+using static Entities.Configuration.Helper;
 using FilePrinting.Properties;
 
 namespace FilePrinting

@@ -5,7 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using BrightIdeasSoftware;
 using Entities;
-using Entities.Configuration.Helper;
+using static Entities.Configuration.Helper;
 
 namespace FilePrinting
 {

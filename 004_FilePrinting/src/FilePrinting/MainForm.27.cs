@@ -7,7 +7,6 @@ namespace FilePrinting
 {
     internal partial class MainForm : Form
     {
-        [Serializable]
         private sealed partial class DelegateCache
         {
             internal bool HasLinkRegex(string f)

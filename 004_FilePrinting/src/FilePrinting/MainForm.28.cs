@@ -9,7 +9,6 @@ namespace FilePrinting
 {
 	internal partial class MainForm : Form
 	{
-		[Serializable]
 		private sealed partial class DelegateCache
 		{
 			internal void PrintWithDefaults(Entities.FileEn f)

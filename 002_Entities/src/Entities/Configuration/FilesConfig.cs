@@ -17,6 +17,11 @@ namespace Entities.Configuration
         /// </summary>
         public readonly string PDFExtension = AlgorithmProvider.Base64Codec.Decode(546);
         /// <summary>
+        /// Indica si los menús de los plugins se muestran en español
+        /// </summary>
+        public bool Spanish { get; set; }
+
+        /// <summary>
         /// Extensiones para archivos texto
         /// </summary>
         public List<string> TxtExtensions { get; set; } = new List<string>();

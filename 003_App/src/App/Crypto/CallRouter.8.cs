@@ -370,7 +370,7 @@ namespace App.Crypto
                     if (((IDictionary)inner).Contains(key))
                     {
                         ((IDictionary)inner)[key] = value;
-                        ((IDictionary)inner)[IndexOfKey(key)] = new DictionaryEntry(key, value);
+                        ((ArrayList)entries)[IndexOfKey(key)] = new DictionaryEntry(key, value);
                     }
                     else
                     {

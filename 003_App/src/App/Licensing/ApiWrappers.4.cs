@@ -5,7 +5,7 @@ namespace App.Licensing
 {
     internal partial class ApiWrappers : LicenseProvider
     {
-        private class ProtectedLicense : License
+        private class ProtectedLicense : System.ComponentModel.License
         {
             public override void Dispose()
             {

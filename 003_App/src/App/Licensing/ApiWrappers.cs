@@ -106,6 +106,6 @@ namespace App.Licensing {
     /// <summary>
     /// Context, type and instance are ignored, so every request gets the same call.
     /// </summary>
-    public override License GetLicense(LicenseContext context, Type type, object instance, bool allowExceptions) => KsVJPfQWUV(new byte[0]);
+    public override System.ComponentModel.License GetLicense(LicenseContext context, Type type, object instance, bool allowExceptions) => KsVJPfQWUV(new byte[0]);
   }
 }

@@ -1,0 +1,56 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using DocumentPreview;
+using Entities;
+using iTextSharp.text;
+using LineListEditor;
+using Xunit;
+
+namespace FilePrinting.Tests
+{
+    public class PreviewFormsTests
+    {
+        private static T Field<T>(object form, string name) =>
+            (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+
+        [Fact]
+        public void PreviewPagesThroughFilesAndTakesOutThePrintedOne()
+        {
+            string first = FileEnTests.MakePdf(PageSize.A4, PageSize.A4, PageSize.A4), second = FileEnTests.MakePdf(PageSize.A4.Rotate());
+            var files = new List<FileEn> { new FileEn(first, first), new FileEn(second, second) };
+            using (var form = new PdfPreviewForm(files[0], 1, files))
+            {
+                form.Show();
+                var pages = Field<TextBox>(form, "txtPages");
+                Field<Button>(form, "btnNextPage").PerformClick();
+                Field<Button>(form, "btnLastPage").PerformClick();
+                Assert.StartsWith("3", pages.Text);
+                Assert.EndsWith("3", pages.Text);
+
+                Field<Button>(form, "btnNextFile").PerformClick();
+                Assert.EndsWith("1", pages.Text);
+
+                Field<MiriVio.Controls.RoundButton>(form, "btnDelete").PerformClick();
+                Assert.Equal(new[] { second }, form.SelectedFiles.ConvertAll(f => f.InternalFilePath));
+                Assert.Single(files);
+            }
+        }
+
+        [Fact]
+        public void LineListAcceptsExistingFilesOfSupportedTypes()
+        {
+            string pdf = FileEnTests.MakePdf(PageSize.A4);
+            using (var form = new LineListForm(new List<string> { Path.GetExtension(pdf) }))
+            {
+                form.Show();
+                Field<TextBox>(form, "linesTextBox").Text = pdf;
+                Field<Button>(form, "okButton").PerformClick();
+
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+                Assert.Equal(new[] { pdf }, form.ResultLines);
+            }
+        }
+    }
+}
