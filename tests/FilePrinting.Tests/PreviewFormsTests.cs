@@ -54,3 +54,33 @@ namespace FilePrinting.Tests
         }
     }
 }
+
+namespace FilePrinting.Tests
+{
+    public class JobListFormTests
+    {
+        [Fact]
+        public void ListsSavedJobsAndGroupsTheChosenJobsFilesByFinish()
+        {
+            string first = FileEnTests.MakePdf(PageSize.A4), second = FileEnTests.MakePdf(PageSize.A4, PageSize.A4);
+            var job = new JobEn { Copies = 2, Files = new List<FileEn> { new FileEn(first, first) { BindingID = "B1" }, new FileEn(second, second) } };
+            string jobFile = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".xml");
+            File.WriteAllText(jobFile, Common.CommonMethods.Serialize(job));
+            string list = Path.GetTempFileName();
+            File.WriteAllText(list, jobFile);
+            Entities.Configuration.Helper.GeneralConfiguration.JobListFile = list;
+
+            using (var form = new JobListPrinting.JobListForm())
+            {
+                form.Show();
+                var files = (BrightIdeasSoftware.ObjectListView)form.GetType().GetField("lvIn", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+
+                Assert.Equal(2, form.SelectedJob.Copies);
+                Assert.Equal(2, files.Items.Count);
+                Assert.True(files.ShowGroups);
+                form.GetType().GetMethod("btnAccept_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, null });
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+            }
+        }
+    }
+}

@@ -59,8 +59,8 @@ namespace FileAttachments
             CustomExtensionsListBox.DataSource = null;
             CustomExtensionsListBox.Items.Clear();
 
-            AvailableExtensionsListBox.DataSource = AvailableFilesConfig.AllExtensions.Except(FilesConfiguration.SelectedConvertExtensions).ToList();
-            SelectedExtensionsListBox.DataSource = FilesConfiguration.SelectedConvertExtensions;
+            AvailableExtensionsListBox.DataSource = AvailableFilesConfig.AllExtensions.Except(FilesConfiguration.AllExtensions).ToList();
+            SelectedExtensionsListBox.DataSource = FilesConfiguration.AllExtensions;
             CustomExtensionsListBox.DataSource = FilesConfiguration.CustomExtensions;
         }
 
@@ -72,7 +72,7 @@ namespace FileAttachments
         /// <returns></returns>
         private bool IsValidConfiguration(FilesConfig fileConfig, bool isSaving = false)
         {
-            if (!fileConfig.SelectedConvertExtensions.Contains(AvailableFilesConfig.PDFExtension))
+            if (!fileConfig.AllExtensions.Contains(AvailableFilesConfig.PDFExtension))
             {
                 MessageBox.Show("One or more values not entered", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return false;
@@ -126,7 +126,7 @@ namespace FileAttachments
             if (ChangesMade)
             {
                 var serial = Common.CommonMethods.Serialize(fileConfig);
-                File.WriteAllText(Path.Combine(Property.DirAppPath, Common.CommonKeys.FILES_CONFIG_FILE), serial);
+                File.WriteAllText(Path.Combine(Application.StartupPath, Common.CommonKeys.FILES_CONFIG_FILE), serial);
             }
         }
 

@@ -16,6 +16,11 @@ namespace JobListPrinting
         private IPdfPreviewView previewView;
         internal Entities.JobEn SelectedJob;
 
+        public JobListForm()
+        {
+            InitializeComponent();
+        }
+
         internal static string LookupString(int id)
         {
             return Localization.StringTable.GetString(id);
@@ -26,7 +31,7 @@ namespace JobListPrinting
             this.Icon = MiriVio.Properties.Resources.printer;
             previewView = pdfPreviewIn;
 
-            string configurationFile = Convert.ToString(Entities.Configuration.Helper.GeneralConfiguration);
+            string configurationFile = Convert.ToString(Entities.Configuration.Helper.GeneralConfiguration.JobListFile);
 
             if (!File.Exists(configurationFile))
             {
@@ -120,12 +125,12 @@ namespace JobListPrinting
             foreach (OLVColumn column in lvIn.Columns)
                 column.Sortable = false;
 
-            if (SelectedJob.Files.Find(f => !string.IsNullOrEmpty(f.FinishCode)) != null)
+            if (SelectedJob.Files.Find(f => !string.IsNullOrEmpty(f.BindingID)) != null)
             {
                 OLVColumn groupColumn = new OLVColumn();
                 lvIn.ShowGroups = true;
                 groupColumn.Sortable = true;
-                groupColumn.GroupKeyGetter = rowObject => ((Entities.FileEn)rowObject).FinishCode;
+                groupColumn.GroupKeyGetter = rowObject => ((Entities.FileEn)rowObject).BindingID;
                 groupColumn.GroupKeyToTitleConverter = GetGroupTitle;
                 lvIn.BuildGroups(groupColumn, SortOrder.None);
                 lvIn.Sort(groupColumn, SortOrder.Ascending);
@@ -170,7 +175,7 @@ namespace JobListPrinting
 
             Entities.FileEn file = (Entities.FileEn)lvIn.SelectedObject;
 
-            if (previewView.CurrentPage >= file.PageCount)
+            if (previewView.CurrentPage >= file.TotalPages)
                 return;
 
             previewView.NextPage();
@@ -237,18 +242,18 @@ namespace JobListPrinting
                 return string.Empty;
 
             int copies = lvIn.Objects.Cast<Entities.FileEn>().ToList()
-                .Where(f => f.FinishCode == Convert.ToString(groupKey) && f.Selected)
+                .Where(f => f.BindingID == Convert.ToString(groupKey) && f.Print)
                 .Sum(f => f.Copies);
 
             string finish = lvIn.Objects.Cast<Entities.FileEn>().ToList()
-                .Find(f => f.FinishCode == Convert.ToString(groupKey)).Finish;
+                .Find(f => f.BindingID == Convert.ToString(groupKey)).BindingType;
 
             return string.Format(LookupString(2540), new object[]
             {
                 finish,
                 copies,
-                Entities.Configuration.Helper.FinishesConfiguration.GetDescription(finish, copies),
-                Entities.Configuration.Helper.FinishesConfiguration.GetPrice(finish, copies)
+                Entities.Configuration.Helper.FinishesConfiguration.GetSuggestedFinishSize(finish, copies),
+                Entities.Configuration.Helper.FinishesConfiguration.GetBindingPrice(finish, copies)
             });
         }
     }

@@ -119,6 +119,11 @@ namespace Entities.Configuration
         }
 
         /// <summary>
+        /// Extensiones añadidas por el usuario
+        /// </summary>
+        public List<string> CustomExtensions { get; set; } = new List<string>();
+
+        /// <summary>
         /// Extensiones que deben omitirse a la hora de leerse archivos
         /// </summary>
         public List<string> IgnoredExtensions { get; set; } = new List<string>();

@@ -82,6 +82,10 @@ namespace Entities.Configuration {
 		}
 		
 		/// <summary>
+		/// Gets or sets the file that lists the saved jobs, one per line</summary>
+		public string JobListFile { get; set; } = "";
+		
+		/// <summary>
 		/// Gets or sets parameter saying if odd/even files differ</summary>
 		public bool CheckDiffOrientations {
 			get {
