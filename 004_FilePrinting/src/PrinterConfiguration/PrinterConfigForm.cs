@@ -126,7 +126,7 @@ namespace PrinterConfiguration
             lstPrinters.Items.Clear();
             lstPrinters.Objects = null;
 
-            lstPrinters.SetObjects(Helper.Printers);
+            lstPrinters.SetObjects(Helper.PrintersToPlainPrintersConfig(Helper.Printers));
 
             lstPrinters.PrimarySortColumn = olvColumnPrinter;
             lstPrinters.PrimarySortOrder = SortOrder.Descending;
@@ -138,7 +138,7 @@ namespace PrinterConfiguration
         bool ValidateBeforeSave(List<PlainPrintersConfig> Printers, bool existEventForBlank = false)
         {
             #region Check Printers Ducplicate
-            foreach (var item in Printers.GroupBy(t => t.Printer).Where(t => t.Count() != 1))
+            foreach (var item in Printers.GroupBy(t => t.RealName).Where(t => t.Count() != 1))
             {
                 CMessageBox.Show(string.Format(@"Can't save {0} printer which is already exist in List.", item.Key), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
@@ -146,7 +146,7 @@ namespace PrinterConfiguration
             #endregion
 
             #region Check Names Duplicate
-            foreach (var item in Printers.GroupBy(t => t.Name).Where(t => t.Count() != 1))
+            foreach (var item in Printers.GroupBy(t => t.VisibleName).Where(t => t.Count() != 1))
             {
                 CMessageBox.Show(string.Format(@"Can't save {0} name which is already exist in List.", item.Key), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
@@ -176,11 +176,11 @@ namespace PrinterConfiguration
 
             printers.Add(new PlainPrintersConfig
             {
-                IsActive = chkActive.Checked,
-                Printer = cmbPrinter.Text,
-                Name = txtName.Text,
-                OrientationValue = cmbOrientation.Text,
-                SecondaryOrientationValue = cmbSecondaryOrientation.Text
+                IsColorPrinter = chkActive.Checked,
+                RealName = cmbPrinter.Text,
+                VisibleName = txtName.Text,
+                PortraitDuplexText = cmbOrientation.Text,
+                LandscapeDuplexText = cmbSecondaryOrientation.Text
             });
 
             if (!ValidateBeforeSave(printers, false)) return;
@@ -208,7 +208,7 @@ namespace PrinterConfiguration
         {
             if (!ValidateBeforeSave(this.lstPrinters.Objects.Cast<PlainPrintersConfig>().ToList(), true)) return;
 
-            SaveChange(this.lstPrinters.Objects.Cast<PlainPrintersConfig>().ToList());
+            SaveChange(Helper.PlainPrintersConfigToPrinters(this.lstPrinters.Objects.Cast<PlainPrintersConfig>().ToList()));
 
             DialogResult = DialogResult.OK;
             Close();
@@ -232,23 +232,23 @@ namespace PrinterConfiguration
         private void lstPrinters_CellEditValidating(object sender, CellEditEventArgs e)
         {
             List<PlainPrintersConfig> printers = (List<PlainPrintersConfig>)CommonMethods.DeepClone(this.lstPrinters.Objects.Cast<PlainPrintersConfig>().ToList());
-            var printer = printers.Find(p => p.Printer == ((PlainPrintersConfig)e.RowObject).Printer);
+            var printer = printers.Find(p => p.RealName == ((PlainPrintersConfig)e.RowObject).RealName);
 
             if (e.Column == this.olvColumnOrientation)
             {
-                printer.OrientationValue = ((ComboBox)e.Control).Text;
+                printer.PortraitDuplexText = ((ComboBox)e.Control).Text;
             }
             else if (e.Column == this.olvColumnSecondaryOrientation)
             {
-                printer.SecondaryOrientationValue = ((ComboBox)e.Control).Text;
+                printer.LandscapeDuplexText = ((ComboBox)e.Control).Text;
             }
             else if (e.Column == this.olvColumnPrinter)
             {
-                printer.Printer = e.NewValue.ToString();
+                printer.RealName = e.NewValue.ToString();
             }
             else if (e.Column == this.olvColumnName)
             {
-                printer.Name = e.NewValue.ToString();
+                printer.VisibleName = e.NewValue.ToString();
             }
 
             if (!ValidateBeforeSave(printers, false))
@@ -309,9 +309,9 @@ namespace PrinterConfiguration
                 }
 
                 if (e.Column == olvColumnOrientation)
-                    cb.Text = CommonMethods.GetDescription(((PlainPrintersConfig)e.RowObject).OrientationEnumValue);
+                    cb.Text = ((PlainPrintersConfig)e.RowObject).PortraitDuplexText;
                 else
-                    cb.Text = CommonMethods.GetDescription(((PlainPrintersConfig)e.RowObject).SecondaryOrientationEnumValue);
+                    cb.Text = ((PlainPrintersConfig)e.RowObject).LandscapeDuplexText;
 
                 e.Control = cb;
             }
@@ -323,9 +323,9 @@ namespace PrinterConfiguration
             if (e.Column != olvColumnActive) return;
 
             List<PlainPrintersConfig> printers = (List<PlainPrintersConfig>)CommonMethods.DeepClone(this.lstPrinters.Objects.Cast<PlainPrintersConfig>().ToList());
-            PlainPrintersConfig plainPrinterConfig = printers.Find(p => p.Printer == ((PlainPrintersConfig)e.RowObject).Printer);
+            PlainPrintersConfig plainPrinterConfig = printers.Find(p => p.RealName == ((PlainPrintersConfig)e.RowObject).RealName);
 
-            plainPrinterConfig.IsActive = e.NewValue == CheckState.Checked;
+            plainPrinterConfig.IsColorPrinter = e.NewValue == CheckState.Checked;
 
             if (!ValidateBeforeSave(printers, false))
             {
@@ -333,7 +333,7 @@ namespace PrinterConfiguration
                 return;
             }
 
-            ((PlainPrintersConfig)e.RowObject).IsActive = e.NewValue == CheckState.Checked;
+            ((PlainPrintersConfig)e.RowObject).IsColorPrinter = e.NewValue == CheckState.Checked;
             needClose = true;
         }
 
@@ -345,7 +345,7 @@ namespace PrinterConfiguration
                 //Highlight editable cell
                 e.SubItem.Decoration = new CellBorderDecoration
                 {
-                    BorderPen = new Pen(Helper.GeneralConfiguration.HighlightBackgroundColor, 2),
+                    BorderPen = new Pen(Helper.GeneralConfiguration.BorderColor, 2),
                     FillBrush = null,
                     BoundsPadding = Size.Empty,
                     CornerRounding = 0f,
@@ -583,19 +583,19 @@ namespace PrinterConfiguration
             // 
             // olvColumnPrinter
             // 
-            this.olvColumnPrinter.AspectName = "Printer";
+            this.olvColumnPrinter.AspectName = "RealName";
             this.olvColumnPrinter.Text = "Printer";
             this.olvColumnPrinter.Width = 130;
             // 
             // olvColumnName
             // 
-            this.olvColumnName.AspectName = "Name";
+            this.olvColumnName.AspectName = "VisibleName";
             this.olvColumnName.Text = "Name";
             this.olvColumnName.Width = 130;
             // 
             // olvColumnActive
             // 
-            this.olvColumnActive.AspectName = "IsActive";
+            this.olvColumnActive.AspectName = "IsColorPrinter";
             this.olvColumnActive.CheckBoxes = true;
             this.olvColumnActive.Text = "Active";
             this.olvColumnActive.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
@@ -603,14 +603,14 @@ namespace PrinterConfiguration
             // 
             // olvColumnSecondaryOrientation
             // 
-            this.olvColumnSecondaryOrientation.AspectName = "SecondaryOrientationValue";
+            this.olvColumnSecondaryOrientation.AspectName = "LandscapeDuplexText";
             this.olvColumnSecondaryOrientation.AspectToStringFormat = "";
             this.olvColumnSecondaryOrientation.Text = "Secondary orientation";
             this.olvColumnSecondaryOrientation.Width = 130;
             // 
             // olvColumnOrientation
             // 
-            this.olvColumnOrientation.AspectName = "OrientationValue";
+            this.olvColumnOrientation.AspectName = "PortraitDuplexText";
             this.olvColumnOrientation.AspectToStringFormat = "";
             this.olvColumnOrientation.Text = "Orientation";
             this.olvColumnOrientation.Width = 130;

@@ -1,0 +1,49 @@
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml.Serialization;
+using Entities.Configuration;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace FilePrinting.Tests
+{
+    public class SetupFormsTests
+    {
+        private static T Field<T>(object form, string name) =>
+            (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+
+        [Fact]
+        public void PrinterSetupSavesTheAddedPrinterWhereHelperReadsIt()
+        {
+            string file = Path.Combine(Application.StartupPath, Common.CommonKeys.PRINTERS_CONFIG_FILE);
+            try
+            {
+                using (var form = new PrinterConfiguration.PrinterConfigForm())
+                {
+                    form.Show();
+                    Field<ComboBox>(form, "cmbPrinter").Text = "PDF";
+                    Field<TextBox>(form, "txtName").Text = "Colour A4";
+                    Field<CheckBox>(form, "chkActive").Checked = true;
+                    Field<Button>(form, "btnAdd").PerformClick();
+                    Field<Button>(form, "btnOK").PerformClick();
+                    Assert.Equal(DialogResult.OK, form.DialogResult);
+                }
+
+                using (var stream = File.OpenRead(file))
+                {
+                    var printers = (Printers)new XmlSerializer(typeof(Printers)).Deserialize(stream);
+                    var printer = Assert.Single(printers.printers);
+                    Assert.Equal("PDF", printer.RealName);
+                    Assert.Equal("Colour A4", printer.VisibleName);
+                    Assert.True(printer.IsColorPrinter);
+                }
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+    }
+}
