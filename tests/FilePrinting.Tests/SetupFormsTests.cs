@@ -45,5 +45,36 @@ namespace FilePrinting.Tests
                 File.Delete(file);
             }
         }
-    }
+    
+        [Fact]
+        public void GeneralSettingsSaveTheChangedOptionAndFolder()
+        {
+            string file = Path.Combine(Application.StartupPath, Common.CommonKeys.GENERAL_CONFIG_FILE);
+            string folder = Path.GetTempPath();
+            try
+            {
+                using (var form = new PrinterSetup.SettingsForm())
+                {
+                    form.Show();
+                    Field<TextBox>(form, "tbSpoolPath").Text = folder;
+                    var fitImages = Field<CheckBox>(form, "chOption4");
+                    fitImages.Checked = !fitImages.Checked;
+                    Field<Button>(form, "btnOK").PerformClick();
+                    Assert.Equal(DialogResult.OK, form.DialogResult);
+                }
+
+                using (var stream = File.OpenRead(file))
+                {
+                    var settings = (GeneralConfig)new XmlSerializer(typeof(GeneralConfig)).Deserialize(stream);
+                    Assert.Equal(folder, settings.TempDir);
+                    Assert.NotEqual(Helper.GeneralConfiguration.FitImages, settings.FitImages);
+                    Assert.Equal(Helper.GeneralConfiguration.ExcludeHiddenFiles, settings.ExcludeHiddenFiles);
+                }
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+}
 }

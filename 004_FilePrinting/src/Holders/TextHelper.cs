@@ -1,0 +1,21 @@
+// Obfuscator call proxy: each member makes the one framework call that its call sites show;
+// the slot names the call site's kind (where one member serves several, the slot picks the member).
+using System.Drawing;
+using Entities.Configuration;
+
+internal static class TextHelper
+{
+    internal const int bP7EwIQ9c8 = 1, lucEuLAs3e = 2, pbHE2YvDEF = 3;
+
+    /// <summary>Sets the GeneralConfig colour of the slot: border, printing, printed.</summary>
+    internal static void ryXGpoxEI(object target, Color color, int slot)
+    {
+        GeneralConfig config = (GeneralConfig)target;
+        if (slot == bP7EwIQ9c8)
+            config.BorderColor = color;
+        else if (slot == lucEuLAs3e)
+            config.PrintingColor = color;
+        else
+            config.PrintedColor = color;
+    }
+}
