@@ -84,3 +84,32 @@ namespace FilePrinting.Tests
         }
     }
 }
+
+namespace FilePrinting.Tests
+{
+    public class InputDialogTests
+    {
+        private static T Field<T>(object form, string name) =>
+            (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+
+        [Fact]
+        public void PasswordPromptNamesTheFileHidesTheTextAndReturnsIt()
+        {
+            using (var dialog = new InputDialogs.InputDialog("/tmp/jobs/locked.pdf"))
+            {
+                dialog.Show();
+                var text = Field<TextBox>(dialog, "textBoxValue");
+                Assert.Equal("locked.pdf", Field<Label>(dialog, "labelPrompt").Text);
+                Assert.True(text.UseSystemPasswordChar);
+
+                Field<Button>(dialog, "buttonOther").PerformClick();
+                Assert.False(text.UseSystemPasswordChar);
+
+                text.Text = "secret";
+                Field<Button>(dialog, "buttonOK").PerformClick();
+                Assert.Equal(DialogResult.OK, dialog.DialogResult);
+                Assert.Equal("secret", dialog.EnteredText);
+            }
+        }
+    }
+}

@@ -7,4 +7,6 @@ internal static class AnvilHolder
     internal const int Instance = 0;
 
     internal static AssemblyName ryXGpoxEI(Assembly assembly, int slot) => assembly.GetName();
+
+    internal static AssemblyName Invoke(Assembly assembly, int slot) => ryXGpoxEI(assembly, slot);
 }

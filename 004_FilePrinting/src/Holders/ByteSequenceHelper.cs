@@ -4,7 +4,9 @@ using System.Reflection;
 
 internal static class ByteSequenceHelper
 {
-    internal const int eDcBZooyl = 0;
+    internal const int eDcBZooyl = 0, Converter = 1;
 
     internal static byte[] ryXGpoxEI(AssemblyName name, int slot) => name.GetPublicKeyToken() ?? new byte[0];
+
+    internal static byte[] Invoke(AssemblyName name, int slot) => ryXGpoxEI(name, slot);
 }

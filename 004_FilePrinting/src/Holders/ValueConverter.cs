@@ -1,11 +1,15 @@
 // Obfuscator call proxy: each member makes the one framework call that its call sites show;
 // the slot names the call site's kind (where one member serves several, the slot picks the member).
+using System.Windows.Forms;
 using Entities.Configuration;
 
 internal static class ValueConverter
 {
-    internal const int CMnTunHlYZ = 1;
+    internal const int CMnTunHlYZ = 1, TextGetter = 2;
 
     /// <summary>CMnTunHlYZ: GeneralConfig.TempDir.</summary>
     internal static object ryXGpoxEI(object target, int slot) => ((GeneralConfig)target).TempDir;
+
+    /// <summary>TextGetter: the control's Text.</summary>
+    internal static string Invoke(object target, int slot) => ((Control)target).Text;
 }

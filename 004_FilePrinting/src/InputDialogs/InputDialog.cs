@@ -77,7 +77,7 @@ namespace InputDialogs
 			if (disposing && components != null) {
 				SingletonHolder013.Invoke(components, SingletonHolder013.Instance02);
 			}
-			SingletonHolder001.SetEnabled( this, disposing, SingletonHolder001.Instance01 );
+			base.Dispose(disposing);
 		}
 
 		/// <summary>

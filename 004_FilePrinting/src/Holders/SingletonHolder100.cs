@@ -1,0 +1,11 @@
+// Obfuscator call proxy: each member makes the one framework call that its call sites show;
+// the slot names the call site's kind (where one member serves several, the slot picks the member).
+using System.Drawing;
+using System.Windows.Forms;
+
+internal static class SingletonHolder100
+{
+    internal const int Instance01 = 1;
+
+    internal static void Invoke(object control, Point location, int slot) => ((Control)control).Location = location;
+}
