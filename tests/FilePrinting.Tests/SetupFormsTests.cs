@@ -76,5 +76,17 @@ namespace FilePrinting.Tests
                 File.Delete(file);
             }
         }
+
+        [Fact]
+        public void PrintingSettingWithoutItsSettingsFileHasAnError()
+        {
+            var setting = new PrintingSetting { Name = "A3", Printer = "PDF", FileName = Path.GetRandomFileName() };
+            Assert.True(setting.HasErrors);
+
+            Directory.CreateDirectory(Path.GetDirectoryName(setting.FullFilePath));
+            File.WriteAllText(setting.FullFilePath, "");
+            Assert.False(setting.HasErrors);
+            File.Delete(setting.FullFilePath);
+        }
 }
 }

@@ -5,10 +5,10 @@ using Entities.Configuration;
 
 internal static class ValueConverter
 {
-    internal const int CMnTunHlYZ = 1, TextGetter = 2;
+    internal const int CMnTunHlYZ = 1, TextGetter = 2, AYi8COcKJD = 3;
 
-    /// <summary>CMnTunHlYZ: GeneralConfig.TempDir.</summary>
-    internal static object ryXGpoxEI(object target, int slot) => ((GeneralConfig)target).TempDir;
+    /// <summary>CMnTunHlYZ: GeneralConfig.TempDir; AYi8COcKJD: the exception's message.</summary>
+    internal static object ryXGpoxEI(object target, int slot) => slot == AYi8COcKJD ? ((System.Exception)target).Message : ((GeneralConfig)target).TempDir;
 
     /// <summary>TextGetter: the control's Text.</summary>
     internal static string Invoke(object target, int slot) => ((Control)target).Text;

@@ -33,6 +33,13 @@ namespace PrintSettings
         #region fields
         private PrintingSetting currentConfig = new PrintingSetting();
         internal PrintingSetting inputConfig;
+
+        /// <summary>The setting the form edits: set before it opens, read after OK.</summary>
+        internal PrintingSetting wXAAvun62l
+        {
+            get => inputConfig;
+            set => inputConfig = value;
+        }
         private PrinterSettings currentSettings = new PrinterSettings();
         private Dictionary<string, string> settingsDict = new Dictionary<string, string>();
         private IContainer components = null;
@@ -71,7 +78,7 @@ namespace PrintSettings
         //opens the properties dialog of the selected printer and saves the chosen settings into a new file
         private void btnAdvanced_Click(object sender, EventArgs e)
         {
-            PrinterHelper.LoadMemoryFromFile(this.currentSettings, this.settingsDict[ddlPrinters.Text]);
+            PrinterHelper.ReadMemoryFromFile(this.currentSettings, this.settingsDict[ddlPrinters.Text]);
 
             IntPtr res2;
             res2 = this.currentSettings.GetHdevmode();
@@ -121,13 +128,13 @@ namespace PrintSettings
                 this.inputConfig = new PrintingSetting();
             }
 
-            this.inputConfig.PrinterName = ddlPrinters.Text;
+            this.inputConfig.Printer = ddlPrinters.Text;
             this.inputConfig.Description = txtDescription.Text;
             this.inputConfig.Name = txtName.Text;
-            this.inputConfig.Right = (double)udRight.Value;
-            this.inputConfig.Left = (double)udLeft.Value;
-            this.inputConfig.Top = (double)udTop.Value;
-            this.inputConfig.SettingsFileName = Path.GetFileName(path);
+            this.inputConfig.SideSurcharge = (double)udRight.Value;
+            this.inputConfig.SheetSurcharge = (double)udLeft.Value;
+            this.inputConfig.CopySurcharge = (double)udTop.Value;
+            this.inputConfig.FileName = Path.GetFileNameWithoutExtension(path);
 
             Directory.CreateDirectory(settingsDir);
             File.Copy(this.settingsDict[ddlPrinters.Text], path);
@@ -151,7 +158,7 @@ namespace PrintSettings
                 return;
             }
 
-            this.settingsDict[this.inputConfig.PrinterName] = newPath;
+            this.settingsDict[this.inputConfig.Printer] = newPath;
         }
 
         //sets the icon, loads the printers and displays the given print settings
@@ -172,33 +179,33 @@ namespace PrintSettings
                 return;
             }
 
-            int index = this.ddlPrinters.FindStringExact(setting.PrinterName);
+            int index = this.ddlPrinters.FindStringExact(setting.Printer);
 
             if (index == -1)
             {
-                Trace.WriteLine("the printer " + setting.PrinterName + " could not be found");
+                Trace.WriteLine("the printer " + setting.Printer + " could not be found");
                 this.ddlPrinters.SelectedIndex = this.ddlPrinters.FindStringExact(new PrinterSettings().PrinterName);
             }
             else
             {
-                bool missingFile = setting.SettingsFileName == "" || !File.Exists(setting.HDevmodePath);
+                bool missingFile = setting.FileName == "" || !File.Exists(setting.FullFilePath);
 
                 if (missingFile)
                 {
-                    this.CreateSettingsFile(setting.PrinterName);
+                    this.CreateSettingsFile(setting.Printer);
                 }
                 else
                 {
                     string newPath = CommonMethods.GetNewFilePath(CommonMethods.GetNewGuid(), CommonKeys.ADV_SETTINGS_EXTENSION, Path.GetTempPath());
-                    File.Copy(setting.HDevmodePath, newPath);
+                    File.Copy(setting.FullFilePath, newPath);
 
-                    if (!this.settingsDict.ContainsKey(setting.PrinterName))
+                    if (!this.settingsDict.ContainsKey(setting.Printer))
                     {
-                        this.settingsDict.Add(setting.PrinterName, newPath);
+                        this.settingsDict.Add(setting.Printer, newPath);
                     }
                     else
                     {
-                        this.settingsDict[setting.PrinterName] = newPath;
+                        this.settingsDict[setting.Printer] = newPath;
                     }
                 }
 
@@ -207,9 +214,9 @@ namespace PrintSettings
 
             this.txtDescription.Text = setting.Description;
             this.txtName.Text = setting.Name;
-            this.udTop.Value = (decimal)setting.Top;
-            this.udLeft.Value = (decimal)setting.Left;
-            this.udRight.Value = (decimal)setting.Right;
+            this.udTop.Value = (decimal)setting.CopySurcharge;
+            this.udLeft.Value = (decimal)setting.SheetSurcharge;
+            this.udRight.Value = (decimal)setting.SideSurcharge;
         }
 
         private bool ValidateInput()

@@ -29,6 +29,11 @@ namespace PrinterInterop
                 throw new UnauthorizedAccessException(Localization.StringTable.hlkq7NtrdK(0));
             }
 
+            if (IsMono)
+            {
+                ApplySettingsText((PrinterSettings)printerSettings, File.ReadAllText((string)fileName));
+                return;
+            }
             IntPtr hDevMode = IntPtr.Zero;
             IntPtr devModePointer = IntPtr.Zero;
             try
@@ -69,6 +74,11 @@ namespace PrinterInterop
                 throw new UnauthorizedAccessException((string)LookupString(0));
             }
 
+            if (IsMono)
+            {
+                File.WriteAllText((string)fileName, SettingsText((PrinterSettings)printerSettings));
+                return;
+            }
             IntPtr hDevMode = IntPtr.Zero;
             IntPtr devModePointer = IntPtr.Zero;
             IntPtr handle = windowHandle;
@@ -191,6 +201,24 @@ namespace PrinterInterop
                 }
             }
             return (PrinterSettings)printerSettings;
+        }
+
+        // Mono has no DEVMODE (GetHdevmode, winspool and kernel32 are missing there): a settings
+        // file then keeps, as text, the settings that Mono's CUPS printing honours.
+        private static bool IsMono => Type.GetType("Mono.Runtime") != null;
+
+        private static string SettingsText(PrinterSettings settings) =>
+            string.Join("|", settings.PrinterName, settings.Copies, settings.Duplex, settings.Collate, settings.DefaultPageSettings.Landscape);
+
+        private static void ApplySettingsText(PrinterSettings settings, string text)
+        {
+            string[] parts = text.Split('|');
+            if (settings.PrinterName != parts[0])
+                settings.PrinterName = parts[0];
+            settings.Copies = short.Parse(parts[1]);
+            settings.Duplex = (Duplex)Enum.Parse(typeof(Duplex), parts[2]);
+            settings.Collate = bool.Parse(parts[3]);
+            settings.DefaultPageSettings.Landscape = bool.Parse(parts[4]);
         }
 
         internal static object LookupString(int index)

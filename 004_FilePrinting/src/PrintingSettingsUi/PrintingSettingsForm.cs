@@ -184,7 +184,7 @@ namespace PrintingSettingsUi
             // 
             // olcNames
             // 
-            olcNames.AspectName = nameof(Entities.Configuration.PrintingSetting.DisplayName);
+            olcNames.AspectName = nameof(Entities.Configuration.PrintingSetting.Name);
             olcNames.Groupable = false;
             olcNames.Sortable = false;
             olcNames.Text = "Copy Configuration Name";
@@ -192,7 +192,7 @@ namespace PrintingSettingsUi
             // 
             // olcPrinters
             // 
-            olcPrinters.AspectName = nameof(Entities.Configuration.PrintingSetting.PrinterName);
+            olcPrinters.AspectName = nameof(Entities.Configuration.PrintingSetting.Printer);
             olcPrinters.Groupable = false;
             olcPrinters.Sortable = false;
             olcPrinters.Text = "Printer";
@@ -320,7 +320,7 @@ namespace PrintingSettingsUi
             {
                 CellBorderDecoration border = new CellBorderDecoration()
                 {
-                    BorderPen = new Pen(((Entities.Configuration.GeneralConfig)Entities.Configuration.Helper.GeneralConfiguration).borderColor, 2f),
+                    BorderPen = new Pen(Entities.Configuration.Helper.GeneralConfiguration.BorderColor, 2f),
                     FillBrush = null,
                     BoundsPadding = Size.Empty,
                     CornerRounding = 0f,
@@ -334,9 +334,9 @@ namespace PrintingSettingsUi
         {
             var setting = (Entities.Configuration.PrintingSetting)e.Model;
 
-            if (setting.HasError)
+            if (setting.HasErrors)
             {
-                e.Item.ForeColor = ((Entities.Configuration.GeneralConfig)Entities.Configuration.Helper.GeneralConfiguration).fontColor;
+                e.Item.ForeColor = Color.DarkRed;
 
                 var subitem = (OLVListSubItem)e.Item.SubItems[1];
 
@@ -375,7 +375,7 @@ namespace PrintingSettingsUi
 
         private bool CheckForDuplicates(List<Entities.Configuration.PrintingSetting> configurations, bool checkErrors = false)
         {
-            foreach (var item in configurations.GroupBy((Entities.Configuration.PrintingSetting t) => t.DisplayName).Where((t) => t.Count() > 1))
+            foreach (var item in configurations.GroupBy((Entities.Configuration.PrintingSetting t) => t.Name).Where((t) => t.Count() > 1))
             {
                 MessageBox.Show($"Duplicate name: '{item.Key}'", "", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
 
@@ -385,9 +385,9 @@ namespace PrintingSettingsUi
 
             if (checkErrors)
             {
-                if (configurations.Find((s) => s.HasError) is not null)
+                if (configurations.Find((s) => s.HasErrors) is not null)
                 {
-                    var message = string.Join("\n", configurations.Where((s) => s.HasError).Select((_) => _.ErrorMessage));
+                    var message = string.Join("\n", configurations.Where((s) => s.HasErrors).Select((_) => _.Info));
 
                     MessageBox.Show(message, "", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
 
@@ -442,9 +442,9 @@ namespace PrintingSettingsUi
                     box.Items.Add(item);
                 }
 
-                if (!string.IsNullOrEmpty(((Entities.Configuration.PrintingSetting)e.RowObject).PrinterName))
+                if (!string.IsNullOrEmpty(((Entities.Configuration.PrintingSetting)e.RowObject).Printer))
                 {
-                    box.Text = ((Entities.Configuration.PrintingSetting)e.RowObject).PrinterName;
+                    box.Text = ((Entities.Configuration.PrintingSetting)e.RowObject).Printer;
                 }
                 else if (box.Items.Count > 0)
                 {
@@ -481,11 +481,11 @@ namespace PrintingSettingsUi
         {
             var configurations = (List<Entities.Configuration.PrintingSetting>)Common.CommonMethods.DeepClone(this.olvSettings.Objects.Cast<Entities.Configuration.PrintingSetting>().ToList());
 
-            var setting = configurations.Find((p) => p.Id == ((Entities.Configuration.PrintingSetting)e.RowObject).Id);
+            var setting = configurations.Find((p) => p.ID == ((Entities.Configuration.PrintingSetting)e.RowObject).ID);
 
             if (e.Column == this.olcPrinters)
             {
-                setting.PrinterName = ((ComboBox)e.Control).Text;
+                setting.Printer = ((ComboBox)e.Control).Text;
             }
 
             if (!this.CheckForDuplicates(configurations))
@@ -534,7 +534,7 @@ namespace PrintingSettingsUi
 
             var selected = (Entities.Configuration.PrintingSetting)this.olvSettings.SelectedObject;
 
-            if (!File.Exists(selected.FilePath))
+            if (!File.Exists(selected.FullFilePath))
             {
                 MessageBox.Show(LookupString(16158), "", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 
@@ -543,8 +543,8 @@ namespace PrintingSettingsUi
 
             var copy = new Entities.Configuration.PrintingSetting();
             copy.PaperSource = selected.PaperSource;
-            copy.DisplayName = string.Concat(selected.DisplayName, LookupString(16358));
-            copy.PrinterName = selected.PrinterName;
+            copy.Name = string.Concat(selected.Name, LookupString(16358));
+            copy.Printer = selected.Printer;
             copy.PageFrom = selected.PageFrom;
             copy.PageTo = selected.PageTo;
             copy.Copies = selected.Copies;
@@ -553,7 +553,7 @@ namespace PrintingSettingsUi
 
             copy.FileName = Path.GetFileNameWithoutExtension(path);
 
-            File.Copy(selected.FilePath, path);
+            File.Copy(selected.FullFilePath, path);
 
             var configurations = this.olvSettings.Objects.Cast<Entities.Configuration.PrintingSetting>().ToList();
             configurations.Add(copy);
@@ -565,7 +565,7 @@ namespace PrintingSettingsUi
 
             this.LoadSettings();
 
-            int index = this.olvSettings.Objects.Cast<Entities.Configuration.PrintingSetting>().ToList().FindLastIndex((t) => t.Id == copy.Id);
+            int index = this.olvSettings.Objects.Cast<Entities.Configuration.PrintingSetting>().ToList().FindLastIndex((t) => t.ID == copy.ID);
 
             this.olvSettings.SelectedIndex = index;
             this.olvSettings.EnsureVisible(index);
@@ -591,7 +591,7 @@ namespace PrintingSettingsUi
 
             for (int i = 0; i < configurations.Count(); i++)
             {
-                if (configurations[i].Id == edited.Id)
+                if (configurations[i].ID == edited.ID)
                 {
                     configurations[i] = edited;
 
@@ -606,7 +606,7 @@ namespace PrintingSettingsUi
 
             this.LoadSettings();
 
-            int index = this.olvSettings.Objects.Cast<Entities.Configuration.PrintingSetting>().ToList().FindLastIndex((t) => t.Id == edited.Id);
+            int index = this.olvSettings.Objects.Cast<Entities.Configuration.PrintingSetting>().ToList().FindLastIndex((t) => t.ID == edited.ID);
 
             this.olvSettings.SelectedIndex = index;
             this.olvSettings.EnsureVisible(index);
@@ -633,7 +633,7 @@ namespace PrintingSettingsUi
 
             this.LoadSettings();
 
-            int index = this.olvSettings.Objects.Cast<Entities.Configuration.PrintingSetting>().ToList().FindLastIndex((t) => t.Id == added.Id);
+            int index = this.olvSettings.Objects.Cast<Entities.Configuration.PrintingSetting>().ToList().FindLastIndex((t) => t.ID == added.ID);
 
             this.olvSettings.SelectedIndex = index;
             this.olvSettings.EnsureVisible(index);
@@ -655,9 +655,9 @@ namespace PrintingSettingsUi
             {
                 var setting = (Entities.Configuration.PrintingSetting)e.Item.RowObject;
 
-                if (setting.HasError)
+                if (setting.HasErrors)
                 {
-                    MessageBox.Show(setting.ErrorMessage, "", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    MessageBox.Show(setting.Info, "", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 }
             }
         }

@@ -90,7 +90,7 @@ namespace Entities.Configuration
 			get
 			{
 				string result = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, CommonKeys.PRINTING_SETTINGS_DIR);
-				result = Path.Combine(result, FileName);
+				result = Path.Combine(result, FileName + CommonKeys.ADV_SETTINGS_EXTENSION);
 				return result;
 			}
 		}
@@ -119,6 +119,18 @@ namespace Entities.Configuration
 				return Info != string.Empty;
 			}
 		}
+
+		/// <summary>Paper source (tray) the setting prints from</summary>
+		public string PaperSource { get; set; } = "";
+
+		/// <summary>First page the setting prints (0: from the start)</summary>
+		public int PageFrom { get; set; }
+
+		/// <summary>Last page the setting prints (0: to the end)</summary>
+		public int PageTo { get; set; }
+
+		/// <summary>Copies the setting prints</summary>
+		public int Copies { get; set; } = 1;
 
 		public double SideSurcharge
 		{
