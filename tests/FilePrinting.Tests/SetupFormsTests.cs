@@ -78,6 +78,42 @@ namespace FilePrinting.Tests
         }
 
         [Fact]
+        public void PrinterSettingsFileKeepsThePrintersSettings()
+        {
+            string file = Path.GetTempFileName();
+            var saved = new System.Drawing.Printing.PrinterSettings { PrinterName = "PDF", Copies = 3, Collate = true };
+            PrinterInterop.PrinterHelper.WriteMemoryToFile(saved, file, System.IntPtr.Zero);
+
+            var read = new System.Drawing.Printing.PrinterSettings();
+            PrinterInterop.PrinterHelper.ReadMemoryFromFile(read, file);
+
+            Assert.Equal(3, read.Copies);
+            Assert.True(read.Collate);
+            Assert.Equal(saved.PrinterName, read.PrinterName);
+        }
+
+        [Fact]
+        public void PrintSettingForTheChosenPrinterIsSavedWithItsSettingsFile()
+        {
+            using (var form = new PrintSettings.PrintSettingsForm())
+            {
+                form.Show();
+                Field<ComboBox>(form, "ddlPrinters").SelectedIndex = Field<ComboBox>(form, "ddlPrinters").FindStringExact("PDF");
+                Field<TextBox>(form, "txtName").Text = "A4 duplex";
+                Field<NumericUpDown>(form, "udRight").Value = 0.05m;
+                Field<Button>(form, "btnOk").PerformClick();
+
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+                var setting = form.wXAAvun62l;
+                Assert.Equal("PDF", setting.Printer);
+                Assert.Equal(0.05, setting.SideSurcharge);
+                string file = Path.Combine(Application.StartupPath, Common.CommonKeys.PRINTING_SETTINGS_DIR, setting.FileName + Common.CommonKeys.ADV_SETTINGS_EXTENSION);
+                Assert.True(File.Exists(file));
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
         public void PrintingSettingWithoutItsSettingsFileHasAnError()
         {
             var setting = new PrintingSetting { Name = "A3", Printer = "PDF", FileName = Path.GetRandomFileName() };

@@ -85,7 +85,7 @@ namespace Entities.Configuration
 
         private static FinishesConfig LoadFinishes(object e)
         {
-            FinishesConfig finishes = null;
+            FinishesConfig finishes = new FinishesConfig();
             if (File.Exists((string)e))
             {
                 using (FileStream file = IO.OpenFile((string)e))
