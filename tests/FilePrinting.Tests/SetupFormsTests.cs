@@ -124,5 +124,39 @@ namespace FilePrinting.Tests
             Assert.False(setting.HasErrors);
             File.Delete(setting.FullFilePath);
         }
+
+        [Fact]
+        public void FinishPricesAreAddedAndSavedWhereHelperReadsThem()
+        {
+            string file = Path.Combine(Application.StartupPath, Common.CommonKeys.FINISHES_CONFIG_FILE);
+            try
+            {
+                using (var form = new FinishPricing.ColumnEditorForm())
+                {
+                    form.Show();
+                    Field<ComboBox>(form, "ItemComboBox").Text = "Spiral";
+                    Field<Button>(form, "ToolTipHelper").PerformClick();
+                    var finish = Field<ComboBox>(form, "FinishNameText");
+                    finish.SelectedIndex = finish.FindStringExact("Spiral");
+                    Field<TextBox>(form, "ImportButton").Text = "1";
+                    Field<TextBox>(form, "ExportButton").Text = "50";
+                    Field<TextBox>(form, "ConfigSaver").Text = "1.5";
+                    Field<Button>(form, "TabControl").PerformClick();
+                    Field<Button>(form, "PriceList").PerformClick();
+                    Assert.Equal(DialogResult.OK, form.DialogResult);
+                }
+
+                using (var stream = File.OpenRead(file))
+                {
+                    var finishes = (FinishesConfig)new XmlSerializer(typeof(FinishesConfig)).Deserialize(stream);
+                    Assert.Equal(1.5, finishes.GetBindingPrice("Spiral", 20));
+                    Assert.Equal(0, finishes.GetBindingPrice("Spiral", 51));
+                }
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
 }
 }

@@ -36,7 +36,7 @@ namespace FinishPricing {
 
             e2.Sizes.Where(filter.MatchesSizeName).ToList().ForEach(filter.ApplySizeName);
 
-            ReloadFinishLists();
+            FillTypes();
 
             ItemComboBox.SelectedIndex = ItemComboBox.FindStringExact(filter.nameFilterText);
 
@@ -45,8 +45,8 @@ namespace FinishPricing {
 
         private void OnSaveClick(object sender, EventArgs e) {
             Entities.Configuration.PlainFinishesConfig newConfig = UpdateConfig();
-            if(ValidateConfig(newConfig, true)) { 
-                SaveConfigFile(newConfig);
+            if(validateSizes(newConfig, true)) { 
+                SaveConfigFile(Entities.Configuration.Helper.PlainFinishesToFinishesConfig(newConfig));
                 DialogResult = DialogResult.OK;
 
                 Close();
@@ -64,7 +64,7 @@ namespace FinishPricing {
         private void SaveConfigFile(Entities.Configuration.FinishesConfig finishPhotoConfig) {
             if(IsDirty) { 
                 string serializedConfig = Common.CommonMethods.Serialize<Entities.Configuration.FinishesConfig>(finishPhotoConfig);
-                System.IO.File.WriteAllText(Entities.Configuration.Helper.GeneralConfiguration.ConfigFilesPath + Common.CommonKeys.FINISHES_CONFIG_FILE, serializedConfig);
+                System.IO.File.WriteAllText(System.IO.Path.Combine(Application.StartupPath, Common.CommonKeys.FINISHES_CONFIG_FILE), serializedConfig);
             }
         }
 
@@ -86,7 +86,7 @@ namespace FinishPricing {
 
             if (format) {
                 BrightIdeasSoftware.CellBorderDecoration border = new BrightIdeasSoftware.CellBorderDecoration();
-                border.BorderPen = new System.Drawing.Pen(Entities.Configuration.Helper.GeneralConfiguration.DividerDetailColor, 2);
+                border.BorderPen = new System.Drawing.Pen(Entities.Configuration.Helper.GeneralConfiguration.BorderColor, 2);
                 border.FillBrush = null;
                 (border as BrightIdeasSoftware.BorderDecoration).CornerRounding = 0;
                 e.SubItem.Decoration = border;

@@ -16,21 +16,21 @@ namespace FinishPricing
             List<string> sizes = GetFinishNames();
             foreach (var size in sizes)
             {
-                List<PlainFinishPrices> prices = config.Prices.Where(x => x.title.ToLower() == size).ToList().OrderBy(x => x.min_count).OrderBy(x => x.max_count).ToList();
-                List<PlainFinishSizes> setSizes = config.Sizes.Where(x => x.size.ToLower() == size).ToList().OrderBy(x => x.min_count).OrderBy(x => x.order_index).ToList();
+                List<PlainFinishPrices> prices = config.Prices.Where(x => x.FinishName.ToLower() == size).ToList().OrderBy(x => x.From).OrderBy(x => x.To).ToList();
+                List<PlainFinishSizes> setSizes = config.Sizes.Where(x => x.FinishName.ToLower() == size).ToList().OrderBy(x => x.From).OrderBy(x => x.To).ToList();
                 if (prices.Count == 1)
                 {
-                    if (Convert.ToInt32(prices[0].min_count) < min || Convert.ToInt32(prices[0].max_count) < min || prices[0].price < 0)
+                    if (Convert.ToInt32(prices[0].From) < min || Convert.ToInt32(prices[0].To) < min || prices[0].Price < 0)
                     {
                         MessageBox.Show(String.Format("Invalid price: the counts must be at least {0} and the price must not be negative.", min), "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                         return false;
                     }
-                    if (Convert.ToInt32(prices[0].min_count) > Convert.ToInt32(prices[0].max_count))
+                    if (Convert.ToInt32(prices[0].From) > Convert.ToInt32(prices[0].To))
                     {
                         MessageBox.Show("The minimum count cannot be greater than the maximum count.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                         return false;
                     }
-                    if (swap && Convert.ToInt32(prices[0].min_count) != min)
+                    if (swap && Convert.ToInt32(prices[0].From) != min)
                     {
                         MessageBox.Show(String.Format("« {0} » Primul Titlu pentru « {0} » trebuie sa inceapa de la {1}\nПервая строка «{0}» должна быть {1}", size, min), "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                         return false;
@@ -42,30 +42,30 @@ namespace FinishPricing
                     {
                         for (int j = i + 1; j < prices.Count; j++)
                         {
-                            if (Convert.ToInt32(prices[i].min_count) < min || Convert.ToInt32(prices[i].max_count) < min || prices[i].price < 0
-                                || Convert.ToInt32(prices[j].min_count) < min || Convert.ToInt32(prices[j].max_count) < min || prices[j].price < 0)
+                            if (Convert.ToInt32(prices[i].From) < min || Convert.ToInt32(prices[i].To) < min || prices[i].Price < 0
+                                || Convert.ToInt32(prices[j].From) < min || Convert.ToInt32(prices[j].To) < min || prices[j].Price < 0)
                             {
                                 MessageBox.Show(String.Format("Invalid price row: the counts must be at least {0} and the price must not be negative.", min), "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                                 return false;
                             }
-                            if (Convert.ToInt32(prices[i].min_count) > Convert.ToInt32(prices[i].max_count) || Convert.ToInt32(prices[j].min_count) > Convert.ToInt32(prices[j].max_count))
+                            if (Convert.ToInt32(prices[i].From) > Convert.ToInt32(prices[i].To) || Convert.ToInt32(prices[j].From) > Convert.ToInt32(prices[j].To))
                             {
                                 MessageBox.Show("The minimum count cannot be greater than the maximum count.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                                 return false;
                             }
-                            if (Convert.ToInt32(prices[i].max_count) >= Convert.ToInt32(prices[j].min_count))//current max must be less than next min
+                            if (Convert.ToInt32(prices[i].To) >= Convert.ToInt32(prices[j].From))//current max must be less than next min
                             {
                                 MessageBox.Show("Max count Titlul este mai mare decat urmatorul Titlul minim\n Значение максимум выше допустимого значения", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                                 return false;
                             }
-                            if (swap && Convert.ToInt32(prices[i + 1].min_count) > Convert.ToInt32(prices[i].max_count) + 1)//no gap between neighbouring rows
+                            if (swap && Convert.ToInt32(prices[i + 1].From) > Convert.ToInt32(prices[i].To) + 1)//no gap between neighbouring rows
                             {
                                 MessageBox.Show("Configurarea este gresita\n Введены неверные данные", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                                 return false;
                             }
                         }
                     }
-                    if (swap && Convert.ToInt32(prices[0].min_count) != min)
+                    if (swap && Convert.ToInt32(prices[0].From) != min)
                     {
                         MessageBox.Show(String.Format("« {0} » Primul Titlu pentru « {0} » trebuie sa inceapa de la {1}\nПервая строка «{0}» должна быть {1}", size, min), "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                         return false;
@@ -74,17 +74,17 @@ namespace FinishPricing
 
                 if (setSizes.Count == 1)
                 {
-                    if (Convert.ToInt32(setSizes[0].min_count) < min || Convert.ToInt32(setSizes[0].max_count) < min || string.IsNullOrEmpty(setSizes[0].value))
+                    if (Convert.ToInt32(setSizes[0].From) < min || Convert.ToInt32(setSizes[0].To) < min || string.IsNullOrEmpty(setSizes[0].SuggestedFinishSize))
                     {
                         MessageBox.Show(String.Format("Invalid size row: the counts must be at least {0} and a value is required.", min), "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                         return false;
                     }
-                    if (Convert.ToInt32(setSizes[0].min_count) > Convert.ToInt32(setSizes[0].max_count))
+                    if (Convert.ToInt32(setSizes[0].From) > Convert.ToInt32(setSizes[0].To))
                     {
                         MessageBox.Show("The minimum count cannot be greater than the maximum count.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                         return false;
                     }
-                    if (swap && Convert.ToInt32(setSizes[0].min_count) != min)
+                    if (swap && Convert.ToInt32(setSizes[0].From) != min)
                     {
                         MessageBox.Show(String.Format("« {0} » Primul Titlu pentru « {0} » trebuie sa inceapa de la {1}\nПервая строка «{0}» должна быть {1}", size, min), "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                         return false;
@@ -96,30 +96,30 @@ namespace FinishPricing
                     {
                         for (int j = i + 1; j < setSizes.Count; j++)
                         {
-                            if (Convert.ToInt32(setSizes[i].min_count) < min || Convert.ToInt32(setSizes[i].max_count) < min || string.IsNullOrEmpty(setSizes[i].value)
-                                || Convert.ToInt32(setSizes[j].min_count) < min || Convert.ToInt32(setSizes[j].max_count) < min || string.IsNullOrEmpty(setSizes[j].value))
+                            if (Convert.ToInt32(setSizes[i].From) < min || Convert.ToInt32(setSizes[i].To) < min || string.IsNullOrEmpty(setSizes[i].SuggestedFinishSize)
+                                || Convert.ToInt32(setSizes[j].From) < min || Convert.ToInt32(setSizes[j].To) < min || string.IsNullOrEmpty(setSizes[j].SuggestedFinishSize))
                             {
                                 MessageBox.Show(String.Format("Invalid size row: the counts must be at least {0} and a value is required.", min), "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                                 return false;
                             }
-                            if (Convert.ToInt32(setSizes[i].min_count) > Convert.ToInt32(setSizes[i].max_count) || Convert.ToInt32(setSizes[j].min_count) > Convert.ToInt32(setSizes[j].max_count))
+                            if (Convert.ToInt32(setSizes[i].From) > Convert.ToInt32(setSizes[i].To) || Convert.ToInt32(setSizes[j].From) > Convert.ToInt32(setSizes[j].To))
                             {
                                 MessageBox.Show("The minimum count cannot be greater than the maximum count.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                                 return false;
                             }
-                            if (Convert.ToInt32(setSizes[i].max_count) >= Convert.ToInt32(setSizes[j].min_count))
+                            if (Convert.ToInt32(setSizes[i].To) >= Convert.ToInt32(setSizes[j].From))
                             {
                                 MessageBox.Show("Max count Titlul este mai mare decat urmatorul Titlul minim\n Значение максимум выше допустимого значения", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                                 return false;
                             }
-                            if (swap && Convert.ToInt32(setSizes[i + 1].min_count) > Convert.ToInt32(setSizes[i].max_count) + 1)
+                            if (swap && Convert.ToInt32(setSizes[i + 1].From) > Convert.ToInt32(setSizes[i].To) + 1)
                             {
                                 MessageBox.Show("Configurarea este gresita\n Введены неверные данные", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                                 return false;
                             }
                         }
                     }
-                    if (swap && Convert.ToInt32(setSizes[0].min_count) != min)
+                    if (swap && Convert.ToInt32(setSizes[0].From) != min)
                     {
                         MessageBox.Show(String.Format("« {0} » Primul Titlu pentru « {0} » trebuie sa inceapa de la {1}\nПервая строка «{0}» должна быть {1}", size, min), "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                         return false;

@@ -123,14 +123,14 @@ namespace FinishPricing
                 LogHelper.Invoke((string)ToObject(18794), LogHelper.Instance);
                 return;
             }
-            config = (Entities.Configuration.PlainFinishesConfig)CloneObject(GetConfig());
+            config = (Entities.Configuration.PlainFinishesConfig)CloneObject(UpdateConfig());
             prices = new Entities.Configuration.PlainFinishPrices();
             MaplesHolder.Invoke(prices, ValueConverter.Invoke(FinishNameText, ValueConverter.Instance01), MaplesHolder.Slot2);
             UmbelHolder.Invoke(prices, SingletonHolder087.Invoke(ValueConverter.Invoke(ImportButton, ValueConverter.Instance01), SingletonHolder087.Instance01), UmbelHolder.Slot4);
             UmbelHolder.Invoke(prices, SingletonHolder087.Invoke(ValueConverter.Invoke(ExportButton, ValueConverter.Instance01), SingletonHolder087.Instance01), UmbelHolder.Slot5);
             RiverHolder.Invoke(prices, ZenithHolder.Invoke(ValueConverter.Invoke(ConfigSaver, ValueConverter.Instance01), ZenithHolder.Instance), RiverHolder.Slot6);
             config.Prices.Add(prices);
-            if (!ApplyConfig(config, false))
+            if (!validateSizes(config, false))
             {
                 return;
             }
@@ -181,14 +181,14 @@ namespace FinishPricing
                 LogHelper.Invoke(Localization.StringTable.GetString(18860), LogHelper.Instance);
                 return;
             }
-            config = (Entities.Configuration.PlainFinishesConfig)CloneObject(GetConfig());
+            config = (Entities.Configuration.PlainFinishesConfig)CloneObject(UpdateConfig());
             sizes = new Entities.Configuration.PlainFinishSizes();
             MaplesHolder.Invoke(sizes, ValueConverter.Invoke(SizeComboBox, ValueConverter.Instance01), MaplesHolder.Slot3);
             UmbelHolder.Invoke(sizes, SingletonHolder087.Invoke(ValueConverter.Invoke(CancelButton, ValueConverter.Instance01), SingletonHolder087.Instance01), UmbelHolder.Slot6);
             UmbelHolder.Invoke(sizes, SingletonHolder087.Invoke(ValueConverter.Invoke(SaveButton, ValueConverter.Instance01), SingletonHolder087.Instance01), UmbelHolder.Slot7);
             MaplesHolder.Invoke(sizes, ValueConverter.Invoke(FinishNameBox, ValueConverter.Instance01), MaplesHolder.Slot4);
             config.Sizes.Add(sizes);
-            if (!ApplyConfig(config, false))
+            if (!validateSizes(config, false))
             {
                 return;
             }

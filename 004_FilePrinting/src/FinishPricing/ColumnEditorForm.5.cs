@@ -15,7 +15,7 @@ namespace FinishPricing
                 e.Column == PriceTotalColumn || e.Column == TotalLabel)
             {
                 MonitorsPlus.NumericUpDownTouchScreen.SetTouchScreenNumeric((NumericUpDown)e.Control, 0, 1000);
-                MonitorsPlus.NumericUpDownTouchScreen.SetTouchScreenNumeric((NumericUpDown)e.Control, ex_NumericUpDownEvents_KeyPress);
+                MonitorsPlus.NumericUpDownTouchScreen.SetTouchScreenNumeric((NumericUpDown)e.Control, ReplaceDecimalSeparatorKeyPress);
             }
         }
 
@@ -26,15 +26,15 @@ namespace FinishPricing
                 return;
             }
 
-            var finishConfig = (PlainFinishesConfig)CloneObject(GetFinishesConfig());
+            var finishConfig = (PlainFinishesConfig)CloneObject(UpdateConfig());
 
             if (e.Column == FinishColumn)
             {
-                finishConfig.Prices.Find(p => p == (PlainFinishPrices)e.RowObject).FinishID = (int)e.NewValue;
+                finishConfig.Prices.Find(p => p == (PlainFinishPrices)e.RowObject).From = (int)e.NewValue;
             }
             else if (e.Column == StatusLabel)
             {
-                finishConfig.Prices.Find(p => p == (PlainFinishPrices)e.RowObject).SizeID = (int)e.NewValue;
+                finishConfig.Prices.Find(p => p == (PlainFinishPrices)e.RowObject).To = (int)e.NewValue;
             }
             else if (e.Column == ErrorProvider)
             {
@@ -42,18 +42,18 @@ namespace FinishPricing
             }
             else if (e.Column == PriceTotalColumn)
             {
-                finishConfig.Sizes.Find(p => p == (PlainFinishSizes)e.RowObject).ID = (int)e.NewValue;
+                finishConfig.Sizes.Find(p => p == (PlainFinishSizes)e.RowObject).From = (int)e.NewValue;
             }
             else if (e.Column == TotalLabel)
             {
-                finishConfig.Sizes.Find(p => p == (PlainFinishSizes)e.RowObject).FoldedID = (int)e.NewValue;
+                finishConfig.Sizes.Find(p => p == (PlainFinishSizes)e.RowObject).To = (int)e.NewValue;
             }
             else if (e.Column == DiscountBox)
             {
-                finishConfig.Sizes.Find(p => p == (PlainFinishSizes)e.RowObject).Name = Convert.ToString(e.NewValue);
+                finishConfig.Sizes.Find(p => p == (PlainFinishSizes)e.RowObject).SuggestedFinishSize = Convert.ToString(e.NewValue);
             }
 
-            if (!SaveFinishesConfig(finishConfig, false))
+            if (!validateSizes(finishConfig, false))
             {
                 e.Cancel = true;
                 return;

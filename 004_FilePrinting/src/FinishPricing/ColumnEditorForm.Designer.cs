@@ -65,7 +65,7 @@ namespace FinishPricing
             SizeGroupColumn.TabIndex = 3;
             SizeGroupColumn.Text = (string)ToObject(16474);
             SizeGroupColumn.UseVisualStyleBackColor = true;
-            SizeGroupColumn.Click += new System.EventHandler(OnCancelClick);
+            SizeGroupColumn.Click += new System.EventHandler(PlainFinishesForm_FormClosing);
             // 
             // PriceList
             // 
@@ -124,7 +124,7 @@ namespace FinishPricing
             FinishListView.UseCellFormatEvents = true;
             FinishListView.UseCompatibleStateImageBehavior = false;
             FinishListView.View = System.Windows.Forms.View.Details;
-            FinishListView.CellEditFinished += new BrightIdeasSoftware.CellEditEventHandler(OnCellEditFinished);
+            FinishListView.CellEditFinished += new BrightIdeasSoftware.CellEditEventHandler(OnCellEditAborted);
             FinishListView.CellEditStarting += new BrightIdeasSoftware.CellEditEventHandler(OnCellEditStarting);
             FinishListView.CellEditValidating += new BrightIdeasSoftware.CellEditEventHandler(OnCellEditFinishing);
             FinishListView.FormatCell += new System.EventHandler<BrightIdeasSoftware.FormatCellEventArgs>(OnFormatCell);

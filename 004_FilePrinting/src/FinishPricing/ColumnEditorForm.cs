@@ -16,53 +16,64 @@ namespace FinishPricing
         private OLVColumn SortColumn;
         internal PlainFinishesConfig CurrentConfig;
         private List<string> ExtraFinishNames;
-        private object PriceGroupColumn;
-        private object SizeGroupColumn;
-        private object PriceList;
-        private object SizeList;
-        private object PageNumberBox;
-        private object NameColumn;
-        private object CodeColumn;
-        private object FinishNameBox;
-        private object SaveButton;
-        private object CancelButton;
-        private object PriceEditor;
-        private object SizeEditor;
-        private object PriceGridView;
+        private System.ComponentModel.IContainer PriceGroupColumn;
+        private Button SizeGroupColumn;
+        private Button PriceList;
+        private TabControl SizeList;
+        private TabPage PageNumberBox;
+        private TabPage NameColumn;
+        private GroupBox CodeColumn;
+        private TextBox FinishNameBox;
+        private TextBox SaveButton;
+        private TextBox CancelButton;
+        private Label PriceEditor;
+        private Label SizeEditor;
+        private Label PriceGridView;
         private ComboBox SizeComboBox;
-        private object PriceComboBox;
-        private object ImageList;
+        private Label PriceComboBox;
+        private Button ImageList;
         private ObjectListView SizeListView;
         private OLVColumn SizeColumn;
         private OLVColumn PriceKeyColumn;
         private OLVColumn PriceTotalColumn;
-        private object TotalLabel;
-        private object DiscountBox;
-        private object TaxBox;
+        private OLVColumn TotalLabel;
+        private OLVColumn DiscountBox;
+        private GroupBox TaxBox;
         private ComboBox ItemComboBox;
-        private object ItemListBox;
-        private object FilterBox;
-        private object ToolTipHelper;
+        private Label ItemListBox;
+        private Button FilterBox;
+        private Button ToolTipHelper;
         private ObjectListView FinishListView;
         private OLVColumn PriceColumn;
         private OLVColumn FinishColumn;
-        private object StatusLabel;
-        private object ErrorProvider;
-        private object ValidationTimer;
-        private object ConfigSaver;
-        private object ExportButton;
-        private object ImportButton;
-        private object MenuStrip;
-        private object ContextMenu;
-        private object ToolbarPanel;
+        private OLVColumn StatusLabel;
+        private OLVColumn ErrorProvider;
+        private GroupBox ValidationTimer;
+        private TextBox ConfigSaver;
+        private TextBox ExportButton;
+        private TextBox ImportButton;
+        private Label MenuStrip;
+        private Label ContextMenu;
+        private Label ToolbarPanel;
         private ComboBox FinishNameText;
-        private object SplitPanel;
-        private object TabControl;
+        private Label SplitPanel;
+        private Button TabControl;
         private OLVColumn SizeKeyColumn;
+        private static ColumnEditorForm SharedCache;
+
+        internal ColumnEditorForm()
+        {
+            InitializeControls();
+            CurrentConfig = Helper.FinishesConfigToPlainFinishes(Helper.FinishesConfiguration);
+            ExtraFinishNames = new List<string>();
+            // The columns the two lists are grouped by finish name through.
+            GroupColumn = new OLVColumn();
+            SortColumn = new OLVColumn();
+        }
 
         private void OnSettingsLoad(object sender, EventArgs e)
         {
-            Icon = GetPrinterImage();
+            Icon = (Icon)GetPrinterImage();
             ConfigureColumnGroups();
             ConfigureColumn(SizeListView, SizeColumn);
             ConfigureColumn(FinishListView, PriceColumn);
@@ -88,7 +99,7 @@ namespace FinishPricing
             GroupColumn.Sortable = true;
             SortColumn.GroupKeyGetter = delegate(object rowObject)
                                             {
-                                                return ((PlainFinishSizes)rowObject).Name;
+                                                return ((PlainFinishSizes)rowObject).FinishName;
                                             };
             SortColumn.GroupKeyToTitleConverter = delegate(object groupKey)
                                                       {
@@ -112,7 +123,7 @@ namespace FinishPricing
             ImageList imgList = new ImageList();
             imgList.ImageSize = new Size(18, 18);
             imgList.TransparentColor = Color.Transparent;
-            imgList.Images.Add("selected", GetDeleteImage());
+            imgList.Images.Add("selected", (Image)GetDeleteImage());
             listView.SmallImageList = imgList;
             nameColumn.IsEditable = false;
             nameColumn.AspectGetter = delegate(object rowObject) {return rowObject;};
@@ -139,7 +150,7 @@ namespace FinishPricing
         private void FillComboBox(List<Item> features, ComboBox comboBox)
         {
             comboBox.DataSource = null;
-            comboBox.ValueMember = "id";
+            comboBox.ValueMember = "Value";
             comboBox.DisplayMember = "Name";
             comboBox.DataSource = features;
         }
@@ -148,7 +159,7 @@ namespace FinishPricing
         {
             var items = new List<Item>();
             var finishNames = GetFinishNames();
-            finishNames.ForEach(name => items.Add(new Item { Name = name }));
+            finishNames.ForEach(name => items.Add(new Item(name, name)));
             FillComboBox(items, ItemComboBox);
             FillComboBox(items, FinishNameText);
             FillComboBox(items, SizeComboBox);
@@ -158,7 +169,7 @@ namespace FinishPricing
         {
             var listItem = new List<string>();
             listItem.AddRange(CurrentConfig.Prices.Select(x => x.FinishName).ToList());
-            listItem.AddRange(CurrentConfig.Sizes.Select(x => x.Name).ToList());
+            listItem.AddRange(CurrentConfig.Sizes.Select(x => x.FinishName).ToList());
             listItem.AddRange(ExtraFinishNames);
 
             listItem = listItem.Distinct().ToList();

@@ -8,4 +8,6 @@ internal static class EbonyHolder
 
     /// <summary>Slot2: the folder exists; Slot3: the text is null or empty.</summary>
     internal static bool ryXGpoxEI(string text, int slot) => slot == Slot2 ? Directory.Exists(text) : string.IsNullOrEmpty(text);
+
+    internal static bool Invoke(string text, int slot) => ryXGpoxEI(text, slot);
 }

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 internal static class LarchHolder
 {
-    internal const int TextSlot = 1, Slot2 = 2, Slot4 = 4;
+    internal const int TextSlot = 1, Slot2 = 2, Slot4 = 4, Instance = TextSlot;
 
     /// <summary>Sets the control's Text (TextSlot) or Name (Slot2, Slot4 for a form).</summary>
     internal static void Invoke(object control, string value, int slot)

@@ -4,8 +4,19 @@ using Entities.Configuration;
 
 internal static class MaplesHolder
 {
-    internal const int Slot5 = 5;
+    internal const int Slot2 = 2, Slot3 = 3, Slot4 = 4, Slot5 = 5;
 
     /// <summary>Slot5: sets GeneralConfig.TempDir.</summary>
     internal static void ryXGpoxEI(object target, string value, int slot) => ((GeneralConfig)target).TempDir = value;
+
+    /// <summary>Sets a finish's text: price FinishName (Slot2), size FinishName (Slot3), size SuggestedFinishSize (Slot4).</summary>
+    internal static void Invoke(object target, string value, int slot)
+    {
+        if (slot == Slot2)
+            ((PlainFinishPrices)target).FinishName = value;
+        else if (slot == Slot3)
+            ((PlainFinishSizes)target).FinishName = value;
+        else
+            ((PlainFinishSizes)target).SuggestedFinishSize = value;
+    }
 }

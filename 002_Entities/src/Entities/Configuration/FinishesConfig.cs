@@ -12,7 +12,7 @@ namespace Entities.Configuration
         /// <summary>
         /// Contains all finishes.
         /// </summary>
-        public List<Finish> Finishes;
+        public List<Finish> Finishes = new List<Finish>();
 
         /// <summary>
         /// Returns binding operation price.
