@@ -80,7 +80,7 @@ internal class PriceSettingsForm : Form
     {
         this.objectListView.Items.Clear();
         this.objectListView.Objects = null;
-        this.objectListView.SetObjects(Helper.Prices.PlainPrices);
+        this.objectListView.SetObjects(Helper.PricesConfigToPlainPrices(Helper.Prices));
         this.objectListView.PrimarySortColumn = this.olvcTipoImpresion;
         this.objectListView.PrimarySortOrder = System.Windows.Forms.SortOrder.Descending;
         this.objectListView.SecondarySortColumn = this.olvcAmplio;
@@ -139,8 +139,8 @@ internal class PriceSettingsForm : Form
         }
 
         this.ddlColor.DataSource = null;
-        this.ddlColor.DisplayMember = "Texto";
-        this.ddlColor.ValueMember = "Valor";
+        this.ddlColor.DisplayMember = "Name";
+        this.ddlColor.ValueMember = "Value";
         this.ddlColor.DataSource = items;
     }
 
@@ -160,26 +160,26 @@ internal class PriceSettingsForm : Form
 
         foreach (PrinterTypeEnum tipo in Enum.GetValues(typeof(PrinterTypeEnum)))
         {
-            List<PlainPricesConfig> lista = precios.Where(p => p.TipoImpresion == tipo).ToList()
-                .OrderBy(p => p.Amplio)
-                .OrderBy(p => p.Largo)
+            List<PlainPricesConfig> lista = precios.Where(p => p.PrinterType == tipo).ToList()
+                .OrderBy(p => p.From)
+                .OrderBy(p => p.To)
                 .ToList();
 
             if (lista.Count == 1)
             {
-                if (lista[0].Amplio < minimo || lista[0].Largo < minimo || lista[0].PrecioBW < 0 || lista[0].PrecioColor < 0)
+                if (lista[0].From < minimo || lista[0].To < minimo || lista[0].PriceOneFace < 0 || lista[0].PriceTwoFaces < 0)
                 {
                     MessageBox.Show(string.Format("Los rangos y los precios deben ser mayores o iguales a {0}.", minimo), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return false;
                 }
 
-                if (lista[0].Amplio > lista[0].Largo)
+                if (lista[0].From > lista[0].To)
                 {
                     MessageBox.Show("El inicio de un rango no puede ser mayor que su final.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return false;
                 }
 
-                if (completo && lista[0].Amplio != minimo)
+                if (completo && lista[0].From != minimo)
                 {
                     MessageBox.Show(string.Format("El primer rango de {0} debe comenzar en {1}.", CommonMethods.GetDescription(tipo), minimo), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return false;
@@ -191,26 +191,26 @@ internal class PriceSettingsForm : Form
                 {
                     for (int j = i + 1; j < lista.Count; j++)
                     {
-                        if (lista[i].Amplio < minimo || lista[i].Largo < minimo || lista[i].PrecioBW < 0 || lista[i].PrecioColor < 0 ||
-                            lista[j].Amplio < minimo || lista[j].Largo < minimo || lista[j].PrecioBW < 0 || lista[j].PrecioColor < 0)
+                        if (lista[i].From < minimo || lista[i].To < minimo || lista[i].PriceOneFace < 0 || lista[i].PriceTwoFaces < 0 ||
+                            lista[j].From < minimo || lista[j].To < minimo || lista[j].PriceOneFace < 0 || lista[j].PriceTwoFaces < 0)
                         {
                             MessageBox.Show(string.Format("Los rangos y los precios deben ser mayores o iguales a {0}.", minimo), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                             return false;
                         }
 
-                        if (lista[i].Amplio > lista[i].Largo || lista[j].Amplio > lista[j].Largo)
+                        if (lista[i].From > lista[i].To || lista[j].From > lista[j].To)
                         {
                             MessageBox.Show("El inicio de un rango no puede ser mayor que su final.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                             return false;
                         }
 
-                        if (!(lista[i].Largo < lista[j].Amplio))
+                        if (!(lista[i].To < lista[j].From))
                         {
                             MessageBox.Show("Los rangos de un mismo tipo de impresión no pueden solaparse.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                             return false;
                         }
 
-                        if (completo && lista[i + 1].Amplio > lista[i].Largo + 1)
+                        if (completo && lista[i + 1].From > lista[i].To + 1)
                         {
                             MessageBox.Show("Los rangos de un mismo tipo de impresión deben ser consecutivos.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                             return false;
@@ -218,7 +218,7 @@ internal class PriceSettingsForm : Form
                     }
                 }
 
-                if (completo && lista[0].Amplio != minimo)
+                if (completo && lista[0].From != minimo)
                 {
                     MessageBox.Show(string.Format("El primer rango de {0} debe comenzar en {1}.", CommonMethods.GetDescription(tipo), minimo), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return false;
@@ -290,11 +290,11 @@ internal class PriceSettingsForm : Form
         }
 
         PlainPricesConfig precio = new PlainPricesConfig();
-        precio.Amplio = Convert.ToInt32(this.txtAncho.Text);
-        precio.Largo = Convert.ToInt32(this.txtAlto.Text);
-        precio.PrecioBW = Convert.ToDouble(this.txtPrecioBW.Text);
-        precio.PrecioColor = Convert.ToDouble(this.txtPrecioColor.Text);
-        precio.TipoImpresion = (PrinterTypeEnum)Enum.Parse(typeof(PrinterTypeEnum), this.ddlColor.SelectedValue.ToString());
+        precio.From = Convert.ToInt32(this.txtAncho.Text);
+        precio.To = Convert.ToInt32(this.txtAlto.Text);
+        precio.PriceOneFace = Convert.ToDouble(this.txtPrecioBW.Text);
+        precio.PriceTwoFaces = Convert.ToDouble(this.txtPrecioColor.Text);
+        precio.PrinterType = (PrinterTypeEnum)Enum.Parse(typeof(PrinterTypeEnum), this.ddlColor.SelectedValue.ToString());
 
         precios.Add(precio);
 
@@ -329,7 +329,7 @@ internal class PriceSettingsForm : Form
         if (!ValidacionesPrecios(this.objectListView.Objects.Cast<PlainPricesConfig>().ToList(), true))
             return;
 
-        this.GuardarConfiguracion(this.objectListView.Objects.Cast<PlainPricesConfig>().ToList());
+        this.GuardarConfiguracion(Helper.PlainPricesToPricesConfig(this.objectListView.Objects.Cast<PlainPricesConfig>().ToList()));
 
         this.DialogResult = System.Windows.Forms.DialogResult.OK;
         this.Close();
@@ -386,7 +386,7 @@ internal class PriceSettingsForm : Form
                 CellBorderDecoration backBorder = new CellBorderDecoration();
 
                 backBorder.FillBrush = null;
-                backBorder.BorderPen = new System.Drawing.Pen(Helper.GeneralConfiguration.TextColor, 2f);
+                backBorder.BorderPen = new System.Drawing.Pen(Helper.GeneralConfiguration.BorderColor, 2f);
                 backBorder.CornerRounding = 0;
 
                 backBorder.BoundsPadding = Size.Empty;
@@ -427,19 +427,19 @@ internal class PriceSettingsForm : Form
         PlainPricesConfig fila = (PlainPricesConfig)e.RowObject;
 
         if (e.Column == this.olvcAmplio)
-            precios.Find(p => string.Equals(p.Id, fila.Id)).Amplio = (int)e.NewValue;
+            precios.Find(p => string.Equals(p.ID, fila.ID)).From = (int)e.NewValue;
 
         if (e.Column == this.olvcLargo)
-            precios.Find(p => string.Equals(p.Id, fila.Id)).Largo = (int)e.NewValue;
+            precios.Find(p => string.Equals(p.ID, fila.ID)).To = (int)e.NewValue;
 
         if (e.Column == this.olvcBN)
-            precios.Find(p => string.Equals(p.Id, fila.Id)).PrecioBW = Convert.ToDouble(Convert.ToString(e.NewValue));
+            precios.Find(p => string.Equals(p.ID, fila.ID)).PriceOneFace = Convert.ToDouble(Convert.ToString(e.NewValue));
 
         if (e.Column == this.olvcColor)
-            precios.Find(p => string.Equals(p.Id, fila.Id)).PrecioColor = Convert.ToDouble(Convert.ToString(e.NewValue));
+            precios.Find(p => string.Equals(p.ID, fila.ID)).PriceTwoFaces = Convert.ToDouble(Convert.ToString(e.NewValue));
 
         if (e.Column == this.olvcTipoImpresion)
-            precios.Find(p => string.Equals(p.Id, fila.Id)).TipoImpresion = (PrinterTypeEnum)e.NewValue;
+            precios.Find(p => string.Equals(p.ID, fila.ID)).PrinterType = (PrinterTypeEnum)e.NewValue;
 
         if (!ValidacionesPrecios(precios, false))
             e.Cancel = true;
@@ -592,25 +592,25 @@ internal class PriceSettingsForm : Form
         // 
         // olvcTipoImpresion
         // 
-        this.olvcTipoImpresion.AspectName = "TipoImpresion";
+        this.olvcTipoImpresion.AspectName = "PrinterType";
         this.olvcTipoImpresion.Text = "Tipo de impresión";
         this.olvcTipoImpresion.Width = 130;
         // 
         // olvcAmplio
         // 
-        this.olvcAmplio.AspectName = "Amplio";
+        this.olvcAmplio.AspectName = "From";
         this.olvcAmplio.Text = "Desde";
         this.olvcAmplio.Width = 130;
         // 
         // olvcLargo
         // 
-        this.olvcLargo.AspectName = "Largo";
+        this.olvcLargo.AspectName = "To";
         this.olvcLargo.Text = "Hasta";
         this.olvcLargo.Width = 130;
         // 
         // olvcBN
         // 
-        this.olvcBN.AspectName = "PrecioBW";
+        this.olvcBN.AspectName = "PriceOneFace";
         this.olvcBN.AspectToStringFormat = "{0:N2}";
         this.olvcBN.AutoCompleteEditor = false;
         this.olvcBN.AutoCompleteEditorMode = System.Windows.Forms.AutoCompleteMode.None;
@@ -619,7 +619,7 @@ internal class PriceSettingsForm : Form
         // 
         // olvcColor
         // 
-        this.olvcColor.AspectName = "PrecioColor";
+        this.olvcColor.AspectName = "PriceTwoFaces";
         this.olvcColor.AspectToStringFormat = "{0:N2}";
         this.olvcColor.Text = "Precio color";
         this.olvcColor.Width = 130;

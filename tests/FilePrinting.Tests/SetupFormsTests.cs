@@ -158,5 +158,39 @@ namespace FilePrinting.Tests
                 File.Delete(file);
             }
         }
+
+        [Fact]
+        public void PriceRangesAreAddedAndSavedWhereHelperReadsThem()
+        {
+            string file = Path.Combine(Application.StartupPath, Common.CommonKeys.PRICES_CONFIG_FILE);
+            try
+            {
+                using (var form = new PriceSettingsForm())
+                {
+                    form.Show();
+                    var type = Field<ComboBox>(form, "ddlColor");
+                    type.SelectedIndex = type.FindStringExact("B/N");
+                    Field<TextBox>(form, "txtAncho").Text = "0";
+                    Field<TextBox>(form, "txtAlto").Text = "100";
+                    Field<TextBox>(form, "txtPrecioBW").Text = "0.1";
+                    Field<TextBox>(form, "txtPrecioColor").Text = "0.15";
+                    Field<Button>(form, "btnAdd").PerformClick();
+                    Field<Button>(form, "btnAccept").PerformClick();
+                    Assert.Equal(DialogResult.OK, form.DialogResult);
+                }
+
+                using (var stream = File.OpenRead(file))
+                {
+                    var prices = (Precios)new XmlSerializer(typeof(Precios)).Deserialize(stream);
+                    var range = Assert.Single(Assert.Single(prices.TipoImpresora).PrintingPricesRange);
+                    Assert.Equal(100, range.To);
+                    Assert.Equal(0.15, range.PriceTwoFaces);
+                }
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
 }
 }
