@@ -7,14 +7,12 @@ using Entities;
 using iTextSharp.text;
 using LineListEditor;
 using Xunit;
+using static FilePrinting.Tests.Forms;
 
 namespace FilePrinting.Tests
 {
     public class PreviewFormsTests
     {
-        private static T Field<T>(object form, string name) =>
-            (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
-
         [Fact]
         public void PreviewPagesThroughFilesAndTakesOutThePrintedOne()
         {
@@ -89,9 +87,6 @@ namespace FilePrinting.Tests
 {
     public class InputDialogTests
     {
-        private static T Field<T>(object form, string name) =>
-            (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
-
         [Fact]
         public void PasswordPromptNamesTheFileHidesTheTextAndReturnsIt()
         {

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using Entities.Configuration;
 using Xunit;
+using static FilePrinting.Tests.Forms;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
@@ -11,9 +12,6 @@ namespace FilePrinting.Tests
 {
     public class SetupFormsTests
     {
-        private static T Field<T>(object form, string name) =>
-            (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
-
         [Fact]
         public void PrinterSetupSavesTheAddedPrinterWhereHelperReadsIt()
         {
