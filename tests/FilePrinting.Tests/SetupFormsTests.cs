@@ -190,5 +190,36 @@ namespace FilePrinting.Tests
                 File.Delete(file);
             }
         }
+
+        [Fact]
+        public void OrientationRulesAreAddedAndSavedWhereHelperReadsThem()
+        {
+            string file = Path.Combine(Application.StartupPath, Common.CommonKeys.ORIENTATIONS_CONFIG_FILE);
+            try
+            {
+                using (var form = new OrientationEditor.MainForm())
+                {
+                    form.Show();
+                    Field<NumericUpDown>(form, "udCols").Value = 2;
+                    Field<ComboBox>(form, "cmbDestination").SelectedItem = PlainOrientationEnum.Horizontal;
+                    Field<Button>(form, "btnAdd").PerformClick();
+                    Field<Button>(form, "btnOK").PerformClick();
+                    Assert.Equal(DialogResult.OK, form.DialogResult);
+                }
+
+                using (var stream = File.OpenRead(file))
+                {
+                    var rules = (OrientationConfig)new XmlSerializer(typeof(OrientationConfig)).Deserialize(stream);
+                    var rule = Assert.Single(rules.Orientations);
+                    Assert.Equal(Entities.Enums.OrientationEnum.Portrait, rule.OriginalOrientation);
+                    Assert.Equal(Entities.Enums.OrientationEnum.Landscape, rule.DestinationOrientation);
+                    Assert.Equal("2", rule.Pagesperpage);
+                }
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
 }
 }
