@@ -108,3 +108,24 @@ namespace FilePrinting.Tests
         }
     }
 }
+
+namespace FilePrinting.Tests
+{
+    public class AboutFormTests
+    {
+        [Fact]
+        public void AcceptedEulaIsStoredForTheNextStart()
+        {
+            using (var form = new MiriVio.Help.AboutForm(false))
+            {
+                form.Show();
+                Forms.Field<CheckBox>(form, "eulaCheckBox").Checked = true;
+                Forms.Field<Button>(form, "okButton").PerformClick();
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+            }
+
+            MiriVio.Properties.Settings.Default.Reload();
+            Assert.Equal(Localization.StringTable.GetString(3206), MiriVio.Properties.Settings.Default[Common.CommonKeys.EULA]);
+        }
+    }
+}

@@ -141,6 +141,7 @@ namespace MiriVio.Help
             }
 
             Settings.Default[Common.CommonKeys.EULA] = GetString(3206);
+            Settings.Default.Save();
 
             DialogResult = System.Windows.Forms.DialogResult.OK;
             Close();
