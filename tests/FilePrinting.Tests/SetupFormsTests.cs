@@ -210,7 +210,8 @@ namespace FilePrinting.Tests
                 using (var stream = File.OpenRead(file))
                 {
                     var rules = (OrientationConfig)new XmlSerializer(typeof(OrientationConfig)).Deserialize(stream);
-                    var rule = Assert.Single(rules.Orientations);
+                    var rule = Assert.Single(rules.Orientations, o => o.Cols == 2);
+                    Assert.Equal(Helper.OrientationConfigToPlainOrientation(Helper.OrientationConfiguration).Count + 1, rules.Orientations.Count);
                     Assert.Equal(Entities.Enums.OrientationEnum.Portrait, rule.OriginalOrientation);
                     Assert.Equal(Entities.Enums.OrientationEnum.Landscape, rule.DestinationOrientation);
                     Assert.Equal("2", rule.Pagesperpage);
