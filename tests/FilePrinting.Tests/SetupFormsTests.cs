@@ -222,5 +222,51 @@ namespace FilePrinting.Tests
                 File.Delete(file);
             }
         }
+
+        [Fact]
+        public void AdvancedSettingDeletedFromTheListIsLeftOutOfTheSavedFile()
+        {
+            string file = Path.Combine(Application.StartupPath, Common.CommonKeys.ADV_PRINTING_CONFIG_FILE);
+            Directory.CreateDirectory(Path.Combine(Application.StartupPath, Common.CommonKeys.PRINTING_SETTINGS_DIR));
+            var settings = new System.Collections.Generic.List<PrintingSetting>
+            {
+                new PrintingSetting { Name = "A4", Printer = "PDF", FileName = Path.GetRandomFileName() },
+                new PrintingSetting { Name = "A3", Printer = "PDF", FileName = Path.GetRandomFileName() },
+            };
+            foreach (var setting in settings)
+            {
+                Directory.CreateDirectory(Path.GetDirectoryName(setting.FullFilePath));
+                File.WriteAllText(setting.FullFilePath, "");
+            }
+            Helper.AdvPrintingConfiguration = new AdvPrintingConfig { PrintingSettings = settings };
+            try
+            {
+                using (var form = new PrintingSettingsUi.PrintingSettingsForm())
+                {
+                    form.Show();
+                    var list = Field<BrightIdeasSoftware.ObjectListView>(form, "olvSettings");
+                    var delete = Field<BrightIdeasSoftware.OLVColumn>(form, "olcDelete");
+                    var cell = list.Items[0].SubItems[delete.Index].Bounds;
+                    var deleted = ((BrightIdeasSoftware.OLVListItem)list.Items[0]).RowObject;
+                    typeof(Control).GetMethod("OnMouseClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        .Invoke(list, new object[] { new MouseEventArgs(MouseButtons.Left, 1, cell.X + 2, cell.Y + 2, 0) });
+                    Field<Button>(form, "saveButton").PerformClick();
+                    Assert.Equal(DialogResult.OK, form.DialogResult);
+
+                    using (var stream = File.OpenRead(file))
+                    {
+                        var saved = (AdvPrintingConfig)new XmlSerializer(typeof(AdvPrintingConfig)).Deserialize(stream);
+                        var kept = Assert.Single(saved.PrintingSettings);
+                        Assert.NotEqual(((PrintingSetting)deleted).Name, kept.Name);
+                    }
+                }
+            }
+            finally
+            {
+                File.Delete(file);
+                settings.ForEach(s => File.Delete(s.FullFilePath));
+                Helper.AdvPrintingConfiguration = null;
+            }
+        }
 }
 }
