@@ -268,5 +268,59 @@ namespace FilePrinting.Tests
                 Helper.AdvPrintingConfiguration = null;
             }
         }
+
+        [Fact]
+        public void OverlappingPriceRangesAndRepeatedPrintersAreRefused()
+        {
+            using (var form = new PriceSettingsForm())
+            {
+                form.Show();
+                var list = Field<BrightIdeasSoftware.ObjectListView>(form, "objectListView");
+                int before = list.Items.Count;
+                foreach (var range in new[] { ("200000", "200100"), ("200050", "200200") })
+                {
+                    var type = Field<ComboBox>(form, "ddlColor");
+                    type.SelectedIndex = type.FindStringExact("B/N");
+                    Field<TextBox>(form, "txtAncho").Text = range.Item1;
+                    Field<TextBox>(form, "txtAlto").Text = range.Item2;
+                    Field<TextBox>(form, "txtPrecioBW").Text = "0.1";
+                    Field<TextBox>(form, "txtPrecioColor").Text = "0.2";
+                    Assert.Equal(range.Item1 == "200000" ? 0 : 1, CountMessageBoxes(() => Field<Button>(form, "btnAdd").PerformClick()));
+                }
+                Assert.Equal(before + 1, list.Items.Count);
+            }
+
+            using (var form = new PrinterConfiguration.PrinterConfigForm())
+            {
+                form.Show();
+                foreach (var name in new[] { "First", "Second" })
+                {
+                    Field<ComboBox>(form, "cmbPrinter").Text = "Same printer";
+                    Field<TextBox>(form, "txtName").Text = name;
+                    Assert.Equal(name == "First" ? 0 : 1, CountMessageBoxes(() => Field<Button>(form, "btnAdd").PerformClick()));
+                }
+            }
+        }
+
+        [Fact]
+        public void OverlappingFinishPriceRangesAreRefused()
+        {
+            using (var form = new FinishPricing.ColumnEditorForm())
+            {
+                form.Show();
+                Field<ComboBox>(form, "ItemComboBox").Text = "Stapled";
+                Field<Button>(form, "ToolTipHelper").PerformClick();
+                foreach (var range in new[] { ("1", "50"), ("40", "60") })
+                {
+                    var finish = Field<ComboBox>(form, "FinishNameText");
+                    finish.SelectedIndex = finish.FindStringExact("Stapled");
+                    Field<TextBox>(form, "ImportButton").Text = range.Item1;
+                    Field<TextBox>(form, "ExportButton").Text = range.Item2;
+                    Field<TextBox>(form, "ConfigSaver").Text = "2";
+                    Assert.Equal(range.Item1 == "1" ? 0 : 1, CountMessageBoxes(() => Field<Button>(form, "TabControl").PerformClick()));
+                }
+                Assert.Single(form.CurrentConfig.Prices, p => p.FinishName == "Stapled");
+            }
+        }
 }
 }

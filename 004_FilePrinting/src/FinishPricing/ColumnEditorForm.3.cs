@@ -16,8 +16,8 @@ namespace FinishPricing
             List<string> sizes = GetFinishNames();
             foreach (var size in sizes)
             {
-                List<PlainFinishPrices> prices = config.Prices.Where(x => x.FinishName.ToLower() == size).ToList().OrderBy(x => x.From).OrderBy(x => x.To).ToList();
-                List<PlainFinishSizes> setSizes = config.Sizes.Where(x => x.FinishName.ToLower() == size).ToList().OrderBy(x => x.From).OrderBy(x => x.To).ToList();
+                List<PlainFinishPrices> prices = config.Prices.Where(x => x.FinishName.ToLower() == size.ToLower()).ToList().OrderBy(x => x.From).OrderBy(x => x.To).ToList();
+                List<PlainFinishSizes> setSizes = config.Sizes.Where(x => x.FinishName.ToLower() == size.ToLower()).ToList().OrderBy(x => x.From).OrderBy(x => x.To).ToList();
                 if (prices.Count == 1)
                 {
                     if (Convert.ToInt32(prices[0].From) < min || Convert.ToInt32(prices[0].To) < min || prices[0].Price < 0)
