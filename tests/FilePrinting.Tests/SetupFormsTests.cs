@@ -1,3 +1,4 @@
+using System.Linq;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -320,6 +321,35 @@ namespace FilePrinting.Tests
                     Assert.Equal(range.Item1 == "1" ? 0 : 1, CountMessageBoxes(() => Field<Button>(form, "TabControl").PerformClick()));
                 }
                 Assert.Single(form.CurrentConfig.Prices, p => p.FinishName == "Stapled");
+            }
+        }
+
+        [Fact]
+        public void PrinterNameEditedInTheListMustStayUnique()
+        {
+            using (var form = new PrinterConfiguration.PrinterConfigForm())
+            {
+                form.Show();
+                foreach (var printer in new[] { ("P1", "First"), ("P2", "Second") })
+                {
+                    Field<ComboBox>(form, "cmbPrinter").Text = printer.Item1;
+                    Field<TextBox>(form, "txtName").Text = printer.Item2;
+                    Field<Button>(form, "btnAdd").PerformClick();
+                }
+                var list = Field<BrightIdeasSoftware.ObjectListView>(form, "lstPrinters");
+                var nameColumn = Field<BrightIdeasSoftware.OLVColumn>(form, "olvColumnName");
+                var first = (BrightIdeasSoftware.OLVListItem)list.Items.Cast<ListViewItem>().First(i => ((PlainPrintersConfig)((BrightIdeasSoftware.OLVListItem)i).RowObject).VisibleName == "First");
+
+                list.StartCellEdit(first, nameColumn.Index);
+                list.Controls.OfType<TextBox>().Single().Text = "Second";
+                Assert.Equal(1, CountMessageBoxes(() => list.FinishCellEdit(false)));
+                list.FinishCellEdit(true);
+                Assert.Equal("First", ((PlainPrintersConfig)first.RowObject).VisibleName);
+
+                list.StartCellEdit(first, nameColumn.Index);
+                list.Controls.OfType<TextBox>().Single().Text = "Third";
+                Assert.Equal(0, CountMessageBoxes(() => list.FinishCellEdit(false)));
+                Assert.Equal("Third", ((PlainPrintersConfig)first.RowObject).VisibleName);
             }
         }
 }
