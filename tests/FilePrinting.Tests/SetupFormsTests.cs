@@ -352,5 +352,22 @@ namespace FilePrinting.Tests
                 Assert.Equal("Third", ((PlainPrintersConfig)first.RowObject).VisibleName);
             }
         }
+
+        [Fact]
+        public void CustomExtensionMustStartWithADotAndBeNew()
+        {
+            using (var form = new FileAttachments.AttachmentForm())
+            {
+                form.Show();
+                var custom = Field<ListBox>(form, "CustomExtensionsListBox");
+                foreach (var extension in new[] { ".abc", "abc", ".abc" })
+                {
+                    Field<TextBox>(form, "NewExtensionTextBox").Text = extension;
+                    Assert.Equal(extension == ".abc" && custom.Items.Count == 0 ? 0 : 1, CountMessageBoxes(() => Field<Button>(form, "AddCustomButton").PerformClick()));
+                }
+                Assert.Equal(new object[] { ".abc" }, custom.Items.Cast<object>().ToArray());
+            }
+            Helper.FilesConfiguration.CustomExtensions.Clear();
+        }
 }
 }
