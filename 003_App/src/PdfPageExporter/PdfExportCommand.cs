@@ -81,7 +81,7 @@ namespace PdfPageExporter
                     }
 
                     iTextSharp.text.pdf.PdfImportedPage page = writer.GetImportedPage(reader, pageNumber);
-                    rotation = page.Rotation;
+                    rotation = reader.GetPageRotation(pageNumber);
                     bool portrait = orientation == PageRotation.Portrait;
                     switch (rotation)
                     {
@@ -142,7 +142,7 @@ namespace PdfPageExporter
                             }
                             break;
                         default:
-                            throw new InvalidOperationException("Invalid rotation of page " + page.Rotation);
+                            throw new InvalidOperationException("Invalid rotation of page " + rotation);
                     }
                 }
                 document.Close();

@@ -1,4 +1,4 @@
-namespace Resources
+namespace PDFPlugins.Resources
 {
     /// <summary>
     /// The menu texts of the page plug-ins.
