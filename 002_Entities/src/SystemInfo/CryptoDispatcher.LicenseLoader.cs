@@ -140,10 +140,7 @@ namespace SystemInfo
       /// <summary>A licence document from bytes encrypted with the runtime's key.</summary>
       private static LicenseSource ReadSource(byte[] bytes)
       {
-        MemoryStream input = new MemoryStream();
-        input.Write(bytes, 0, bytes.Length);
-        byte[] plain = new CryptoDispatcher().DecryptStream(input, true);
-        return new LicenseSource(new MemoryStream(plain));
+        return new LicenseSource(new MemoryStream(new CryptoDispatcher().DecryptBytes(bytes, true)));
       }
 
       /// <summary>Reads the program's licence settings (Load) from encrypted bytes.</summary>

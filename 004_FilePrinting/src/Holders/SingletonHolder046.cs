@@ -9,5 +9,5 @@ internal static class SingletonHolder046
     /// <summary>This program's assembly (Instance01) or the one that called into it (Instance02).</summary>
     internal static Assembly ryXGpoxEI(int slot) => slot == Instance01 ? Assembly.GetExecutingAssembly() : Assembly.GetCallingAssembly();
 
-    internal static Assembly Invoke(int slot) => slot == Instance01 ? Assembly.GetExecutingAssembly() : Assembly.GetCallingAssembly();
+    internal static Assembly Invoke(int slot) => ryXGpoxEI(slot);
 }
