@@ -53,7 +53,7 @@ namespace FilePrinting
                 {
                     PrintingSummaryEn PSE = new PrintingSummaryEn();
 
-                    SingletonHolder051.ryXGpoxEI(PSE, Entities.Enums.PrinterTypeEnum.BlackAndWhite, SingletonHolder051.Instance01);
+                    SingletonHolder051.ryXGpoxEI(PSE, Entities.Enums.PrinterTypeEnum.BN, SingletonHolder051.Instance01);
                     ControlPropertySetter.ryXGpoxEI(PSE, evaluator.MinPrice, ControlPropertySetter.ysQdzFVorC);
                     ControlPropertySetter.ryXGpoxEI(PSE, evaluator.MinOffset, ControlPropertySetter.bp1CAGkRZo);
 
@@ -123,7 +123,7 @@ namespace FilePrinting
                 SetListObjects(this.cancelButton2, sourceList);
 
                 int total = sourceList.Where(DelegateCache.Instance.IsSummaryRollPrinter)
-                    .Sum(new Func<PrintingSummaryEn, int>(DelegateCache.Instance.tSKEIIOLAN));
+                    .Sum(new Func<PrintingSummaryEn, int>(DelegateCache.Instance.GetSummaryTotal));
                 LarchHolder.ryXGpoxEI(this.pagesValueLabel, IntegerFormatter.ryXGpoxEI(ref total, IntegerFormatter.KgvdFqdAFD), LarchHolder.eVEnJNesd);
 
                 total = sourceList.Where(DelegateCache.Instance.IsSummaryLabelPrinter)
@@ -165,7 +165,7 @@ namespace FilePrinting
 
                 value = ((IEnumerable)GetObjects(this.cancelButton2)).Cast<PrintingSummaryEn>().ToList<PrintingSummaryEn>()
                     .Where(DelegateCache.Instance.IsSummaryGrayscale)
-                    .Sum(new Func<PrintingSummaryEn, double>(DelegateCache.Instance.bNNES1nwVD));
+                    .Sum(new Func<PrintingSummaryEn, double>(DelegateCache.Instance.GetSummaryCost));
                 LarchHolder.ryXGpoxEI(this.sheetsValueLabel, SingletonHolder007.ryXGpoxEI(ref value, SingletonHolder007.Instance), LarchHolder.eVEnJNesd);
 
                 this.SaveJob(null, null);

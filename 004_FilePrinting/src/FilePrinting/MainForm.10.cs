@@ -92,7 +92,7 @@ namespace FilePrinting
             queue.FileNames = files;
             var excluded = queue.FileNames.Where(DelegateCache.Instance.HasLinkRegex).ToList();
             if (excluded.Count > 0)
-                if (ShowMessageBox(Localization.StringTable.GetString(7054), "", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                if (ShowMessage(Localization.StringTable.GetString(7054), "", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                     excluded.ForEach(DelegateCache.Instance.WriteLogLine);
             queue.FileNames = queue.FileNames.Except(excluded).ToList();
             if (!(queue.FileNames.Count > 0)) return;

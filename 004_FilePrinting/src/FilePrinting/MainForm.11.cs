@@ -142,7 +142,7 @@ namespace FilePrinting
 
 		private Printer FindPrinter( string name )
 		{
-			return Entities.Configuration.Helper.Printers.printers.Find( f => f.Name == name );
+			return Entities.Configuration.Helper.Printers.printers.Find( f => f.VisibleName == name );
 		}
 	}
 }

@@ -39,15 +39,15 @@ namespace FilePrinting
                 if (column != this.CopiesColumn && column != this.NameColumn && column != this.DuplexColumn)
                 {
                     var orientation = Helper.OrientationConfiguration.Orientations.Find(context.MatchesOrientation);
-                    file.Width = orientation.Width;
-                    file.Height = orientation.Height;
-                    file.Landscape = orientation.Landscape;
+                    file.ColsPrint = orientation.Cols;
+                    file.RowsPrint = orientation.Rows;
+                    file.OrientationPrint = orientation.DestinationOrientation;
                 }
                 else
                 {
                     var selectedOrientation = Helper.OrientationConfiguration.Orientations.Find(context.IsOrientationChecked);
-                    file.OrientationName = selectedOrientation != null
-                        ? selectedOrientation.Name
+                    file.PagesPerPage = selectedOrientation != null
+                        ? selectedOrientation.Pagesperpage
                         : (string)GetResourceByIndex(7968);
                 }
 
@@ -59,7 +59,7 @@ namespace FilePrinting
                         file.Duplex = false;
                     }
 
-                    file.DuplexSupported = Helper.Printers.printers.Find(context.MatchesRowFileName).Duplex;
+                    file.Color = Helper.Printers.printers.Find(context.MatchesRowFileName).IsColorPrinter;
                 }
             }
 
@@ -75,7 +75,7 @@ namespace FilePrinting
             if (e.Column.IsEditable && e.Column != this.BorderColumn && !invalid)
             {
                 var border = new CellBorderDecoration();
-                border.BorderPen = new Pen(Helper.GeneralConfiguration.ColumnBorderColor, 2);
+                border.BorderPen = new Pen(Helper.GeneralConfiguration.BorderColor, 2);
                 border.FillBrush = null;
                 border.BoundsPadding = Size.Empty;
                 border.CornerRounding = 0.0f;

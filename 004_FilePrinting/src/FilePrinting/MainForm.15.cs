@@ -52,8 +52,8 @@ namespace FilePrinting
 				{
 					return;
 				}
-				List<string> printingConfigurations = (from x in Helper.OrientationConfiguration
-																 select x.Name).Distinct().ToList<string>();
+				List<string> printingConfigurations = (from x in Helper.OrientationConfiguration.Orientations
+																 select x.Pagesperpage).Distinct().ToList<string>();
 				bool missingValue = !printingConfigurations.Contains<object>(e.Value);
 				if (missingValue)
 				{
@@ -65,7 +65,7 @@ namespace FilePrinting
 				combo2.DropDownStyle = ComboBoxStyle.DropDownList;
 				object[] args = printingConfigurations.ToArray();
 				combo2.Items.AddRange(args);
-				combo2.Text = ((FileEn)e.RowObject).Configuration;
+				combo2.Text = ((FileEn)e.RowObject).PagesPerPage;
 				e.Control = combo2;
 				return;
 			}
@@ -88,7 +88,7 @@ namespace FilePrinting
 					{
 						combo3.Items.Add(GetEnumDescription(current));
 					}
-					combo3.Text = GetEnumDescription(((FileEn)e.RowObject).Orientation);
+					combo3.Text = (string)GetEnumDescription(((FileEn)e.RowObject).OrientationPrint);
 					e.Control = combo3;
 					return;
 				}
@@ -104,7 +104,7 @@ namespace FilePrinting
 					{
 						combo4.Items.Add(CommonMethods.GetDescription(current2));
 					}
-					combo4.Text = GetEnumDescription(((FileEn)e.RowObject).PrintingType);
+					combo4.Text = (string)GetEnumDescription(((FileEn)e.RowObject).PrintingType);
 					e.Control = combo4;
 					return;
 				}

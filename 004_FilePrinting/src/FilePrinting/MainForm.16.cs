@@ -38,7 +38,7 @@ namespace FilePrinting
                 }
 
                 var fileEntry = (FileEn) e.RowObject;
-                if (!String.IsNullOrEmpty(fileEntry.printer))
+                if (!String.IsNullOrEmpty(fileEntry.Printer))
                 {
                     if (MessageBox.Show((string) GetResourceByIndex(8020), "", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
                     {
@@ -50,7 +50,7 @@ namespace FilePrinting
                 }
 
                 //Get Printer real name
-                var printerRealName = Printers.printers.Find(x => x.ListName == ((ComboBox) e.Control).Text).RealName;
+                var printerRealName = Printers.printers.Find(x => x.VisibleName == ((ComboBox) e.Control).Text).RealName;
                 var isOffline = !activeSelection.Checked && !IsPrinterOnline(printerRealName);
                 if (isOffline)
                 {
@@ -62,7 +62,7 @@ namespace FilePrinting
             }
             else if (e.Column == StatusColumn)
             {
-                if (!Common.CommonMethods.IsValidRange(e.NewValue.ToString(), ((FileEn) e.RowObject).pages))
+                if (!Common.CommonMethods.IsValidRange(e.NewValue.ToString(), ((FileEn) e.RowObject).Pages))
                 {
                     //Cancel text editing
                     e.Cancel = true;
@@ -94,7 +94,7 @@ namespace FilePrinting
                     comboBox.SelectedItem = e.Value;
 
                 //Get Printer real name
-                var printerRealName = Printers.printers.Find(x => x.ListName == ((ComboBox) e.Control).Text).RealName;
+                var printerRealName = Printers.printers.Find(x => x.VisibleName == ((ComboBox) e.Control).Text).RealName;
                 if (!activeSelection.Checked && !IsPrinterOnline(printerRealName))
                 {
                     Console.WriteLine(String.Concat((string) GetResourceByIndex(5638), printerRealName, (string) GetResourceByIndex(5668)));
@@ -110,7 +110,7 @@ namespace FilePrinting
         private void ProcessFileEntries(object sender, EventArgs e)
         {
             var files = fileListView.SelectedObjects.Cast<FileEn>().ToList();
-            files.ForEach(x => x.path = $@"{Settings.Default.repositoryName}{Common.Code.Constants.BACKSLASH}{x.path}");
+            files.ForEach(x => x.SourceFilePath = $@"{Settings.Default.repositoryName}{Common.Code.Constants.BACKSLASH}{x.SourceFilePath}");
         }
 
         private void HandleBeforeSorting(object sender, BeforeSortingEventArgs e)

@@ -48,7 +48,7 @@ namespace FilePrinting
             contextMenu1.MenuItems.Add(menuItem3);
             contextMenu1.MenuItems.Add(Localization.StringTable.GetString(8392));
 
-            bool gFileEnable = printStatus == PrintingFormStatusEnum.vojra && (fileListView as ObjectListView).SelectedObjects.Count > 0;
+            bool gFileEnable = printStatus == PrintingFormStatusEnum.None && (fileListView as ObjectListView).SelectedObjects.Count > 0;
 
             if (gFileEnable)
             {
@@ -84,8 +84,8 @@ namespace FilePrinting
                 contextMenu1.MenuItems.Add(menu5_printers);
 
                 menuState.ParentItem = new MenuItem((string)GetResourceByIndex(8696));
-                var orientations = ((IEnumerable<Orientation>)SingletonHolder006.GetOrientations(Helper.OrientationConfiguration, SingletonHolder006.Instance))
-                    .Select<Orientation, string>(DelegateCache.Instance.GetOrientationLabel)
+                var orientations = ((IEnumerable<Entities.Configuration.Orientation>)SingletonHolder006.GetOrientations(Helper.OrientationConfiguration, SingletonHolder006.Instance))
+                    .Select<Entities.Configuration.Orientation, string>(DelegateCache.Instance.GetOrientationLabel)
                     .Distinct()
                     .ToList();
                 orientations.ForEach(menuState.AddPrinterItem);

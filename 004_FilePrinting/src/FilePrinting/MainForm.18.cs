@@ -181,7 +181,7 @@ namespace FilePrinting
             }
 
             ((IEnumerable)GetSelectedObjects(fileListView)).Cast<FileEn>().ToList()
-                .ForEach(DelegateCache.Instance.RefreshFileEntry);
+                .ForEach(DelegateCache.Instance.LogFilePath);
         }
 
         private void ShowPrintNotice(object sender, EventArgs e, bool flag)

@@ -17,13 +17,13 @@ namespace FilePrinting
             List<string> allPrinters = new List<string>();
             GetSelectedObjects(fileListView).Cast<FileEn>().ToList().ForEach(x =>
                {
-                   allPrinters.Add(Entities.Configuration.Helper.Printers.printers.Find(printer => printer.Id == x.SelectedPrinterId).RealName);
+                   allPrinters.Add(Entities.Configuration.Helper.Printers.printers.Find(printer => printer.VisibleName == x.Printer).RealName);
                });
             allPrinters = allPrinters.Distinct().ToList();
             foreach (var thisPrinter in allPrinters)
             {
                 var duplex = Entities.Configuration.Helper.Printers.printers.Find(p => p.RealName == thisPrinter);
-                if (!duplex.Duplex)
+                if (!duplex.IsColorPrinter)
                 {
                     MessageBox.Show(Localization.StringTable.GetString(7884) + Entities.Configuration.Helper.Printers.printers.Find(p => p.RealName == thisPrinter).VisibleName + Localization.StringTable.GetString(9484));
                     return;
@@ -70,7 +70,7 @@ namespace FilePrinting
                 }
             }
 
-            context.IsEnabled = Entities.Configuration.Helper.Printers.printers.Find(context.MatchesPrinterNameCopy).Duplex;
+            context.IsEnabled = Entities.Configuration.Helper.Printers.printers.Find(context.MatchesPrinterNameCopy).IsColorPrinter;
             fileListView.SelectedObjects.Cast<FileEn>().ToList().ForEach(context.ApplyToFile);
             RefreshObjectList(fileListView, fileListView.SelectedObjects);
             BuildSummary();
@@ -115,7 +115,7 @@ namespace FilePrinting
             files.ForEach(DelegateCache.Instance.PrintWithDefaults);
             BuildGroups3();
             RefreshObjectList(fileListView, files);
-            fileListView.BuildGroups(sortColumn, SortOrder.None);
+            fileListView.BuildGroups((OLVColumn)sortColumn, SortOrder.None);
             SortListObjects(fileListView, sortColumn, SortOrder.Ascending);
             context.Names = files.Select(DelegateCache.Instance.GetFileName).ToList();
             foreach (ListViewItem item in fileListView.Items.OfType<ListViewItem>().Where(context.ContainsSelectedFile))

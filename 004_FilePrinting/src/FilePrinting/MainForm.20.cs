@@ -26,7 +26,7 @@ namespace FilePrinting
 			list.ForEach(syncer.SyncFileToList);
 			RefreshObjectList(fileListView, list);
 			SetGroupKeyGetter(sortColumn, new GroupKeyGetterDelegate(DelegateCache.Instance.GetFileValue));
-			SetGroupKeyToTitleConverter(sortColumn, new GroupKeyToTitleConverterDelegate(syncer.GetGroupTitle));
+			SetGroupKeyToTitleConverter(sortColumn, new GroupKeyToTitleConverterDelegate(syncer.FormatRowValue));
 			BuildListGroups(fileListView, sortColumn, SortOrder.None);
 			SortListObjects(fileListView, sortColumn, SortOrder.Ascending);
 			syncer.Selected = Enumerable.ToList(Enumerable.Select(list, new Func<FileEn, string>(DelegateCache.Instance.GetFileName)));
@@ -53,8 +53,8 @@ namespace FilePrinting
 			{
 				value,
 				copies,
-				FinishesHolder.Invoke(ConfigurationManager.FinishesConfiguration, value, copies, FinishesHolder.Instance),
-				WillowHolder.Invoke(ConfigurationManager.FinishesConfiguration, value, copies, WillowHolder.Instance)
+				FinishesHolder.Invoke(FinishesConfiguration, value, copies, FinishesHolder.Instance),
+				WillowHolder.Invoke(FinishesConfiguration, value, copies, WillowHolder.Instance)
 			}, CairnHolder.Instance);
 		}
 	}

@@ -155,7 +155,7 @@ namespace FilePrinting
             Color backColor = Color.FromKnownColor(KnownColor.Window);
 
             if (((SimpleDropSink) fileListView.DropSink).DropTargetIndex != -1) {
-                backColor = Entities.Configuration.Helper.GeneralConfiguration.DropColor;
+                backColor = Entities.Configuration.Helper.GeneralConfiguration.BorderColor;
             }
 
             foreach (ListViewItem item in fileListView.Items.OfType<ListViewItem>().Where(dropTarget.Matches)) {

@@ -44,7 +44,7 @@ namespace FilePrinting
 
         private void OnSaveClick(object sender, EventArgs e)
         {
-            PriceSettings.PriceSettingsForm f = new PriceSettings.PriceSettingsForm();
+            PriceSettingsForm f = new PriceSettingsForm();
             bool flag = HollowHolder.Invoke(f, HollowHolder.Primary) == DialogResult.OK;
             if (flag)
                 LogHelper.Invoke((string)GetResourceByIndex(4236), LogHelper.Instance);
@@ -109,7 +109,7 @@ namespace FilePrinting
             bool flag = disposing && this.components != null;
             if (flag)
                 SingletonHolder013.Invoke(this.components, SingletonHolder013.Instance02);
-            SingletonHolder001.SetEnabled(this, disposing, SingletonHolder001.Instance01);
+            base.Dispose(disposing);
         }
     }
 }

@@ -54,7 +54,7 @@ namespace FilePrinting
 
         private void HandleCellClick(object sender, CellClickEventArgs e)
         {
-            if (printStatus != PrintingFormStatusEnum.Ready)
+            if (printStatus != PrintingFormStatusEnum.None)
             {
                 return;
             }
@@ -86,27 +86,27 @@ namespace FilePrinting
 
         private void OnPrintTypeOne(object sender, EventArgs e)
         {
-            PrintByType(sender, e, PrintingTypeEnum.First);
+            ShowPrintingTypeNotice(sender, e, PrintingTypeEnum.Fit);
         }
 
         private void OnPrintTypeTwo(object sender, EventArgs e)
         {
-            PrintByType(sender, e, PrintingTypeEnum.Second);
+            ShowPrintingTypeNotice(sender, e, PrintingTypeEnum.RealSize);
         }
 
         private void OnPrintTypeThree(object sender, EventArgs e)
         {
-            PrintByType(sender, e, PrintingTypeEnum.Third);
+            ShowPrintingTypeNotice(sender, e, PrintingTypeEnum.Booklet);
         }
 
         private void OnPrintTypeFour(object sender, EventArgs e)
         {
-            PrintByType(sender, e, PrintingTypeEnum.Fourth);
+            ShowPrintingTypeNotice(sender, e, PrintingTypeEnum.Percent);
         }
 
         private void OnPrintTypeFive(object sender, EventArgs e)
         {
-            PrintByType(sender, e, PrintingTypeEnum.Fifth);
+            ShowPrintingTypeNotice(sender, e, PrintingTypeEnum.Zoom);
         }
 
         private void OnPreviewHidden(object sender, EventArgs e)
@@ -176,7 +176,7 @@ namespace FilePrinting
 
         internal static object GetItems(object listView) => ((ObjectListView)listView).Items;
 
-        internal static object GetSelectedObjects(object listView) => ((ObjectListView)listView).SelectedObjects;
+        internal static IList GetSelectedObjects(object listView) => ((ObjectListView)listView).SelectedObjects;
 
         internal static void RefreshObjectList(object listView, object models) => ((ObjectListView)listView).RefreshObjects((IList)models);
 
@@ -234,7 +234,7 @@ namespace FilePrinting
 
         internal static int GetEntryCount(object entries) => ((List<FileEntry>)entries).Count;
 
-        internal static object GetEntryValue(object entry) => ((FileEntry)entry).Key();
+        internal static object GetEntryValue(object entry) => ((FileEntry)entry).Key;
 
         internal static void SetSelectedObjects(object listView, object models) => ((ObjectListView)listView).SelectedObjects = (IList)models;
 
@@ -398,6 +398,6 @@ namespace FilePrinting
 
         internal static void BuildListGroups(object listView, object column, SortOrder order) => ((ObjectListView)listView).BuildGroups((OLVColumn)column, order);
 
-        internal static object GetDragEventArgs(object args) => ((OlvDropEventArgs)args).DragEventArgs;
+        internal static DragEventArgs GetDragEventArgs(object args) => ((OlvDropEventArgs)args).DragEventArgs;
     }
 }

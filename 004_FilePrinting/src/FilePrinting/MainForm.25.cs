@@ -75,10 +75,10 @@ namespace FilePrinting
             internal void RunAll() => Entries.ForEach(entry => entry.Stop());
             internal void ClearPages() => Entries.Clear();
             internal void RemoveByName(string name) {
-                    Entries.Remove(Entries.Find(entry => ((string)entry.Key()).Equals(name)));
+                    Entries.Remove(Entries.Find(entry => ((string)entry.Key).Equals(name)));
             }
             internal FileEntry FindByName(string name) {
-                    return Entries.Find(entry => ((string)entry.Key()).Equals(name));
+                    return Entries.Find(entry => ((string)entry.Key).Equals(name));
             }
             internal void Enqueue(FileEntry entry) { 
                     Entries.Add(entry);

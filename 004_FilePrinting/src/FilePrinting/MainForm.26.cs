@@ -327,7 +327,7 @@ namespace FilePrinting {
 			}
 
 			internal string GetUpdateCommandName(ICommand p) {
-				return p.UpdateMenu;
+				return p.MenuName;
 			}
 
 			internal bool IsAddCommand(ICommand p) {
@@ -335,7 +335,7 @@ namespace FilePrinting {
 			}
 
 			internal string GetAddCommandName(ICommand p) {
-				return p.AddMenu;
+				return p.MenuName;
 			}
 
 			internal bool IsReplaceCommand(ICommand p) {

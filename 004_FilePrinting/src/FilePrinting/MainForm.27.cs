@@ -12,7 +12,7 @@ namespace FilePrinting
             internal bool HasLinkRegex(string f)
             {
                 MainForm.LinkPattern a = new MainForm.LinkPattern();
-                a.FileName = f;
+                a.Text = f;
                 return Compression.PackageManager.LinkRegexs.Find(new System.Predicate<Regex>(a.MatchesRegex)) != null;
             }
             internal void WriteLogLine(string l)
@@ -57,43 +57,43 @@ namespace FilePrinting
                 SingletonHolder035.Instance01) == 1);
             internal bool IsThermalPrinter(Entities.Configuration.TipoImpresora t)
                 => PrinterTypeHolder.Invoke(t,
-                PrinterTypeHolder.Secondary) == Entities.Enums.PrinterTypeEnum.Printer;
+                PrinterTypeHolder.Secondary) == Entities.Enums.PrinterTypeEnum.BN;
             internal bool IsThermalPrinterConfig(Entities.Configuration.TipoImpresora t)
                 => PrinterTypeHolder.Invoke(t,
-                PrinterTypeHolder.Secondary) == Entities.Enums.PrinterTypeEnum.Printer;
+                PrinterTypeHolder.Secondary) == Entities.Enums.PrinterTypeEnum.BN;
             internal bool IsNetworkPrinter(Entities.Configuration.TipoImpresora t)
                 => PrinterTypeHolder.Invoke(t,
-                PrinterTypeHolder.Secondary) == Entities.Enums.PrinterTypeEnum.Scanner;
+                PrinterTypeHolder.Secondary) == Entities.Enums.PrinterTypeEnum.Color;
             internal bool IsNetworkPrinterConfig(Entities.Configuration.TipoImpresora t)
                 => PrinterTypeHolder.Invoke(t,
-                PrinterTypeHolder.Secondary) == Entities.Enums.PrinterTypeEnum.Scanner;
+                PrinterTypeHolder.Secondary) == Entities.Enums.PrinterTypeEnum.Color;
             internal bool IsSummaryThermal(Entities.PrintingSummaryEn p)
                 => PrinterTypeHolder.Invoke(p,
-                PrinterTypeHolder.Primary) == Entities.Enums.PrinterTypeEnum.Printer;
+                PrinterTypeHolder.Primary) == Entities.Enums.PrinterTypeEnum.BN;
             internal bool IsSummaryNetwork(Entities.PrintingSummaryEn p)
                 => PrinterTypeHolder.Invoke(p,
-                PrinterTypeHolder.Primary) == Entities.Enums.PrinterTypeEnum.Scanner;
+                PrinterTypeHolder.Primary) == Entities.Enums.PrinterTypeEnum.Color;
             internal bool IsSummaryRollPrinter(Entities.PrintingSummaryEn p)
                 => PrinterTypeHolder.Invoke(p,
-                PrinterTypeHolder.Primary) == Entities.Enums.PrinterTypeEnum.Printer;
+                PrinterTypeHolder.Primary) == Entities.Enums.PrinterTypeEnum.BN;
             internal int GetSummaryTotal(Entities.PrintingSummaryEn p2)
                 => MemberTokens.Invoke(p2,
                 MemberTokens.Token1);
             internal bool IsSummaryLabelPrinter(Entities.PrintingSummaryEn p)
                 => PrinterTypeHolder.Invoke(p,
-                PrinterTypeHolder.Primary) == Entities.Enums.PrinterTypeEnum.Printer;
+                PrinterTypeHolder.Primary) == Entities.Enums.PrinterTypeEnum.BN;
             internal int GetSummaryPages(Entities.PrintingSummaryEn p2)
                 => MemberTokens.Invoke(p2,
                 MemberTokens.Token2);
             internal bool IsSummaryInkjet(Entities.PrintingSummaryEn p)
                 => PrinterTypeHolder.Invoke(p,
-                PrinterTypeHolder.Primary) == Entities.Enums.PrinterTypeEnum.Scanner;
+                PrinterTypeHolder.Primary) == Entities.Enums.PrinterTypeEnum.Color;
             internal int GetSummaryCopyCount(Entities.PrintingSummaryEn p2)
                 => MemberTokens.Invoke(p2,
                 MemberTokens.Token1);
             internal bool IsSummaryMatrix(Entities.PrintingSummaryEn p)
                 => PrinterTypeHolder.Invoke(p,
-                PrinterTypeHolder.Primary) == Entities.Enums.PrinterTypeEnum.Scanner;
+                PrinterTypeHolder.Primary) == Entities.Enums.PrinterTypeEnum.Color;
             internal int GetSummaryPageCount(Entities.PrintingSummaryEn p2)
                 => MemberTokens.Invoke(p2,
                 MemberTokens.Token2);
@@ -102,13 +102,13 @@ namespace FilePrinting
                 LichenHolder.Slot11);
             internal bool IsSummaryColor(Entities.PrintingSummaryEn p)
                 => PrinterTypeHolder.Invoke(p,
-                PrinterTypeHolder.Primary) == Entities.Enums.PrinterTypeEnum.Printer;
+                PrinterTypeHolder.Primary) == Entities.Enums.PrinterTypeEnum.BN;
             internal double GetSummaryMargin(Entities.PrintingSummaryEn p2)
                 => LichenHolder.Invoke(p2,
                 LichenHolder.Slot11);
             internal bool IsSummaryGrayscale(Entities.PrintingSummaryEn p)
                 => PrinterTypeHolder.Invoke(p,
-                PrinterTypeHolder.Primary) == Entities.Enums.PrinterTypeEnum.Scanner;
+                PrinterTypeHolder.Primary) == Entities.Enums.PrinterTypeEnum.Color;
             internal double GetSummaryCost(Entities.PrintingSummaryEn p2)
                 => LichenHolder.Invoke(p2,
                 LichenHolder.Slot11);
@@ -157,7 +157,7 @@ namespace FilePrinting
                 AlderHolder.Instance);
             internal bool IsSpecialPrintType(Entities.FileEn f)
                 => SingletonHolder020.Invoke(f,
-                SingletonHolder020.Instance) == Entities.Enums.PrintingTypeEnum.Collate;
+                SingletonHolder020.Instance) == Entities.Enums.PrintingTypeEnum.Booklet;
             internal string GetOrientationLabel(Entities.Configuration.Orientation o)
                 => ValueConverter.Invoke(o,
                 ValueConverter.Converter3);

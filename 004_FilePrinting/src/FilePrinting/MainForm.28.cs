@@ -19,7 +19,7 @@ namespace FilePrinting
 
 			internal static bool IsInstanceNull()
 			{
-				return MainForm.DelegateCache.OYrLra1NuVDZHxwRIod == null;
+				return MainForm.DelegateCache.instance == null;
 			}
 			internal string GetFileName(Entities.FileEn f)
 			{
@@ -28,7 +28,7 @@ namespace FilePrinting
 
 			internal static MainForm.DelegateCache GetInstance()
 			{
-				return MainForm.DelegateCache.OYrLra1NuVDZHxwRIod;
+				return MainForm.DelegateCache.instance;
 			}
 
 			internal static bool ImplementsInterfaceCheck(Type a, Type c)
@@ -97,19 +97,19 @@ namespace FilePrinting
 			}
 			internal bool IsNetworkPrinter(Entities.PrintingSummaryEn p)
 			{
-				return PrintSummaryReader.Invoke(p, PrintSummaryReader.Primary) == Entities.Enums.PrinterTypeEnum.Pdf;
+				return PrintSummaryReader.Invoke(p, PrintSummaryReader.Primary) == Entities.Enums.PrinterTypeEnum.BN;
 			}
 			internal bool IsNetworkPrinterSummary(Entities.PrintingSummaryEn p)
 			{
-				return PrintSummaryReader.Invoke(p, PrintSummaryReader.Primary) == Entities.Enums.PrinterTypeEnum.Pdf;
+				return PrintSummaryReader.Invoke(p, PrintSummaryReader.Primary) == Entities.Enums.PrinterTypeEnum.BN;
 			}
 			internal bool IsLocalPrinter(Entities.PrintingSummaryEn p)
 			{
-				return PrintSummaryReader.Invoke(p, PrintSummaryReader.Primary) == Entities.Enums.PrinterTypeEnum.Image;
+				return PrintSummaryReader.Invoke(p, PrintSummaryReader.Primary) == Entities.Enums.PrinterTypeEnum.Color;
 			}
 			internal bool IsLocalPrinterSummary(Entities.PrintingSummaryEn p)
 			{
-				return PrintSummaryReader.Invoke(p, PrintSummaryReader.Primary) == Entities.Enums.PrinterTypeEnum.Image;
+				return PrintSummaryReader.Invoke(p, PrintSummaryReader.Primary) == Entities.Enums.PrinterTypeEnum.Color;
 			}
 			internal static object GetCommandMenuName(object a)
 			{

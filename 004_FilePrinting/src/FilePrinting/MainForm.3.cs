@@ -33,7 +33,7 @@ namespace FilePrinting
                     MessageBox.Show("No Plugins", "Report This", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 }
 
-                updateCommands.ForEach(updateBuilder.AddMenuItem);
+                updateCommands.ForEach(updateBuilder.AddUpdateMenuItem);
             }
 
             List<ICommand> addCommands = allCommands.Where(DelegateCache.Instance.IsAddCommand).ToList();

@@ -560,7 +560,7 @@ namespace FilePrinting
 
             internal string FormatRowValue(object rowObject)
             {
-                return this.Owner.Y3hNEIYj7Y(ValueConverter.ryXGpoxEI(rowObject, ValueConverter.U6Pfysrbj));
+                return this.Owner.FormatFileSummary(ValueConverter.ryXGpoxEI(rowObject, ValueConverter.U6Pfysrbj));
             }
 
             internal bool ContainsListItem(System.Windows.Forms.ListViewItem i)

@@ -71,7 +71,7 @@ namespace FilePrinting
                 if (s)
                 {
                     var g = new NameSelectionFilter();
-                    g.selectedNames = ((IEnumerable) GetSelectedObjects(fileListView)).Cast<Entities.FileEn>().ToList().Select(DelegateCache.Instance.GetFileName2).ToList();
+                    g.names = ((IEnumerable) GetSelectedObjects(fileListView)).Cast<Entities.FileEn>().ToList().Select(DelegateCache.Instance.GetFileName2).ToList();
 
                     int i = SingletonHolder063.GetAt(GetSelectedIndices(fileListView), 0, SingletonHolder063.Instance) == 0 ? 0 : SingletonHolder063.GetAt(GetSelectedIndices(fileListView), 0, SingletonHolder063.Instance) - 1;
                     ((BrightIdeasSoftware.ObjectListView)fileListView).MoveObjects(i, ((IEnumerable) GetSelectedObjects(fileListView)).Cast<Entities.FileEn>().ToList());

@@ -12,24 +12,24 @@ namespace FilePrinting {
 
     internal partial class MainForm : Form {
         private void OnPrintClick(object sender, EventArgs e) {
-            if (printStatus != Entities.Enums.PrintingFormStatusEnum.printing) return;
-            printStatus = Entities.Enums.PrintingFormStatusEnum.paused;
+            if (printStatus != Entities.Enums.PrintingFormStatusEnum.Printing) return;
+            printStatus = Entities.Enums.PrintingFormStatusEnum.Paused;
             RefreshSource(fileQueue);
             ControlPropertyHelper.SetVisible(startButton, false, ControlPropertyHelper.VisibleFlag);
             ControlPropertyHelper.SetVisible(previewButton, true, ControlPropertyHelper.VisibleFlag);
         }
 
         private void OnStopClick(object sender, EventArgs e) {
-            if (printStatus != Entities.Enums.PrintingFormStatusEnum.paused) return;
-            printStatus = Entities.Enums.PrintingFormStatusEnum.printing;
+            if (printStatus != Entities.Enums.PrintingFormStatusEnum.Paused) return;
+            printStatus = Entities.Enums.PrintingFormStatusEnum.Printing;
             ((EntryRepository)fileQueue).RunAll();
             ControlPropertyHelper.SetVisible(startButton, true, ControlPropertyHelper.VisibleFlag);
             ControlPropertyHelper.SetVisible(previewButton, false, ControlPropertyHelper.VisibleFlag);
         }
 
         private void OnPreviewClick2(object sender, EventArgs e) {
-            if (printStatus != Entities.Enums.PrintingFormStatusEnum.printing && printStatus != Entities.Enums.PrintingFormStatusEnum.paused) return;
-            printStatus = Entities.Enums.PrintingFormStatusEnum.cancelled;
+            if (printStatus != Entities.Enums.PrintingFormStatusEnum.Printing && printStatus != Entities.Enums.PrintingFormStatusEnum.Paused) return;
+            printStatus = Entities.Enums.PrintingFormStatusEnum.Cancelled;
             ClearEntries(((EntryRepository)fileQueue).Entries);
             ControlPropertyHelper.SetVisible(deleteButton, true, ControlPropertyHelper.VisibleFlag);
         }
@@ -84,7 +84,7 @@ namespace FilePrinting {
                     }
                     List<FileEn> matched = ((ObjectListView)fileListView).Objects.Cast<FileEn>().ToList().Where(matcher.MatchesExtension).ToList();
                     if (matched != null) {
-                        matched.ForEach(DelegateCache.Instance.MarkFileMatched);
+                        matched.ForEach(DelegateCache.Instance.MarkFileProcessed);
                     }
                     SingletonHolder013.Invoke(fileListView, SingletonHolder013.Instance11);
                     break;
@@ -98,7 +98,7 @@ namespace FilePrinting {
 
         private void OnWorkCompleted(object sender, RunWorkerCompletedEventArgs e) {
             ConfigureLayout();
-            printStatus = Entities.Enums.PrintingFormStatusEnum.idle;
+            printStatus = Entities.Enums.PrintingFormStatusEnum.None;
         }
 
         private void StartPrint() {
@@ -108,7 +108,7 @@ namespace FilePrinting {
             SaveJob(null, null);
             isBusy = true;
             LarchHolder.Invoke(copyCount, (string)GetResourceByIndex(182), LarchHolder.TextSetter);
-            printStatus = Entities.Enums.PrintingFormStatusEnum.printing;
+            printStatus = Entities.Enums.PrintingFormStatusEnum.Printing;
             UpdateControlStates();
             SingletonHolder013.Invoke(printButton, SingletonHolder013.Instance12);
         }

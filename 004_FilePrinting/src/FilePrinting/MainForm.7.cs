@@ -48,7 +48,7 @@ namespace FilePrinting
             foreach (FileEn file in filesToPrint)
             {
                 PrinterFilter filter = new PrinterFilter();
-                filter.file = file;
+                filter.File = file;
                 printerNames.Add(Entities.Configuration.Helper.Printers.printers.Find(filter.MatchesPrinter).RealName);
             }
             printerNames = printerNames.Distinct().ToList();
@@ -72,7 +72,7 @@ namespace FilePrinting
                 foreach (Printer printer in Entities.Configuration.Helper.Printers.printers)
                 {
                     PrintJobContext context = new PrintJobContext();
-                    context.form = this;
+                    context.owner = this;
                     context.printer = printer;
                     InstanceHolder job = new InstanceHolder();
                     job.matcher = context;
@@ -80,7 +80,7 @@ namespace FilePrinting
                     while (printStatus == PrintingFormStatusEnum.Paused)
                     {
                     }
-                    if (printStatus == PrintingFormStatusEnum.Stopped)
+                    if (printStatus == PrintingFormStatusEnum.Cancelled)
                         return;
 
                     job.files = new List<FileEn>();
@@ -116,7 +116,7 @@ namespace FilePrinting
                     while (printStatus == PrintingFormStatusEnum.Paused)
                     {
                     }
-                    if (printStatus == PrintingFormStatusEnum.Stopped)
+                    if (printStatus == PrintingFormStatusEnum.Cancelled)
                         return;
 
                     batch.Files = new List<FileEn>();

@@ -20,13 +20,13 @@ namespace FilePrinting
           MainForm.FileNotifier notifier = new MainForm.FileNotifier();
           notifier.Form = this;
           notifier.File = files[index];
-          while (this.printStatus == Entities.Enums.PrintingFormStatusEnum.Stopping)
+          while (this.printStatus == Entities.Enums.PrintingFormStatusEnum.Paused)
             ;
-          if (this.printStatus == Entities.Enums.PrintingFormStatusEnum.Error)
+          if (this.printStatus == Entities.Enums.PrintingFormStatusEnum.Cancelled)
             return;
-          this.printButton.listMessagesAppendText(3, notifier.File.file_name);
+          this.printButton.ReportProgress(3, notifier.File.InternalFilePath);
           int num = 10;
-          ((MainForm.EntryRepository) this.fileQueue).Enqueue(new MainForm.FileEntry(notifier.File.file_name, notifier.File.file_bitmaps.Count * notifier.File.print_copies * (int) ((NumericUpDown) this.quantityBox).Value * num));
+          ((MainForm.EntryRepository) this.fileQueue).Enqueue(new MainForm.FileEntry(notifier.File.InternalFilePath, notifier.File.Pages * notifier.File.Copies * (int) ((NumericUpDown) this.quantityBox).Value * num));
           Thread.Sleep(1000);
           Task task = Task.Factory.StartNew(new Action(notifier.SendFileName));
           this.pendingTasks.Add(task);
@@ -64,7 +64,7 @@ namespace FilePrinting
     private void AppendPrintedFileMessage(string fileName)
     {
       Console.WriteLine((string) GetResourceByIndex(5894) + fileName);
-      this.printButton.listMessagesAppendText(0, fileName);
+      this.printButton.ReportProgress(0, fileName);
     }
 
     private void LoadSelectableFiles()
@@ -117,7 +117,7 @@ namespace FilePrinting
       }
       if (((Control) this.copyCount).Text == ((NumericUpDown) this.quantityBox).Value.ToString() && this.isBusy)
       {
-        string message = this.printStatus == Entities.Enums.PrintingFormStatusEnum.Error ? (string) GetResourceByIndex(5930) : (string) GetResourceByIndex(6026);
+        string message = this.printStatus == Entities.Enums.PrintingFormStatusEnum.Cancelled ? (string) GetResourceByIndex(5930) : (string) GetResourceByIndex(6026);
         this.ShowMessage(message, "", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         this.RefreshDriveStatus();
       }

@@ -32,7 +32,7 @@ namespace FilePrinting
             }
 
             // Guardar los nombres de los elementos seleccionados
-            List<string> selectedNames = ((ObjectListView)fileListView).SelectedObjects.Cast<FileEn>().ToList().Select(file => file.Name).ToList();
+            List<string> selectedNames = ((ObjectListView)fileListView).SelectedObjects.Cast<FileEn>().ToList().Select(file => file.File).ToList();
             ObjectListView listView = sender as ObjectListView;
 
             SimpleDropSink dropSink = (SimpleDropSink)((ObjectListView)fileListView).DropSink;
@@ -90,15 +90,15 @@ namespace FilePrinting
         {
             FileEn file = (FileEn)e.Model;
 
-            if (file.IsQueued)
+            if (file.Printing)
             {
                 // Resaltar cuando está en cola
-                e.Item.BackColor = Entities.Configuration.Helper.GeneralConfiguration.QueuedRowColor;
+                e.Item.BackColor = Entities.Configuration.Helper.GeneralConfiguration.PrintingColor;
             }
-            else if (file.IsPrinted)
+            else if (file.Printed)
             {
                 // Resaltar líneas impresas
-                e.Item.BackColor = Entities.Configuration.Helper.GeneralConfiguration.PrintedRowColor;
+                e.Item.BackColor = Entities.Configuration.Helper.GeneralConfiguration.PrintedColor;
             }
             else
             {
@@ -110,7 +110,7 @@ namespace FilePrinting
                 }
             }
 
-            bool isInQueue = ((FileEn)e.Model).IsPrinting;
+            bool isInQueue = ((FileEn)e.Model).Printing;
 
             if (isInQueue)
             {
@@ -192,10 +192,10 @@ namespace FilePrinting
                 ((ObjectListView)fileListView).SetObjects(jobListForm.SelectedJob.Files);
                 ((ObjectListView)fileListView).RefreshObjects(jobListForm.SelectedJob.Files);
                 ((Control)quantityBox).Text = jobListForm.SelectedJob.Copies.ToString();
-                ((Control)jobOwner).Visible = jobListForm.SelectedJob.IsShared;
-                ((Control)previewPicture).Visible = !jobListForm.SelectedJob.IsShared;
-                ((Control)activeJobs).Enabled = jobListForm.SelectedJob.IsActive;
-                extractFolder = Path.GetDirectoryName(jobListForm.SelectedJob.FilePath);
+                ((Control)jobOwner).Visible = jobListForm.SelectedJob.Clasif;
+                ((Control)previewPicture).Visible = !jobListForm.SelectedJob.Clasif;
+                ((Control)activeJobs).Enabled = jobListForm.SelectedJob.WaitCopies;
+                extractFolder = Path.GetDirectoryName(jobListForm.SelectedJob.XmlFile);
                 BuildSummary();
 
                 // Si hay registros, seleccionar el primero

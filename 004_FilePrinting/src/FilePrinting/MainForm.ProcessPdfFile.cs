@@ -83,7 +83,7 @@ namespace FilePrinting
                             {
                                 if (reader.AcroForm != null)
                                 {
-                                    if (!Helper.GeneralConfiguration.ConfirmFormFlattening)
+                                    if (!Helper.GeneralConfiguration.CheckPlainFiles)
                                     {
                                         flattenForms = true;
                                     }
@@ -97,23 +97,23 @@ namespace FilePrinting
                             DocumentConverter.UnlockPDF(context.Text, newFilePath, flattenForms, password);
                         }
                     }
-                    else if (wordExtensions.Contains(Path.GetExtension(context.Text).ToLower()))
+                    else if (configuredList1.Contains(Path.GetExtension(context.Text).ToLower()))
                     {
                         ConvertWordToPdf(context.Text, newFilePath);
                     }
-                    else if (powerPointExtensions.Contains(Path.GetExtension(context.Text).ToLower()))
+                    else if (configuredList2.Contains(Path.GetExtension(context.Text).ToLower()))
                     {
                         ConvertPowerPointToPdf(context.Text, newFilePath);
                     }
-                    else if (publisherExtensions.Contains(Path.GetExtension(context.Text).ToLower()))
+                    else if (configuredList3.Contains(Path.GetExtension(context.Text).ToLower()))
                     {
                         DocumentConverter.PublisherToPDF(context.Text, newFilePath);
                     }
-                    else if (imageExtensions.Contains(Path.GetExtension(context.Text).ToLower()))
+                    else if (configuredList4.Contains(Path.GetExtension(context.Text).ToLower()))
                     {
-                        DocumentConverter.ImageToPdf(context.Text, newFilePath, Helper.GeneralConfiguration.FitImageToPage);
+                        DocumentConverter.ImageToPdf(context.Text, newFilePath, Helper.GeneralConfiguration.FitImages);
                     }
-                    else if (convertibleExtensions.Contains(Path.GetExtension(context.Text).ToLower()))
+                    else if (configuredList5.Contains(Path.GetExtension(context.Text).ToLower()))
                     {
                         ConvertToPdf(context.Text, newFilePath);
                     }
@@ -131,12 +131,12 @@ namespace FilePrinting
                 }
 
                 FileEn entry = new FileEn(context.Text, newFilePath);
-                entry.Id = (string)CreateNewGuid();
-                entry.PrinterName = printer.VisibleName;
+                entry.ID = (string)CreateNewGuid();
+                entry.Printer = printer.VisibleName;
 
-                if (entry.IsColor && Helper.GeneralConfiguration.WarnOnColorPrint)
+                if (entry.HasDifferentPageSizes && Helper.GeneralConfiguration.CheckDiffOrientations)
                 {
-                    if (MessageBox.Show(string.Concat((string)GetResourceByIndex(6420), entry.FileName), "", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.Cancel)
+                    if (MessageBox.Show(string.Concat((string)GetResourceByIndex(6420), entry.File), "", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.Cancel)
                     {
                         return;
                     }

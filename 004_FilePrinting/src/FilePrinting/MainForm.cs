@@ -32,10 +32,10 @@ namespace FilePrinting
         private double fallbackPriceSingle;
         private double fallbackPriceDouble;
         private double fallbackPriceMulti;
-        private double fallbackPriceExtra;
+        private double DGDGafak75;
         private object fileQueue;
         private object components = null;
-        private object fileListView;
+        private ObjectListView fileListView;
         private object control1;
         private object control2;
         private object copiesColumn;
@@ -98,7 +98,7 @@ namespace FilePrinting
         private object copyCount;
         private object activeJobs;
         private object StatusColumn;
-        private object printButton;
+        private System.ComponentModel.BackgroundWorker printButton;
         private object editPanel;
         private object cancelButton;
         private object control40;
@@ -130,13 +130,13 @@ namespace FilePrinting
         private object control57;
         private object control58;
         private object control59;
-        private object activeSelection;
+        private CheckBox activeSelection;
         private object startButton;
         private object saveButton;
         private object previewButton;
         private object addButton;
         private object deleteButton;
-        private object menuStrip;
+        private MenuStrip menuStrip;
         private object control60;
         private object control61;
         private object control62;

@@ -7,4 +7,5 @@ internal static class BrookHolder
     internal const int Instance = 0;
 
     internal static char Invoke(KeyPressEventArgs e, int slot) => e.KeyChar;
+    internal static char GetKeyChar(KeyPressEventArgs e, int slot) => e.KeyChar;
 }

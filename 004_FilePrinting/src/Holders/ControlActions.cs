@@ -1,15 +1,22 @@
 // Obfuscator call proxy: each member makes the one framework call that its call sites show;
 // the slot names the call site's kind (where one member serves several, the slot picks the member).
+using System.Collections;
 using System.Windows.Forms;
+using Entities;
 using Entities.Configuration;
 
 internal static class ControlActions
 {
-    internal const int kQCd3X2eYw = 1, ADDCCwvP5x = 2, qQ2d90jFah = 3, WdPd7Arf7Z = 4, NXoCn8RZcB = 5, FocusAction = 6, StateGetter = 7;
+    internal const int kQCd3X2eYw = 1, ADDCCwvP5x = 2, qQ2d90jFah = 3, WdPd7Arf7Z = 4, NXoCn8RZcB = 5, FocusAction = 6, StateGetter = 7,
+        Default = ADDCCwvP5x, ConfigFlag = NXoCn8RZcB, Focus = FocusAction, ListAction = FocusAction,
+        Instance = 8, Instance01 = 8, Instance02 = 8, Instance03 = 8, OwnerSource = 8, JobsSource = 8, WiJ8ipxce0 = 8,
+        FileCheck = 9, Action1 = 10, PrinterFlag = 11;
 
-    /// <summary>The GeneralConfig option of the slot, in the order SingletonHolder037 sets them.</summary>
-    internal static object ryXGpoxEI(object target, int slot)
+    /// <summary>The GeneralConfig option of the slot, in the order SingletonHolder037 sets them; WiJ8ipxce0: the check box's state.</summary>
+    internal static bool ryXGpoxEI(object target, int slot)
     {
+        if (slot == WiJ8ipxce0)
+            return ((CheckBox)target).Checked;
         GeneralConfig config = (GeneralConfig)target;
         switch (slot)
         {
@@ -21,6 +28,26 @@ internal static class ControlActions
         }
     }
 
-    /// <summary>FocusAction: focuses the control; StateGetter: whether the text box hides its text.</summary>
-    internal static bool Invoke(object target, int slot) => slot == FocusAction ? ((Control)target).Focus() : ((TextBox)target).UseSystemPasswordChar;
+    /// <summary>
+    /// FocusAction: focuses the control; StateGetter: a text box hides its text, a check box is checked, the form is
+    /// on top; Instance: the check box is checked or the enumerator moves on; FileCheck: the file was printed;
+    /// Action1: it prints on both sides; PrinterFlag: the printer prints in colour; the GeneralConfig slots as above.
+    /// </summary>
+    internal static bool Invoke(object target, int slot)
+    {
+        switch (slot)
+        {
+            case FocusAction: return ((Control)target).Focus();
+            case StateGetter: return target is TextBox box ? box.UseSystemPasswordChar : target is Form form ? form.TopMost : ((CheckBox)target).Checked;
+            case Instance: return target is IEnumerator items ? items.MoveNext() : ((CheckBox)target).Checked;
+            case FileCheck: return ((FileEn)target).Printed;
+            case Action1: return ((FileEn)target).Duplex;
+            case PrinterFlag: return ((Printer)target).IsColorPrinter;
+            default: return ryXGpoxEI(target, slot);
+        }
+    }
+
+    internal static bool GetFlag(object target, int slot) => Invoke(target, slot);
+    internal static bool Evaluate(object target, int slot) => Invoke(target, PrinterFlag);
+    internal static bool Run(object target, int slot) => Invoke(target, slot);
 }

@@ -10,4 +10,5 @@ internal static class EbonyHolder
     internal static bool ryXGpoxEI(string text, int slot) => slot == Slot2 ? Directory.Exists(text) : string.IsNullOrEmpty(text);
 
     internal static bool Invoke(string text, int slot) => ryXGpoxEI(text, slot);
+    internal static bool Check(string text, int slot) => ryXGpoxEI(text, slot);
 }

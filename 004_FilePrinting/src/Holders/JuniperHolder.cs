@@ -2,9 +2,11 @@
 // the slot names the call site's kind (where one member serves several, the slot picks the member).
 internal static class JuniperHolder
 {
-    internal const int Secondary = 2;
+    internal const int Primary = 1, Secondary = 2;
 
-    internal static bool Invoke(string first, string second, int slot) => string.Equals(first, second);
+    /// <summary>Secondary: the texts are equal; Primary: they differ.</summary>
+
+    internal static bool Invoke(string first, string second, int slot) => string.Equals(first, second) != (slot == Primary);
 
     internal static bool ryXGpoxEI(string first, string second, int slot) => Invoke(first, second, slot);
 }

@@ -8,4 +8,5 @@ internal static class LogHelper
 
     /// <summary>Tells the user, in a message box.</summary>
     internal static void Invoke(string text, int slot) => MessageBox.Show(text);
+    internal static void Log(string text, int slot) => MessageBox.Show(text);
 }

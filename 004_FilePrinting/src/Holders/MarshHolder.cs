@@ -7,4 +7,5 @@ internal static class MarshHolder
     internal const int Instance = 0;
 
     internal static void Invoke(KeyPressEventArgs e, char keyChar, int slot) => e.KeyChar = keyChar;
+    internal static void SetKeyChar(KeyPressEventArgs e, char keyChar, int slot) => e.KeyChar = keyChar;
 }

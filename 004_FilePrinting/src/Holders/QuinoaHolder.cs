@@ -7,4 +7,5 @@ internal static class QuinoaHolder
     internal const int Instance = 0;
 
     internal static DialogResult Invoke(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, int slot) => MessageBox.Show(text, caption, buttons, icon);
+    internal static DialogResult ShowMessage(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, int slot) => MessageBox.Show(text, caption, buttons, icon);
 }

@@ -5,4 +5,5 @@ internal static class SingletonHolder036
     internal const int Instance = 0;
 
     internal static bool Invoke(ref char value, char other, int slot) => value.Equals(other);
+    internal static bool CharEquals(ref char value, char other, int slot) => value.Equals(other);
 }

@@ -4,7 +4,7 @@ using Entities.Configuration;
 
 internal static class SingletonHolder037
 {
-    internal const int Instance11 = 11, Instance12 = 12, Instance13 = 13, Instance14 = 14, Instance15 = 15;
+    internal const int Instance11 = 11, Instance12 = 12, Instance13 = 13, Instance14 = 14, Instance15 = 15, Instance19 = 19, Instance20 = 20;
 
     /// <summary>Sets the GeneralConfig option of the slot (11 to 15: the options in declaration order).</summary>
     internal static void ryXGpoxEI(object target, bool value, int slot)
@@ -18,5 +18,14 @@ internal static class SingletonHolder037
             case Instance14: config.FitImages = value; break;
             default: config.CheckUSB = value; break;
         }
+    }
+
+    /// <summary>Marks the file printed (Instance19) or printing (Instance20).</summary>
+    internal static void Invoke(Entities.FileEn file, bool value, int slot)
+    {
+        if (slot == Instance19)
+            file.Printed = value;
+        else
+            file.Printing = value;
     }
 }

@@ -4,8 +4,20 @@ using System.IO;
 
 internal static class SingletonHolder115
 {
-    internal const int Instance02 = 2;
+    internal const int Instance01 = 1, Instance02 = 2, Instance03 = 3, Instance04 = 4, Instance06 = 6;
 
-    /// <summary>Instance02: the file name of the path.</summary>
-    internal static string Invoke(string path, int slot) => Path.GetFileName(path);
+    /// <summary>
+    /// Instance01: the extension of the path; Instance02 and Instance03: its file name; Instance04: its root;
+    /// Instance06: the text in capitals.
+    /// </summary>
+    internal static string Invoke(string path, int slot)
+    {
+        switch (slot)
+        {
+            case Instance01: return Path.GetExtension(path);
+            case Instance04: return Path.GetPathRoot(path);
+            case Instance06: return path.ToUpperInvariant();
+            default: return Path.GetFileName(path);
+        }
+    }
 }

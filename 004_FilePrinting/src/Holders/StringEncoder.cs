@@ -5,4 +5,5 @@ internal static class StringEncoder
     internal const int Instance = 0;
 
     internal static char[] Invoke(string text, int slot) => text.ToCharArray();
+    internal static char[] ToCharArray(string text, int slot) => text.ToCharArray();
 }

@@ -5,7 +5,7 @@ using Entities.Configuration;
 
 internal static class TextHelper
 {
-    internal const int bP7EwIQ9c8 = 1, lucEuLAs3e = 2, pbHE2YvDEF = 3;
+    internal const int bP7EwIQ9c8 = 1, lucEuLAs3e = 2, pbHE2YvDEF = 3, Default = 4, ItemSetter = 5, SubItemSetter = 6;
 
     /// <summary>Sets the GeneralConfig colour of the slot: border, printing, printed.</summary>
     internal static void ryXGpoxEI(object target, Color color, int slot)
@@ -17,5 +17,16 @@ internal static class TextHelper
             config.PrintingColor = color;
         else
             config.PrintedColor = color;
+    }
+
+    /// <summary>Default: the image list's colour depth; ItemSetter and SubItemSetter: the row's or cell's background.</summary>
+    internal static void Invoke(object target, object value, int slot)
+    {
+        if (slot == Default)
+            ((System.Windows.Forms.ImageList)target).ColorDepth = (System.Windows.Forms.ColorDepth)value;
+        else if (slot == ItemSetter)
+            ((System.Windows.Forms.ListViewItem)target).BackColor = (Color)value;
+        else
+            ((System.Windows.Forms.ListViewItem.ListViewSubItem)target).BackColor = (Color)value;
     }
 }

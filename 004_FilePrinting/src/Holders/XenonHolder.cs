@@ -7,4 +7,5 @@ internal static class XenonHolder
     internal const int Instance = 0;
 
     internal static CultureInfo Invoke(int slot) => CultureInfo.CurrentCulture;
+    internal static CultureInfo GetCurrentCulture(int slot) => CultureInfo.CurrentCulture;
 }

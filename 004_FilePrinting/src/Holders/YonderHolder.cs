@@ -4,7 +4,15 @@ using System.Windows.Forms;
 
 internal static class YonderHolder
 {
-    internal const int Primary = 0;
+    internal const int Primary = 0, Tertiary = 3;
 
-    internal static void Invoke(Control.ControlCollection controls, Control control, int slot) => controls.Add(control);
+    /// <summary>Primary: adds the control; Tertiary: removes it.</summary>
+
+    internal static void Invoke(Control.ControlCollection controls, Control control, int slot) 
+    {
+        if (slot == Tertiary)
+            controls.Remove(control);
+        else
+            controls.Add(control);
+    }
 }

@@ -1,0 +1,23 @@
+// Obfuscator call proxy: each member makes the one framework call that its call sites show;
+// the slot names the call site's kind (where one member serves several, the slot picks the member).
+using Entities;
+using Entities.Configuration;
+
+internal static class ColumnHelper
+{
+    internal const int SettingGetter = 1, FileGetter = 2, Column1 = 3, Column2 = 4, X5uvirvFfO = 5, YFmvaxuIDB = 6;
+
+    /// <summary>
+    /// SettingGetter: the printing setting has errors; on a file: FileGetter, Column1 and YFmvaxuIDB whether it
+    /// prints, Column2 whether in colour, X5uvirvFfO whether its pages were portrait.
+    /// </summary>
+    internal static bool Invoke(object target, int slot)
+    {
+        if (slot == SettingGetter)
+            return ((PrintingSetting)target).HasErrors;
+        FileEn file = (FileEn)target;
+        return slot == Column2 ? file.Color : slot == X5uvirvFfO ? file.IsOriginalPortrait : file.Print;
+    }
+
+    internal static bool ryXGpoxEI(object target, int slot) => Invoke(target, slot);
+}

@@ -1,0 +1,11 @@
+// Obfuscator call proxy: each member makes the one framework call that its call sites show;
+// the slot names the call site's kind (where one member serves several, the slot picks the member).
+using Entities;
+using Entities.Enums;
+
+internal static class PrintSummaryReader
+{
+    internal const int Primary = 0;
+
+    internal static PrinterTypeEnum Invoke(PrintingSummaryEn summary, int slot) => summary.PrinterTypeEnum;
+}

@@ -1,0 +1,10 @@
+// Obfuscator call proxy: each member makes the one framework call that its call sites show;
+// the slot names the call site's kind (where one member serves several, the slot picks the member).
+using System.ComponentModel;
+
+internal static class QueueHolder
+{
+    internal const int Queue = 0;
+
+    internal static void Invoke(BackgroundWorker worker, DoWorkEventHandler handler, int slot) => worker.DoWork += handler;
+}

@@ -1,0 +1,9 @@
+// Obfuscator call proxy: each member makes the one framework call that its call sites show;
+// the slot names the call site's kind (where one member serves several, the slot picks the member).
+internal static class ResourceReleaser
+{
+    internal const int e8Uv3bR6kP = 0;
+
+    /// <summary>Keeps the started task reachable; nothing waits on it.</summary>
+    internal static void ryXGpoxEI(System.Threading.Tasks.Task task, int slot) => System.GC.KeepAlive(task);
+}

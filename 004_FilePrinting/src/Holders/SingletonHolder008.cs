@@ -1,0 +1,8 @@
+// Obfuscator call proxy: each member makes the one framework call that its call sites show;
+// the slot names the call site's kind (where one member serves several, the slot picks the member).
+internal static class SingletonHolder008
+{
+    internal const int Instance01 = 1;
+
+    internal static string Invoke(int slot) => System.IO.Path.GetTempPath();
+}

@@ -1,0 +1,8 @@
+// Obfuscator call proxy: each member makes the one framework call that its call sites show;
+// the slot names the call site's kind (where one member serves several, the slot picks the member).
+internal static class SubItemHelper
+{
+    internal const int TypeGetter = 0;
+
+    internal static System.Type Invoke(object target, int slot) => target.GetType();
+}

@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace PrintSummary
+{
+    internal class PrintSummaryForm : Form
+    {
+    }
+}
