@@ -16,18 +16,46 @@ namespace FilePrinting.Tests
         /// Runs the action, closing every message box it opens (they are modal), and gives the
         /// number of boxes that were shown.
         /// </summary>
-        internal static int CountMessageBoxes(Action action)
+        internal static int CountMessageBoxes(Action action) => Answer(action, DialogResult.None);
+
+        /// <summary>Runs the action, answering every message box it opens with the button of that answer (or closing it).</summary>
+        internal static int Answer(Action action, DialogResult answer)
         {
             int shown = 0;
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (sender, e) =>
+            WhileOpen(action, box =>
             {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
-                {
-                    shown++;
+                if (box.GetType().Name != "MessageBoxForm")
+                    return;
+                shown++;
+                Button button = box.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == answer.ToString());
+                if (button != null)
+                    button.PerformClick();
+                else
                     box.Close();
-                }
-            };
+            });
+            return shown;
+        }
+
+        /// <summary>Runs the action, closing every other window it opens; gives their type names in order.</summary>
+        internal static List<string> CloseDialogs(Action action)
+        {
+            var before = Application.OpenForms.Cast<Form>().ToList();
+            var opened = new List<string>();
+            WhileOpen(action, dialog =>
+            {
+                if (before.Contains(dialog) || !dialog.Visible)
+                    return;
+                if (dialog.GetType().Name != "MessageBoxForm")
+                    opened.Add(dialog.GetType().Name);
+                dialog.Close();
+            });
+            return opened;
+        }
+
+        private static void WhileOpen(Action action, Action<Form> handle)
+        {
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (sender, e) => Application.OpenForms.Cast<Form>().ToList().ForEach(handle);
             timer.Start();
             try
             {
@@ -37,7 +65,6 @@ namespace FilePrinting.Tests
             {
                 timer.Stop();
             }
-            return shown;
         }
     }
 }

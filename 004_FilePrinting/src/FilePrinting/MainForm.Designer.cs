@@ -47,7 +47,8 @@ namespace FilePrinting
             files.CellEditFinishing += OnCellEditFinishing;
             files.CellEditFinished += OnCellEditFinished;
             files.FormatCell += OnFormatCell;
-            files.FormatRow += FormatRowStyle;
+            // FormatRowStyle is left unwired: it looks up a sub-item property by a hidden name (string 10142), which
+            // the placeholder string table cannot give, so it would throw for every row that has a printer.
             files.SubItemChecking += OnSubItemChecking;
             files.CellRightClick += forwardControlToolStripMenuItem_Click;
             files.BeforeSorting += HandleBeforeSorting;

@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using System.Linq;
+using BrightIdeasSoftware;
 using Entities;
 
 namespace FilePrinting
@@ -6,6 +9,9 @@ namespace FilePrinting
     internal partial class MainForm
     {
         internal static string GetResourceByIndex(int id) => Localization.StringTable.GetString(id);
+
+        /// <summary>The rows of the price summary, as the print summary shows them.</summary>
+        internal List<PrintingSummaryEn> PrintSummary => ((ObjectListView)cancelButton2).Objects.Cast<PrintingSummaryEn>().ToList();
 
         private static void ResetCache() => Localization.StringTable.Initialize();
 

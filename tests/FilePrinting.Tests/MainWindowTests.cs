@@ -1,0 +1,258 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml.Serialization;
+using BrightIdeasSoftware;
+using Entities;
+using Entities.Configuration;
+using Entities.Enums;
+using Xunit;
+using static FilePrinting.Tests.Forms;
+
+namespace FilePrinting.Tests
+{
+    /// <summary>
+    /// The main window as the program builds it (the start's licence check stays in front of it and is not passed
+    /// here): the shipped configuration, a text file added as the window adds files, and its jobs.
+    /// </summary>
+    public class MainWindowTests : IDisposable
+    {
+        private readonly MainForm form;
+        private readonly List<string> files = new List<string>();
+
+        public MainWindowTests()
+        {
+            string folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "..", "004_FilePrinting", "data");
+            foreach (string name in new[] { nameof(Helper.Printers), nameof(Helper.Prices), nameof(Helper.OrientationConfiguration), nameof(Helper.FilesConfiguration), nameof(Helper.GeneralConfiguration) })
+            {
+                FieldInfo field = typeof(Helper).GetField(name);
+                string file = name == nameof(Helper.OrientationConfiguration) ? Common.CommonKeys.ORIENTATIONS_CONFIG_FILE
+                    : (string)typeof(Common.CommonKeys).GetField(name.Replace("Configuration", "").ToUpper() + "_CONFIG_FILE").GetValue(null);
+                using (var stream = File.OpenRead(Path.Combine(folder, file)))
+                    field.SetValue(null, new XmlSerializer(field.FieldType).Deserialize(stream));
+            }
+            MiriVio.Properties.Settings.Default[Common.CommonKeys.EULA] = Localization.StringTable.GetString(3206);
+            form = new MainForm();
+            Assert.Equal(0, CountMessageBoxes(() => form.Show()));
+        }
+
+        public void Dispose()
+        {
+            string extractFolder = Field<string>(form, "extractFolder");
+            form.Dispose();
+            Directory.Delete(extractFolder, true);
+            files.ForEach(File.Delete);
+            File.Delete(SavedJob());
+        }
+
+        /// <summary>Where the window saves the job of its list (beside its temp folder, named after it).</summary>
+        private string SavedJob()
+        {
+            string extractFolder = Field<string>(form, "extractFolder");
+            return extractFolder + Localization.StringTable.GetString(9416) + Path.GetFileName(extractFolder) + Localization.StringTable.GetString(9422);
+        }
+
+        private ObjectListView List => Field<ObjectListView>(form, "fileListView");
+
+        private string Text(string label) => Field<Label>(form, label).Text;
+
+        private object Call(string name, params object[] args) =>
+            typeof(MainForm).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, args);
+
+        private FileEn Add(int lines)
+        {
+            string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".txt");
+            File.WriteAllText(file, string.Join("\n", Enumerable.Range(1, lines).Select(line => "line " + line)));
+            files.Add(file);
+            Assert.Equal(0, CountMessageBoxes(() => Call("ProcessFileList", new List<string> { file }, false)));
+            return List.Objects.Cast<FileEn>().Last();
+        }
+
+        private void Key(Keys key) => Call("olvFilesToConvert_KeyDown", List, new KeyEventArgs(key));
+
+        [Fact]
+        public void AddedFileIsCountedAndPricedByItsRangeSidesAndColour()
+        {
+            Helper.Prices.TipoImpresora.Single(t => t.Value == PrinterTypeEnum.BN).PrintingPricesRange = new List<PrintingPricesRange>
+            {
+                new PrintingPricesRange { From = 0, To = 5, PriceOneFace = 0.10, PriceTwoFaces = 0.16 },
+                new PrintingPricesRange { From = 6, To = 99999, PriceOneFace = 0.05, PriceTwoFaces = 0.08 },
+            };
+            FileEn file = Add(200);
+            int pages = file.Pages;
+            Assert.True(pages > 1);
+            Assert.Equal(pages.ToString(), Text("pagesValueLabel"));
+            Assert.Equal("1", Text("itemCountLabel"));
+            Assert.Equal(Math.Round(pages * 0.10, 2).ToString(), Text("weightValueLabel"));
+
+            // Alt+Up: one more copy; the B/W pages pass into the next price range.
+            List.SelectedObject = file;
+            Key(Keys.Alt | Keys.Up);
+            Key(Keys.Alt | Keys.Up);
+            Assert.Equal(3, file.Copies);
+            Assert.Equal((pages * 3).ToString(), Text("pagesValueLabel"));
+            Assert.Equal(Math.Round(pages * 3 * 0.05, 2).ToString(), Text("weightValueLabel"));
+
+            // Two-sided pages are priced apart; colour pages are summed apart, at the colour price.
+            file.Duplex = true;
+            Call("BuildSummary");
+            Assert.Equal("0", Text("pagesValueLabel"));
+            Assert.Equal((pages * 3).ToString(), Field<Label>(form, "AARGm8Gboo").Text);
+            Assert.Equal(Math.Round(pages * 3 * 0.08, 2).ToString(), Text("weightValueLabel"));
+            file.Color = true;
+            file.Duplex = false;
+            Call("BuildSummary");
+            Assert.Equal((pages * 3).ToString(), Text("totalValueLabel"));
+            Assert.Equal(Math.Round(pages * 3 * 0.25, 2).ToString(), Text("weightValueLabel"));
+
+            // A single page marked two-sided still prints on one side; a file not to print is not counted.
+            FileEn single = Add(1);
+            Assert.Equal(1, single.Pages);
+            single.Duplex = true;
+            file.Print = false;
+            Call("BuildSummary");
+            Assert.Equal("1", Text("pagesValueLabel"));
+            Assert.Equal("0", Field<Label>(form, "AARGm8Gboo").Text);
+            Assert.Equal("0.1", Text("weightValueLabel"));
+        }
+
+        [Fact]
+        public void RowsAreDuplicatedMovedAndRemoved()
+        {
+            FileEn first = Add(5);
+            FileEn second = Add(5);
+            List.SelectedObject = second;
+            Call("LoadGroups", null, EventArgs.Empty);
+            Assert.Equal(new[] { second, first }, List.Objects.Cast<FileEn>());
+            Call("LoadSelectedFiles", null, EventArgs.Empty);
+            Assert.Equal(new[] { first, second }, List.Objects.Cast<FileEn>());
+
+            Call("CopySelectedFiles", null, EventArgs.Empty);
+            FileEn copy = List.Objects.Cast<FileEn>().Last();
+            Assert.Equal(3, List.Items.Count);
+            Assert.NotEqual(second.ID, copy.ID);
+            Assert.NotEqual(second.InternalFilePath, copy.InternalFilePath);
+            Assert.True(File.Exists(copy.InternalFilePath));
+
+            List.SelectedObject = first;
+            Assert.Equal(1, Answer(() => Key(Keys.Alt | Keys.Delete), DialogResult.Yes));
+            Assert.Equal(new[] { second, copy }, List.Objects.Cast<FileEn>());
+        }
+
+        [Fact]
+        public void JobIsSavedAndANewJobOrAnEmptiedTempFolderClearsTheList()
+        {
+            FileEn file = Add(5);
+            List.SelectedObject = file;
+            Key(Keys.Alt | Keys.Up);
+            string extractFolder = Field<string>(form, "extractFolder");
+            string saved = SavedJob();
+            var job = (JobEn)DocumentConversion.DocumentConverter.ReadJob(saved);
+            Assert.Equal(2, Assert.Single(job.Files).Copies);
+
+            Assert.Equal(1, Answer(() => Call("SetBusy", null, EventArgs.Empty), DialogResult.OK));
+            Assert.Empty(List.Objects.Cast<FileEn>());
+            Assert.NotEqual(extractFolder, Field<string>(form, "extractFolder"));
+            File.Delete(saved);
+            Directory.Delete(extractFolder, true);
+
+            Add(5);
+            Answer(() => Call("RunJob", null, EventArgs.Empty), DialogResult.OK);
+            Assert.Empty(List.Objects.Cast<FileEn>());
+            Assert.True(Directory.Exists(Field<string>(form, "extractFolder")));
+        }
+
+        [Fact]
+        public void PreviewPagesThroughTheSelectedFile()
+        {
+            FileEn file = Add(200);
+            List.SelectedObject = file;
+            Call("ShowSelectedPdf");
+            var preview = (MiriVio.Controls.PdfPreviewControl)Field<object>(form, "dataSource");
+            Assert.Equal(1, preview.CurrentPage);
+            Call("OnSelectionChanged", null, EventArgs.Empty);
+            Assert.Equal(2, preview.CurrentPage);
+            Assert.Equal("2" + Localization.StringTable.GetString(1484) + file.Pages, Text("statusLabel"));
+            Call("OnLastPageClicked", null, EventArgs.Empty);
+            Assert.Equal(file.TotalPages, preview.CurrentPage);
+        }
+
+        [Fact]
+        public void PrintQueuesEachFileAndMarksItPrinted()
+        {
+            FileEn file = Add(1);
+            Answer(() => Call("StartPrint"), DialogResult.OK);
+            Assert.Equal(PrintingFormStatusEnum.Printing, Field<PrintingFormStatusEnum>(form, "printStatus"));
+
+            // Pause and resume only while printing.
+            Call("OnPrintClick", null, EventArgs.Empty);
+            Assert.Equal(PrintingFormStatusEnum.Paused, Field<PrintingFormStatusEnum>(form, "printStatus"));
+            Call("OnPrintClick", null, EventArgs.Empty);
+            Assert.Equal(PrintingFormStatusEnum.Paused, Field<PrintingFormStatusEnum>(form, "printStatus"));
+            Call("OnStopClick", null, EventArgs.Empty);
+            Assert.Equal(PrintingFormStatusEnum.Printing, Field<PrintingFormStatusEnum>(form, "printStatus"));
+
+            DateTime end = DateTime.Now.AddSeconds(30);
+            Answer(() =>
+            {
+                while (Field<System.ComponentModel.BackgroundWorker>(form, "printButton").IsBusy && DateTime.Now < end)
+                    Application.DoEvents();
+                Application.DoEvents();
+            }, DialogResult.OK);
+            Assert.Equal(PrintingFormStatusEnum.None, Field<PrintingFormStatusEnum>(form, "printStatus"));
+            Assert.True(file.Printed);
+        }
+
+        [Fact]
+        public void MenusOpenTheirDialogs()
+        {
+            Add(5);
+            string jobList = Path.GetTempFileName();
+            File.WriteAllText(jobList, SavedJob());
+            files.Add(jobList);
+            Helper.GeneralConfiguration.JobListFile = jobList;
+            var menu = Field<MenuStrip>(form, "menuStrip");
+            List<string> opened = new List<string>();
+            foreach (ToolStripMenuItem top in menu.Items)
+                foreach (ToolStripMenuItem item in top.DropDownItems.OfType<ToolStripMenuItem>().Where(i => i.Text != "Manual" && !i.Text.StartsWith("Empty") && i.Text != "New job" && i.Text != "Help"))
+                    opened.AddRange(CloseDialogs(item.PerformClick));
+            Assert.Equal(new[] { "JobListForm", "LineListForm", "PrintSummaryForm", "PrinterConfigForm", "PriceSettingsForm", "MainForm",
+                "ColumnEditorForm", "PrintingSettingsForm", "AttachmentForm", "SettingsForm", "AboutForm" }, opened);
+        }
+
+        [Fact]
+        public void DroppedFilesAreCheckedThenLoaded()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".txt");
+            File.WriteAllText(file, "dropped");
+            files.Add(file);
+            string unknown = Path.ChangeExtension(file, ".xyz");
+            File.WriteAllText(unknown, "unknown");
+            files.Add(unknown);
+
+            var refused = Drop(unknown);
+            Call("HandleFileDrop", List, refused);
+            Assert.Equal(DragDropEffects.None, refused.Effect);
+
+            var accepted = Drop(file);
+            Call("HandleFileDrop", List, accepted);
+            Assert.NotEqual(DragDropEffects.None, accepted.Effect);
+            Call("HandleFileDrop2", List, accepted);
+            DateTime end = DateTime.Now.AddSeconds(20);
+            while (List.Items.Count == 0 && DateTime.Now < end)
+                Application.DoEvents();
+            Assert.Equal(file, Assert.Single(List.Objects.Cast<FileEn>()).SourceFilePath);
+        }
+
+        private static OlvDropEventArgs Drop(string file)
+        {
+            var args = new OlvDropEventArgs();
+            typeof(OlvDropEventArgs).GetProperty(nameof(OlvDropEventArgs.DragEventArgs)).SetValue(args,
+                new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { file }), 0, 0, 0, DragDropEffects.All, DragDropEffects.None));
+            return args;
+        }
+    }
+}
