@@ -1,4 +1,7 @@
 using System;
+using System.ComponentModel;
+using System.Linq;
+using System.Windows.Forms;
 using System.Security.Cryptography;
 using System.Text;
 using SystemInfo;
@@ -8,6 +11,20 @@ namespace FilePrinting.Tests
 {
     public class LicenceRuntimeTests
     {
+        [Fact]
+        public void StartAnswersWithTheLicenceCheckAndOpensNoMainWindow()
+        {
+            bool mainWindow = true;
+            int boxes = Forms.CountMessageBoxes(() =>
+            {
+                Startup.ErrorReporting.CrashReporter.RunApplication();
+                mainWindow = Application.OpenForms.OfType<MainForm>().Any();
+            });
+            Assert.Equal(1, boxes);
+            Assert.False(mainWindow);
+            Assert.Throws<LicenseException>(() => LicenseManager.Validate(typeof(Startup.ErrorReporting.CrashReporter)));
+        }
+
         [Fact]
         public void EntitiesProviderGrantsNoLicenceWithoutOne()
         {

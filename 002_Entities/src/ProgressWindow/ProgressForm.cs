@@ -18,7 +18,7 @@ namespace ProgressWindow
 		public ProgressForm()
 		{
 			ProgressForm.EnsureResourcesLoaded();
-			Startup.ujyGiSVzQ1XCl();
+			Bootstrap2.Startup.ujyGiSVzQ1XCl();
 			this.InitializeComponent();
 		}
 

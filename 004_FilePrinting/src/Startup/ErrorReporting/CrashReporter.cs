@@ -6,7 +6,7 @@ using FilePrinting;
 
 namespace Startup.ErrorReporting
 {
-    [LicenseProvider(typeof(LicenseProviderHost))]
+    [LicenseProvider(typeof(Licensing2.LicenseKeyProvider))]
     internal abstract class CrashReporter
     {
         internal static void RunApplication()
