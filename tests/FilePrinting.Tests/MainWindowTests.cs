@@ -224,6 +224,29 @@ namespace FilePrinting.Tests
         }
 
         [Fact]
+        public void PlugInMenusRunThePlugInOnTheSelectedFiles()
+        {
+            FileEn file = Add(200);
+            int pages = file.Pages;
+            List.SelectedObject = file;
+            var items = Field<MenuStrip>(form, "menuStrip").Items.OfType<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.OfType<ToolStripItem>()).ToList();
+            void Run(PluginBase.ICommand plugIn) => items.Single(i => i.Text == plugIn.MenuName).PerformClick();
+
+            Run(new PDFPlugins.PDFOddPages());
+            Assert.Equal((pages + 1) / 2, file.Pages);
+            Assert.Equal(file.Pages.ToString(), Text("pagesValueLabel"));
+
+            Run(new PDFPlugins.PDFBlankVPagePlugin());
+            FileEn blank = List.Objects.Cast<FileEn>().Last();
+            Assert.NotSame(file, blank);
+            using (var document = PdfiumViewer.PdfDocument.Load(blank.InternalPrintFilePath))
+            {
+                Assert.Equal(1, document.PageCount);
+                Assert.True(document.PageSizes[0].Height > document.PageSizes[0].Width);
+            }
+        }
+
+        [Fact]
         public void DroppedFilesAreCheckedThenLoaded()
         {
             string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".txt");

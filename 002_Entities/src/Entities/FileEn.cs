@@ -720,7 +720,7 @@ namespace Entities
             ColsPrint = 1;
             RowsPrint = 1;
             PrintBorders = false;
-            this.Range = "1-" + this.Pages;
+            this.Range = "1-" + this.TotalPages;
         }
 
         #endregion

@@ -7,7 +7,7 @@ namespace FileOperations {
     using System.Reflection;
     using System.Runtime.Serialization.Formatters.Binary;
 
-    [LicenseProvider(typeof(global::App.Licensing.ApiWrappers))]
+    [LicenseProvider(typeof(Licensing2.LicenseKeyProvider))]
     internal abstract class FileUtilities {
         static FileUtilities() {
             InitializeResources();

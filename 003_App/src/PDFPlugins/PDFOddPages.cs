@@ -6,7 +6,6 @@ using Entities;
 using static Entities.Configuration.Helper;
 using iTextSharp.text.pdf;
 using iTextSharp.text;
-using FileOperations;
 using PdfPageOps;
 
 namespace PDFPlugins
@@ -46,7 +45,7 @@ namespace PDFPlugins
             {
                 foreach (FileEn file in files)
                 {
-                    string result = FileUtilities.FormatFileName(file.InternalPrintFilePath, FilesConfiguration.PDFExtension, currentTempDir);
+                    string result = Common.CommonMethods.GetNewFilePath(file.InternalPrintFilePath, FilesConfiguration.PDFExtension, currentTempDir);
 
                     PageCopier.CopyPages(file.InternalPrintFilePath, result, TypePages.Pares);
 

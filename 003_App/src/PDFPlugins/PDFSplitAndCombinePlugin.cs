@@ -6,12 +6,11 @@ using iTextSharp.text.pdf;
 using System.ComponentModel;
 using System.IO;
 using iTextSharp.text;
-using FileOperations;
 
 namespace PDFPlugins
 {
     /// <summary>PDFSplitAndCombinePlugin.</summary>
-    [LicenseProvider(typeof(App.Licensing.ApiWrappers))]
+    [LicenseProvider(typeof(Licensing2.LicenseKeyProvider))]
     public class PDFSplitAndCombinePlugin : ICommandReplace
     {
         /// <summary>Get the Name.</summary>
@@ -45,9 +44,9 @@ namespace PDFPlugins
                     List<Entities.FileEn> splittedFilesEn = new List<Entities.FileEn>();
                     for (int i = 0; i < splittedFilesPath.Count; i++)
                     {
-                        Entities.FileEn tempFileEn = (Entities.FileEn)FileUtilities.CloneThroughBinary(file);
+                        Entities.FileEn tempFileEn = (Entities.FileEn)Common.CommonMethods.DeepClone(file);
                         tempFileEn.ReplaceFile(splittedFilesPath[i]);
-                        tempFileEn.CheckSum = FileUtilities.NewGuidText();
+                        tempFileEn.CheckSum = Common.CommonMethods.GetNewGuid();
 
                         // Whatever the file's colour mode, its pages print in black and white.
                         tempFileEn.Color = false;
@@ -81,7 +80,7 @@ namespace PDFPlugins
              {
                  for (int page = 1; page <= reader.NumberOfPages; page++)
                  {
-                     string newFile = FileUtilities.FormatFileName(String.Concat(newFullPath, "Split", page.ToString()), fileExtension, currentTempDir);
+                     string newFile = Common.CommonMethods.GetNewFilePath(String.Concat(newFullPath, "Split", page.ToString()), fileExtension, currentTempDir);
                      Document document = new Document();
                      PdfCopy copy = new PdfCopy(document, new FileStream(newFile, FileMode.Create));
                      document.Open();

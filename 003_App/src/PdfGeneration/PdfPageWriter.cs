@@ -5,7 +5,6 @@ using iTextSharp.text.pdf;
 using Entities;
 using static Entities.Configuration.Helper;
 using System.Drawing.Printing;
-using FileOperations;
 
 namespace PdfGeneration
 {
@@ -22,7 +21,7 @@ namespace PdfGeneration
         internal static FileEn CreateFilePage(string currentTempDir, Rectangle dimension)
         {
             FileEn file = new FileEn();
-            string name = FileUtilities.FormatFileName(file.ID, FilesConfiguration.PDFExtension, currentTempDir);
+            string name = Common.CommonMethods.GetNewFilePath(file.ID, FilesConfiguration.PDFExtension, currentTempDir);
             // Create a Document object
             var document = new Document(dimension);
             var fs = new FileStream(name, FileMode.Create, FileAccess.Write);
@@ -47,7 +46,7 @@ namespace PdfGeneration
             if (currentPrinter == null)
                 currentPrinter = Printers.printers[0];
             FileEn filePrinter = new FileEn(name, name);
-            filePrinter.ID = FileUtilities.NewGuidText();
+            filePrinter.ID = Common.CommonMethods.GetNewGuid();
             filePrinter.Printer = currentPrinter.VisibleName;
             file = filePrinter;
             return file;

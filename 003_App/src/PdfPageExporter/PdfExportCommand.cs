@@ -3,12 +3,11 @@ using System.ComponentModel;
 using System.IO;
 using System.Windows.Forms;
 using static Entities.Configuration.Helper;
-using FileOperations;
 using PluginBase;
 
 namespace PdfPageExporter
 {
-    [LicenseProvider(typeof(App.Licensing.ApiWrappers))]
+    [LicenseProvider(typeof(Licensing2.LicenseKeyProvider))]
     internal class PdfExportCommand : ICommandUpdate
     {
         public string MenuName
@@ -35,7 +34,7 @@ namespace PdfPageExporter
             {
                 foreach (var f in fileEns)
                 {
-                    string destFile = FileUtilities.FormatFileName(f.InternalPrintFilePath, FilesConfiguration.PDFExtension, folder);
+                    string destFile = Common.CommonMethods.GetNewFilePath(f.InternalPrintFilePath, FilesConfiguration.PDFExtension, folder);
                     WriteRotatedPages(f.InternalPrintFilePath, destFile, PageRotation.Auto);
                     f.ReplaceFile(destFile);
                 }

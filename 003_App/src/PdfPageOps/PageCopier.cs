@@ -2,7 +2,6 @@ using iTextSharp.text;
 using iTextSharp.text.pdf;
 using System.IO;
 using Entities.Enums;
-using FileOperations;
 
 namespace PdfPageOps
 {
@@ -46,7 +45,7 @@ namespace PdfPageOps
             document.Close();
             pdfReader.Close();
 
-            FileUtilities.OverwriteFile(inPath, outPath);
+            Common.CommonMethods.ChangeFileDates((string)inPath, (string)outPath);
         }
     }
 }

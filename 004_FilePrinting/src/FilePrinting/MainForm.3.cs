@@ -1,3 +1,4 @@
+using Entities;
 using PluginBase;
 using System;
 using System.Collections.Generic;
@@ -73,15 +74,46 @@ namespace FilePrinting
 
         private void OnCommandReplaced(object sender, EventArgs e, PluginBase.ICommandReplace action)
         {
-            CustomMessageBox.ShowDialog("Test", "Error", MessageBoxButtons.OK);
+            List<FileEn> selected = GetSelectedObjects(fileListView).Cast<FileEn>().ToList();
+            List<FileEn> made = action.Execute(selected, (string)extractFolder);
+            if (made == null)
+            {
+                CustomMessageBox.ShowDialog(action.Error, "Error", MessageBoxButtons.OK);
+                return;
+            }
+            List<FileEn> files = fileListView.Objects.Cast<FileEn>().ToList();
+            int index = selected.Count == 0 ? files.Count : files.IndexOf(selected[0]);
+            files.RemoveAll(selected.Contains);
+            files.InsertRange(Math.Min(index, files.Count), made);
+            ShowPluginResult(files);
         }
         public void OnCommandUpdated(object sender, EventArgs e, PluginBase.ICommandUpdate action)
         {
-            CustomMessageBox.ShowDialog("Test", "Error", MessageBoxButtons.OK);
+            List<FileEn> selected = GetSelectedObjects(fileListView).Cast<FileEn>().ToList();
+            if (!action.Execute(ref selected, (string)extractFolder))
+            {
+                CustomMessageBox.ShowDialog(action.Error, "Error", MessageBoxButtons.OK);
+                return;
+            }
+            ShowPluginResult(fileListView.Objects.Cast<FileEn>().ToList());
         }
         public void OnCommandAdded(object sender, EventArgs e, PluginBase.ICommandAdd action)
         {
-            CustomMessageBox.ShowDialog("Test", "Error", MessageBoxButtons.OK);
+            FileEn made = action.Execute((string)extractFolder);
+            if (made == null)
+            {
+                CustomMessageBox.ShowDialog(action.Error, "Error", MessageBoxButtons.OK);
+                return;
+            }
+            ShowPluginResult(fileListView.Objects.Cast<FileEn>().Concat(new[] { made }).ToList());
+        }
+
+        /// <summary>Shows the list as a plug-in left it, with its totals and the selected file's pages.</summary>
+        private void ShowPluginResult(List<FileEn> files)
+        {
+            fileListView.SetObjects(files);
+            BuildSummary();
+            ShowSelectedPdf();
         }
 
         private void SetFullScreen(bool fullScreen)
