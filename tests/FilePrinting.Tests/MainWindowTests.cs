@@ -120,6 +120,33 @@ namespace FilePrinting.Tests
         }
 
         [Fact]
+        public void CopiesAndRangeAreEditedInTheListAndAWrongRangeIsRefused()
+        {
+            FileEn file = Add(200);
+            int pages = file.Pages;
+            var item = (OLVListItem)List.Items[0];
+
+            List.StartCellEdit(item, Field<OLVColumn>(form, "fileNameColumn").Index);
+            List.Controls.OfType<NumericUpDown>().Single().Value = 4;
+            List.FinishCellEdit(false);
+            Assert.Equal(4, file.Copies);
+            Assert.Equal((pages * 4).ToString(), Text("pagesValueLabel"));
+
+            int rangeColumn = Field<OLVColumn>(form, "StatusColumn").Index;
+            List.StartCellEdit(item, rangeColumn);
+            List.Controls.OfType<TextBox>().Single().Text = "2-" + (pages + 1);
+            List.FinishCellEdit(false);
+            List.FinishCellEdit(true);
+            Assert.Equal("1-" + pages, file.Range);
+
+            List.StartCellEdit(item, rangeColumn);
+            List.Controls.OfType<TextBox>().Single().Text = "2-" + pages;
+            List.FinishCellEdit(false);
+            Assert.Equal(pages - 1, file.Pages);
+            Assert.Equal(((pages - 1) * 4).ToString(), Text("pagesValueLabel"));
+        }
+
+        [Fact]
         public void RowsAreDuplicatedMovedAndRemoved()
         {
             FileEn first = Add(5);

@@ -44,7 +44,8 @@ namespace FilePrinting
             files.CellEditStarting += OnCellEditStarting;
             files.CellEditValidating += OnPrinterCellEditing;
             files.CellEditFinishing += OnPrinterCellEditFinished;
-            files.CellEditFinishing += OnCellEditFinishing;
+            // OnCellEditFinishing reads the row as edited and re-prices it, so it runs once the value is stored.
+            files.CellEditFinished += OnCellEditFinishing;
             files.CellEditFinished += OnCellEditFinished;
             files.FormatCell += OnFormatCell;
             // FormatRowStyle is left unwired: it looks up a sub-item property by a hidden name (string 10142), which
