@@ -24,6 +24,7 @@ namespace BrightIdeasSoftware
         }
 
         private readonly List<object> objects = new List<object>();
+        private bool hasObjects;
         private Control editor;
         private CellEditEventArgs editArgs;
         private SimpleDropSink dropSink;
@@ -75,7 +76,7 @@ namespace BrightIdeasSoftware
         [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public IEnumerable Objects
         {
-            get => objects.ToList();
+            get => hasObjects ? objects.ToList() : null;
             set => SetObjects(value);
         }
 
@@ -139,6 +140,7 @@ namespace BrightIdeasSoftware
         public void SetObjects(IEnumerable collection)
         {
             objects.Clear();
+            hasObjects = collection != null;
             if (collection != null)
             {
                 objects.AddRange(collection.Cast<object>());
@@ -151,12 +153,14 @@ namespace BrightIdeasSoftware
         public void AddObjects(ICollection modelObjects)
         {
             objects.AddRange(modelObjects.Cast<object>());
+            hasObjects = true;
             BuildList();
         }
 
         public void InsertObjects(int index, ICollection modelObjects)
         {
             objects.InsertRange(Math.Max(0, Math.Min(index, objects.Count)), modelObjects.Cast<object>());
+            hasObjects = true;
             BuildList();
         }
 

@@ -52,7 +52,7 @@ namespace FilePrinting.Tests
             return opened;
         }
 
-        private static void WhileOpen(Action action, Action<Form> handle)
+        internal static void WhileOpen(Action action, Action<Form> handle)
         {
             var timer = new Timer { Interval = 100 };
             timer.Tick += (sender, e) => Application.OpenForms.Cast<Form>().ToList().ForEach(handle);

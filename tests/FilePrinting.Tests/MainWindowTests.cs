@@ -43,7 +43,8 @@ namespace FilePrinting.Tests
         {
             string extractFolder = Field<string>(form, "extractFolder");
             form.Dispose();
-            Directory.Delete(extractFolder, true);
+            if (Directory.Exists(extractFolder))
+                Directory.Delete(extractFolder, true);
             files.ForEach(File.Delete);
             File.Delete(SavedJob());
         }
@@ -170,25 +171,40 @@ namespace FilePrinting.Tests
         }
 
         [Fact]
-        public void JobIsSavedAndANewJobOrAnEmptiedTempFolderClearsTheList()
+        public void JobIsSavedClearedByANewJobAndLoadedBackFromTheJobList()
         {
             FileEn file = Add(5);
             List.SelectedObject = file;
             Key(Keys.Alt | Keys.Up);
             string extractFolder = Field<string>(form, "extractFolder");
             string saved = SavedJob();
-            var job = (JobEn)DocumentConversion.DocumentConverter.ReadJob(saved);
-            Assert.Equal(2, Assert.Single(job.Files).Copies);
+            Assert.Equal(2, Assert.Single(((JobEn)DocumentConversion.DocumentConverter.ReadJob(saved)).Files).Copies);
 
             Assert.Equal(1, Answer(() => Call("SetBusy", null, EventArgs.Empty), DialogResult.OK));
-            Assert.Empty(List.Objects.Cast<FileEn>());
+            Assert.Null(List.Objects);
             Assert.NotEqual(extractFolder, Field<string>(form, "extractFolder"));
-            File.Delete(saved);
-            Directory.Delete(extractFolder, true);
+            Directory.Delete(Field<string>(form, "extractFolder"), true);
 
+            string jobList = Path.GetTempFileName();
+            File.WriteAllText(jobList, saved);
+            files.Add(jobList);
+            files.Add(saved);
+            Helper.GeneralConfiguration.JobListFile = jobList;
+            WhileOpen(() => Call("ReloadFileList", null, EventArgs.Empty), dialog =>
+            {
+                if (dialog is JobListPrinting.JobListForm jobs && jobs.Visible)
+                    jobs.GetType().GetMethod("btnAccept_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(jobs, new object[] { null, null });
+            });
+            Assert.Equal(2, Assert.Single(List.Objects.Cast<FileEn>()).Copies);
+            Directory.Delete(extractFolder, true);
+        }
+
+        [Fact]
+        public void EmptyingTheTempFolderClearsTheList()
+        {
             Add(5);
             Answer(() => Call("RunJob", null, EventArgs.Empty), DialogResult.OK);
-            Assert.Empty(List.Objects.Cast<FileEn>());
+            Assert.Null(List.Objects);
             Assert.True(Directory.Exists(Field<string>(form, "extractFolder")));
         }
 
