@@ -269,24 +269,47 @@ namespace FilePrinting.Tests
         [Fact]
         public void PlugInMenusRunThePlugInOnTheSelectedFiles()
         {
-            FileEn file = Add(200);
+            FileEn file = Add(400);
             int pages = file.Pages;
             List.SelectedObject = file;
             var items = Field<MenuStrip>(form, "menuStrip").Items.OfType<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.OfType<ToolStripItem>()).ToList();
             void Run(PluginBase.ICommand plugIn) => items.Single(i => i.Text == plugIn.MenuName).PerformClick();
+            System.Drawing.SizeF Page(FileEn f)
+            {
+                using (var document = PdfiumViewer.PdfDocument.Load(f.InternalPrintFilePath))
+                    return document.PageSizes[0];
+            }
 
             Run(new PDFPlugins.PDFOddPages());
             Assert.Equal((pages + 1) / 2, file.Pages);
             Assert.Equal(file.Pages.ToString(), Text("pagesValueLabel"));
+            pages = file.Pages;
+            Run(new PDFPlugins.PDFPairPages());
+            Assert.Equal(pages / 2, file.Pages);
+            pages = file.Pages;
+            System.Drawing.SizeF whole = Page(file);
+            Run(new PdfPageExporter.PdfExportCommand());
+            Assert.Equal(pages * 2, file.Pages);
+            Assert.Equal(whole.Width, Page(file).Width, 0);
+            Assert.Equal(whole.Height / 2, Page(file).Height, 0);
 
             Run(new PDFPlugins.PDFBlankVPagePlugin());
-            FileEn blank = List.Objects.Cast<FileEn>().Last();
-            Assert.NotSame(file, blank);
-            using (var document = PdfiumViewer.PdfDocument.Load(blank.InternalPrintFilePath))
-            {
-                Assert.Equal(1, document.PageCount);
-                Assert.True(document.PageSizes[0].Height > document.PageSizes[0].Width);
-            }
+            FileEn portrait = List.Objects.Cast<FileEn>().Last();
+            Assert.Equal(1, portrait.Pages);
+            Assert.True(Page(portrait).Height > Page(portrait).Width);
+            Run(new PDFPlugins.PDFBlankHPagePlugin());
+            FileEn landscape = List.Objects.Cast<FileEn>().Last();
+            Assert.True(Page(landscape).Width > Page(landscape).Height);
+
+            // Split and combine: each selected file becomes one file a page, taken in turn from each.
+            pages = file.Pages;
+            List.SelectedObjects = new[] { file, portrait };
+            Run(new PDFPlugins.PDFSplitAndCombinePlugin());
+            List<FileEn> split = List.Objects.Cast<FileEn>().ToList();
+            Assert.Equal(pages + 2, split.Count);
+            Assert.All(split, f => Assert.Equal(1, f.Pages));
+            Assert.Equal(new[] { file.ID, portrait.ID, file.ID }, split.Take(3).Select(f => f.ID));
+            Assert.Equal(landscape, split.Last());
         }
 
         [Fact]
