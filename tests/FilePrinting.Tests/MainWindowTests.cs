@@ -22,6 +22,7 @@ namespace FilePrinting.Tests
     {
         private readonly MainForm form;
         private readonly List<string> files = new List<string>();
+        private readonly Dictionary<FieldInfo, object> configuration = new Dictionary<FieldInfo, object>();
 
         public MainWindowTests()
         {
@@ -29,6 +30,7 @@ namespace FilePrinting.Tests
             foreach (string name in new[] { nameof(Helper.Printers), nameof(Helper.Prices), nameof(Helper.OrientationConfiguration), nameof(Helper.FilesConfiguration), nameof(Helper.GeneralConfiguration) })
             {
                 FieldInfo field = typeof(Helper).GetField(name);
+                configuration[field] = field.GetValue(null);
                 string file = name == nameof(Helper.OrientationConfiguration) ? Common.CommonKeys.ORIENTATIONS_CONFIG_FILE
                     : (string)typeof(Common.CommonKeys).GetField(name.Replace("Configuration", "").ToUpper() + "_CONFIG_FILE").GetValue(null);
                 using (var stream = File.OpenRead(Path.Combine(folder, file)))
@@ -47,6 +49,8 @@ namespace FilePrinting.Tests
                 Directory.Delete(extractFolder, true);
             files.ForEach(File.Delete);
             File.Delete(SavedJob());
+            foreach (var setting in configuration)
+                setting.Key.SetValue(null, setting.Value);
         }
 
         /// <summary>Where the window saves the job of its list (beside its temp folder, named after it).</summary>

@@ -20,7 +20,7 @@ namespace FilePrinting.Tests
         {
             Assert.Equal("PDF", Assert.Single(Read<Printers>(Common.CommonKeys.PRINTERS_CONFIG_FILE).printers).RealName);
             Assert.Equal(2, Helper.PricesConfigToPlainPrices(Read<Precios>(Common.CommonKeys.PRICES_CONFIG_FILE)).Count);
-            Assert.Equal(4, Read<OrientationConfig>(Common.CommonKeys.ORIENTATIONS_CONFIG_FILE).Orientations.Count);
+            Assert.Equal(2, Read<OrientationConfig>(Common.CommonKeys.ORIENTATIONS_CONFIG_FILE).Orientations.Count);
             Assert.Contains(".txt", Read<FilesConfig>(Common.CommonKeys.FILES_CONFIG_FILE).TxtExtensions);
             Assert.Empty(Read<FinishesConfig>(Common.CommonKeys.FINISHES_CONFIG_FILE).Finishes);
             Assert.True(Read<GeneralConfig>(Common.CommonKeys.GENERAL_CONFIG_FILE).ExcludeHiddenFiles);

@@ -715,7 +715,7 @@ namespace Entities
             InternalFilePath = newFile;
             InternalPrintFilePath = newFile;
             PrintingType = PrintingTypeEnum.Fit;
-            PagesPerPage = string.Empty;
+            PagesPerPage = "1";
             Scale = 100;
             ColsPrint = 1;
             RowsPrint = 1;
@@ -734,7 +734,7 @@ namespace Entities
             this._print = true;
             this._copies = 1;
             this._color = false;
-            this._pagesPerPage = string.Empty;
+            this._pagesPerPage = "1";
             this._duplex = true;
             this._isPortraitPrint = null;
             this._imprimido = false;
@@ -759,7 +759,7 @@ namespace Entities
             this._print = true;
             this._copies = 1;
             this._color = false;
-            this._pagesPerPage = string.Empty;
+            this._pagesPerPage = "1";
             this._duplex = true;
             this._isPortraitPrint = null;
             this._imprimido = false;
