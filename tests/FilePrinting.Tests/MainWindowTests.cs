@@ -152,6 +152,31 @@ namespace FilePrinting.Tests
         }
 
         [Fact]
+        public void RightClickMenuSetsColourAndPrintOnTheSelectedRowsAndRefusesTwoSidedOnASingleSidedPrinter()
+        {
+            FileEn file = Add(5);
+            List.SelectedObject = file;
+            Call("forwardControlToolStripMenuItem_Click", List, new CellRightClickEventArgs());
+            MenuItem Item(int id) => List.ContextMenu.MenuItems.Cast<MenuItem>().Single(i => i.Text == Localization.StringTable.GetString(id));
+
+            Item(8514).PerformClick();
+            Assert.True(file.Color);
+            Assert.Equal(file.Pages.ToString(), Text("totalValueLabel"));
+            Item(8466).PerformClick();
+            Assert.False(file.Color);
+
+            Assert.Equal(1, CountMessageBoxes(() => Item(8432).PerformClick()));
+            Assert.False(file.Duplex);
+
+            Item(8732).PerformClick();
+            Assert.False(file.Print);
+            Assert.Equal("0", Text("pagesValueLabel"));
+            Item(1558).PerformClick();
+            Assert.True(file.Print);
+            Assert.Equal(file.Pages.ToString(), Text("pagesValueLabel"));
+        }
+
+        [Fact]
         public void RowsAreDuplicatedMovedAndRemoved()
         {
             FileEn first = Add(5);
@@ -317,7 +342,7 @@ namespace FilePrinting.Tests
         }
 
         [Fact]
-        public void DroppedFilesAreCheckedThenLoaded()
+        public void DroppedOrPastedFilesAreCheckedThenLoaded()
         {
             string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".txt");
             File.WriteAllText(file, "dropped");
@@ -338,6 +363,23 @@ namespace FilePrinting.Tests
             while (List.Items.Count == 0 && DateTime.Now < end)
                 Application.DoEvents();
             Assert.Equal(file, Assert.Single(List.Objects.Cast<FileEn>()).SourceFilePath);
+
+            // A pasted list of paths is loaded the same way.
+            string pasted = Path.ChangeExtension(unknown, ".text.txt");
+            File.WriteAllText(pasted, "pasted");
+            files.Add(pasted);
+            WhileOpen(() => Call("ReportDuplicateFiles", null, EventArgs.Empty), dialog =>
+            {
+                if (dialog is LineListEditor.LineListForm lines && lines.Visible)
+                {
+                    Field<TextBox>(lines, "linesTextBox").Text = pasted;
+                    Field<Button>(lines, "okButton").PerformClick();
+                }
+            });
+            end = DateTime.Now.AddSeconds(20);
+            while (List.Items.Count < 2 && DateTime.Now < end)
+                Application.DoEvents();
+            Assert.Equal(pasted, List.Objects.Cast<FileEn>().Last().SourceFilePath);
         }
 
         private static OlvDropEventArgs Drop(string file)
