@@ -11,15 +11,12 @@ namespace PrintSummary
     /// </summary>
     internal class PrintSummaryForm : Form
     {
-        private readonly DataGridView rows;
-        private readonly Label total;
-
         public PrintSummaryForm()
         {
             FilePrinting.MainForm main = Application.OpenForms.OfType<FilePrinting.MainForm>().FirstOrDefault();
             List<PrintingSummaryEn> summary = main == null ? new List<PrintingSummaryEn>() : main.PrintSummary;
-            rows = new DataGridView { Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false, DataSource = summary };
-            total = new Label { Dock = DockStyle.Bottom, Text = summary.Sum(row => row.TotalPrice).ToString("0.00") };
+            var rows = new DataGridView { Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false, DataSource = summary };
+            var total = new Label { Dock = DockStyle.Bottom, Text = summary.Sum(row => row.TotalPrice).ToString("0.00") };
             Controls.Add(rows);
             Controls.Add(total);
             Text = "Print summary";
