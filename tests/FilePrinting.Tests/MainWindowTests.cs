@@ -92,6 +92,8 @@ namespace FilePrinting.Tests
             Assert.Equal(pages.ToString(), Text("pagesValueLabel"));
             Assert.Equal("1", Text("itemCountLabel"));
             Assert.Equal(Math.Round(pages * 0.10, 2).ToString(), Text("weightValueLabel"));
+            Assert.Equal(Text("weightValueLabel"), Text("averageValueLabel"));
+            Assert.Equal("0", Text("sheetsValueLabel"));
 
             // Alt+Up: one more copy; the B/W pages pass into the next price range.
             List.SelectedObject = file;
@@ -122,6 +124,31 @@ namespace FilePrinting.Tests
             Assert.Equal("1", Text("pagesValueLabel"));
             Assert.Equal("0", Field<Label>(form, "AARGm8Gboo").Text);
             Assert.Equal("0.1", Text("weightValueLabel"));
+        }
+
+        [Fact]
+        public void DroppedPdfAndTheFilesOfADroppedZipArchiveAreAdded()
+        {
+            string pdf = FileEnTests.MakePdf(iTextSharp.text.PageSize.A4, iTextSharp.text.PageSize.A4, iTextSharp.text.PageSize.A4);
+            string zip = Path.ChangeExtension(pdf, ".zip");
+            files.AddRange(new[] { pdf, zip });
+            using (var archive = System.IO.Compression.ZipFile.Open(zip, System.IO.Compression.ZipArchiveMode.Create))
+            using (var writer = new StreamWriter(archive.CreateEntry("inside.txt").Open()))
+                writer.Write("zipped");
+
+            foreach (string file in new[] { pdf, zip })
+            {
+                var drop = Drop(file);
+                Call("HandleFileDrop", List, drop);
+                Assert.NotEqual(DragDropEffects.None, drop.Effect);
+                Assert.Equal(0, CountMessageBoxes(() => Call("HandleFileDrop2", List, drop)));
+            }
+            DateTime end = DateTime.Now.AddSeconds(20);
+            while (List.Items.Count < 2 && DateTime.Now < end)
+                Application.DoEvents();
+            List<FileEn> rows = List.Objects.Cast<FileEn>().ToList();
+            Assert.Equal(3, rows[0].Pages);
+            Assert.Equal("inside.txt", Path.GetFileName(rows[1].SourceFilePath));
         }
 
         [Fact]

@@ -51,7 +51,7 @@ namespace PDFPlugins
 
                 foreach (FileEn file in files)
                 {
-                    string result = Common.CommonMethods.GetNewFilePath(file.InternalPrintFilePath, FilesConfiguration.PDFExtension, currentTempDir);
+                    string result = Common.CommonMethods.GetNewFilePath(file.InternalPrintFilePath, Entities.Configuration.AvailableFilesConfig.PDFExtension, currentTempDir);
 
                     PageCopier.CopyPages(file.InternalPrintFilePath, result, TypePages.Impares);
 

@@ -21,7 +21,7 @@ namespace PdfGeneration
         internal static FileEn CreateFilePage(string currentTempDir, Rectangle dimension)
         {
             FileEn file = new FileEn();
-            string name = Common.CommonMethods.GetNewFilePath(file.ID, FilesConfiguration.PDFExtension, currentTempDir);
+            string name = Common.CommonMethods.GetNewFilePath(file.ID, Entities.Configuration.AvailableFilesConfig.PDFExtension, currentTempDir);
             // Create a Document object
             var document = new Document(dimension);
             var fs = new FileStream(name, FileMode.Create, FileAccess.Write);

@@ -34,7 +34,7 @@ namespace PdfPageExporter
             {
                 foreach (var f in fileEns)
                 {
-                    string destFile = Common.CommonMethods.GetNewFilePath(f.InternalPrintFilePath, FilesConfiguration.PDFExtension, folder);
+                    string destFile = Common.CommonMethods.GetNewFilePath(f.InternalPrintFilePath, Entities.Configuration.AvailableFilesConfig.PDFExtension, folder);
                     WriteRotatedPages(f.InternalPrintFilePath, destFile, PageRotation.Auto);
                     f.ReplaceFile(destFile);
                 }

@@ -101,8 +101,8 @@ namespace FilePrinting
             AARGm8Gboo = Total(totals, "B/W two-sided pages");
             totalValueLabel = Total(totals, "Colour one-sided pages");
             amountValueLabel = Total(totals, "Colour two-sided pages");
-            sheetsValueLabel = Total(totals, "B/W price");
-            averageValueLabel = Total(totals, "Colour price");
+            averageValueLabel = Total(totals, "B/W price");
+            sheetsValueLabel = Total(totals, "Colour price");
             weightValueLabel = Total(totals, "Total price");
             itemCountLabel = Total(totals, "Files");
             control4 = totals;

@@ -153,7 +153,7 @@ namespace FilePrinting
         {
             ResetCache();
             ShutdownServices();
-            configuration = Entities.Configuration.Helper.FilesConfiguration.PDFExtension;
+            configuration = Entities.Configuration.AvailableFilesConfig.PDFExtension;
             configuredList1 = DuskHolder.Invoke(Entities.Configuration.Helper.FilesConfiguration, DuskHolder.Slot1);
             configuredList2 = DuskHolder.Invoke(Entities.Configuration.Helper.FilesConfiguration, DuskHolder.Slot2);
             configuredList3 = DuskHolder.Invoke(Entities.Configuration.Helper.FilesConfiguration, DuskHolder.Slot3);

@@ -66,7 +66,7 @@ namespace Entities.Configuration
                 // are left out here. Each list must be non-null, or ForEach throws
                 // NullReferenceException.
                 var a = new List<string>();
-                a.Add(PDFExtension);
+                a.Add(AvailableFilesConfig.PDFExtension);
                 TxtExtensions.ForEach(p => a.Add(p));
                 WordExtensions.ForEach(p => a.Add(p));
                 PublisherExtensions.ForEach(p => a.Add(p));
