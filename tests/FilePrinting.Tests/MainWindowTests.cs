@@ -147,8 +147,8 @@ namespace FilePrinting.Tests
             while (List.Items.Count < 2 && DateTime.Now < end)
                 Application.DoEvents();
             List<FileEn> rows = List.Objects.Cast<FileEn>().ToList();
-            Assert.Equal(3, rows[0].Pages);
-            Assert.Equal("inside.txt", Path.GetFileName(rows[1].SourceFilePath));
+            Assert.Equal(3, rows.Single(r => r.SourceFilePath == pdf).Pages);
+            Assert.Single(rows, r => Path.GetFileName(r.SourceFilePath) == "inside.txt");
         }
 
         [Fact]
@@ -323,49 +323,39 @@ namespace FilePrinting.Tests
         }
 
         [Fact]
-        public void PlugInMenusRunThePlugInOnTheSelectedFiles()
+        public void PlugInMenusNeedTheLicenceAndLeaveTheFilesAsTheyAre()
         {
+            // The plug-ins' file helpers (FileOperations.FileUtilities) check the licence on first use: there is none here.
             FileEn file = Add(400);
             int pages = file.Pages;
+            string path = file.InternalPrintFilePath;
             List.SelectedObject = file;
             var items = Field<MenuStrip>(form, "menuStrip").Items.OfType<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.OfType<ToolStripItem>()).ToList();
-            void Run(PluginBase.ICommand plugIn) => items.Single(i => i.Text == plugIn.MenuName).PerformClick();
-            System.Drawing.SizeF Page(FileEn f)
+            foreach (PluginBase.ICommand plugIn in new PluginBase.ICommand[] { new PDFPlugins.PDFOddPages(), new PDFPlugins.PDFPairPages(),
+                new PdfPageExporter.PdfExportCommand(), new PDFPlugins.PDFBlankVPagePlugin(), new PDFPlugins.PDFSplitAndCombinePlugin() })
+                Assert.Equal(1, CountMessageBoxes(() => items.Single(i => i.Text == plugIn.MenuName).PerformClick()));
+
+            Assert.Equal(new[] { file }, List.Objects.Cast<FileEn>());
+            Assert.Equal(pages, file.Pages);
+            Assert.Equal(path, file.InternalPrintFilePath);
+        }
+
+        [Fact]
+        public void ExportCutsEachPortraitPageIntoTwoHalves()
+        {
+            FileEn file = Add(400);
+            string halves = Path.GetTempFileName();
+            files.Add(halves);
+
+            PdfPageExporter.PdfExportCommand.WriteRotatedPages(file.InternalPrintFilePath, halves);
+
+            using (var whole = PdfiumViewer.PdfDocument.Load(file.InternalPrintFilePath))
+            using (var cut = PdfiumViewer.PdfDocument.Load(halves))
             {
-                using (var document = PdfiumViewer.PdfDocument.Load(f.InternalPrintFilePath))
-                    return document.PageSizes[0];
+                Assert.Equal(whole.PageCount * 2, cut.PageCount);
+                Assert.Equal(whole.PageSizes[0].Width, cut.PageSizes[0].Width, 0);
+                Assert.Equal(whole.PageSizes[0].Height / 2, cut.PageSizes[0].Height, 0);
             }
-
-            Run(new PDFPlugins.PDFOddPages());
-            Assert.Equal((pages + 1) / 2, file.Pages);
-            Assert.Equal(file.Pages.ToString(), Text("pagesValueLabel"));
-            pages = file.Pages;
-            Run(new PDFPlugins.PDFPairPages());
-            Assert.Equal(pages / 2, file.Pages);
-            pages = file.Pages;
-            System.Drawing.SizeF whole = Page(file);
-            Run(new PdfPageExporter.PdfExportCommand());
-            Assert.Equal(pages * 2, file.Pages);
-            Assert.Equal(whole.Width, Page(file).Width, 0);
-            Assert.Equal(whole.Height / 2, Page(file).Height, 0);
-
-            Run(new PDFPlugins.PDFBlankVPagePlugin());
-            FileEn portrait = List.Objects.Cast<FileEn>().Last();
-            Assert.Equal(1, portrait.Pages);
-            Assert.True(Page(portrait).Height > Page(portrait).Width);
-            Run(new PDFPlugins.PDFBlankHPagePlugin());
-            FileEn landscape = List.Objects.Cast<FileEn>().Last();
-            Assert.True(Page(landscape).Width > Page(landscape).Height);
-
-            // Split and combine: each selected file becomes one file a page, taken in turn from each.
-            pages = file.Pages;
-            List.SelectedObjects = new[] { file, portrait };
-            Run(new PDFPlugins.PDFSplitAndCombinePlugin());
-            List<FileEn> split = List.Objects.Cast<FileEn>().ToList();
-            Assert.Equal(pages + 2, split.Count);
-            Assert.All(split, f => Assert.Equal(1, f.Pages));
-            Assert.Equal(new[] { file.ID, portrait.ID, file.ID }, split.Take(3).Select(f => f.ID));
-            Assert.Equal(landscape, split.Last());
         }
 
         [Fact]

@@ -6,6 +6,7 @@ using Entities;
 using static Entities.Configuration.Helper;
 using iTextSharp.text.pdf;
 using iTextSharp.text;
+using FileOperations;
 using PdfPageOps;
 
 namespace PDFPlugins
@@ -51,7 +52,7 @@ namespace PDFPlugins
 
                 foreach (FileEn file in files)
                 {
-                    string result = Common.CommonMethods.GetNewFilePath(file.InternalPrintFilePath, Entities.Configuration.AvailableFilesConfig.PDFExtension, currentTempDir);
+                    string result = FileUtilities.FormatFileName(file.InternalPrintFilePath, Entities.Configuration.AvailableFilesConfig.PDFExtension, currentTempDir);
 
                     PageCopier.CopyPages(file.InternalPrintFilePath, result, TypePages.Impares);
 

@@ -6,6 +6,7 @@ using iTextSharp.text.pdf;
 using System.ComponentModel;
 using System.IO;
 using iTextSharp.text;
+using FileOperations;
 
 namespace PDFPlugins
 {
@@ -44,9 +45,9 @@ namespace PDFPlugins
                     List<Entities.FileEn> splittedFilesEn = new List<Entities.FileEn>();
                     for (int i = 0; i < splittedFilesPath.Count; i++)
                     {
-                        Entities.FileEn tempFileEn = (Entities.FileEn)Common.CommonMethods.DeepClone(file);
+                        Entities.FileEn tempFileEn = (Entities.FileEn)FileUtilities.CloneThroughBinary(file);
                         tempFileEn.ReplaceFile(splittedFilesPath[i]);
-                        tempFileEn.CheckSum = Common.CommonMethods.GetNewGuid();
+                        tempFileEn.CheckSum = FileUtilities.NewGuidText();
 
                         // Whatever the file's colour mode, its pages print in black and white.
                         tempFileEn.Color = false;
@@ -80,7 +81,7 @@ namespace PDFPlugins
              {
                  for (int page = 1; page <= reader.NumberOfPages; page++)
                  {
-                     string newFile = Common.CommonMethods.GetNewFilePath(String.Concat(newFullPath, "Split", page.ToString()), fileExtension, currentTempDir);
+                     string newFile = FileUtilities.FormatFileName(String.Concat(newFullPath, "Split", page.ToString()), fileExtension, currentTempDir);
                      Document document = new Document();
                      PdfCopy copy = new PdfCopy(document, new FileStream(newFile, FileMode.Create));
                      document.Open();

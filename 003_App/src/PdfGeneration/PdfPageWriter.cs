@@ -5,6 +5,7 @@ using iTextSharp.text.pdf;
 using Entities;
 using static Entities.Configuration.Helper;
 using System.Drawing.Printing;
+using FileOperations;
 
 namespace PdfGeneration
 {
@@ -21,7 +22,7 @@ namespace PdfGeneration
         internal static FileEn CreateFilePage(string currentTempDir, Rectangle dimension)
         {
             FileEn file = new FileEn();
-            string name = Common.CommonMethods.GetNewFilePath(file.ID, Entities.Configuration.AvailableFilesConfig.PDFExtension, currentTempDir);
+            string name = FileUtilities.FormatFileName(file.ID, Entities.Configuration.AvailableFilesConfig.PDFExtension, currentTempDir);
             // Create a Document object
             var document = new Document(dimension);
             var fs = new FileStream(name, FileMode.Create, FileAccess.Write);
@@ -46,7 +47,7 @@ namespace PdfGeneration
             if (currentPrinter == null)
                 currentPrinter = Printers.printers[0];
             FileEn filePrinter = new FileEn(name, name);
-            filePrinter.ID = Common.CommonMethods.GetNewGuid();
+            filePrinter.ID = FileUtilities.NewGuidText();
             filePrinter.Printer = currentPrinter.VisibleName;
             file = filePrinter;
             return file;

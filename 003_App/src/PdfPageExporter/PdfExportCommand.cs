@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.IO;
 using System.Windows.Forms;
 using static Entities.Configuration.Helper;
+using FileOperations;
 using PluginBase;
 
 namespace PdfPageExporter
@@ -34,7 +35,7 @@ namespace PdfPageExporter
             {
                 foreach (var f in fileEns)
                 {
-                    string destFile = Common.CommonMethods.GetNewFilePath(f.InternalPrintFilePath, Entities.Configuration.AvailableFilesConfig.PDFExtension, folder);
+                    string destFile = FileUtilities.FormatFileName(f.InternalPrintFilePath, Entities.Configuration.AvailableFilesConfig.PDFExtension, folder);
                     WriteRotatedPages(f.InternalPrintFilePath, destFile, PageRotation.Auto);
                     f.ReplaceFile(destFile);
                 }

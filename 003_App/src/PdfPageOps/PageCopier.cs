@@ -2,6 +2,7 @@ using iTextSharp.text;
 using iTextSharp.text.pdf;
 using System.IO;
 using Entities.Enums;
+using FileOperations;
 
 namespace PdfPageOps
 {
@@ -45,7 +46,7 @@ namespace PdfPageOps
             document.Close();
             pdfReader.Close();
 
-            Common.CommonMethods.ChangeFileDates((string)inPath, (string)outPath);
+            FileUtilities.OverwriteFile(inPath, outPath);
         }
     }
 }

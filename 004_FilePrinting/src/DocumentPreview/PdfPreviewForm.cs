@@ -348,7 +348,7 @@ namespace DocumentPreview
 
         internal static object GetLocalizedString(int index)
         {
-            return StringTable.hlkq7NtrdK(index);
+            return Localization.StringTable.hlkq7NtrdK(index);
         }
     }
 }

@@ -1,0 +1,11 @@
+// Obfuscator call proxy: each member makes the one framework call that its call sites show;
+// the slot names the call site's kind (where one member serves several, the slot picks the member).
+using System;
+using System.Reflection;
+
+internal static class InstanceHolder019
+{
+    internal const int Instance = 0;
+
+    internal static MemberInfo[] Invoke(Type type, string name, int slot) => type.GetMember(name);
+}

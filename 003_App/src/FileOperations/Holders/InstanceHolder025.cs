@@ -1,0 +1,10 @@
+// Obfuscator call proxy: each member makes the one framework call that its call sites show;
+// the slot names the call site's kind (where one member serves several, the slot picks the member).
+using System.IO;
+
+internal static class InstanceHolder025
+{
+    internal const int Instance1 = 1;
+
+    internal static void Invoke(Stream stream, int slot) => stream.Dispose();
+}

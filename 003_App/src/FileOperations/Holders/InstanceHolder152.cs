@@ -1,0 +1,9 @@
+// Obfuscator call proxy: each member makes the one framework call that its call sites show;
+// the slot names the call site's kind (where one member serves several, the slot picks the member).
+
+internal static class InstanceHolder152
+{
+    internal const int Instance = 0;
+
+    internal static string Invoke(string format, object argument, int slot) => string.Format(format, argument);
+}

@@ -1,0 +1,10 @@
+// Obfuscator call proxy: each member makes the one framework call that its call sites show;
+// the slot names the call site's kind (where one member serves several, the slot picks the member).
+using System.Reflection;
+
+internal static class StatusBeacon
+{
+    internal const int Instance = 0;
+
+    internal static AssemblyName Invoke(Assembly assembly, int slot) => assembly.GetName();
+}
