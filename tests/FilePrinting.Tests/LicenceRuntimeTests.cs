@@ -55,9 +55,9 @@ namespace FilePrinting.Tests
         [Fact]
         public void MachineKeyPartsAreTheStandardDigests()
         {
-            CryptoDispatcher.Crc32.FAG88JwivV();
+            CryptoDispatcher.ColorConverter.ResetProvider();
 
-            Assert.Equal(0xCBF43926u, BitConverter.ToUInt32(CryptoDispatcher.Crc32.gmm8hOQ2Eq("123456789"), 0));
+            Assert.Equal(0xCBF43926u, BitConverter.ToUInt32((byte[])CryptoDispatcher.ColorConverter.UnprotectData("123456789"), 0));
             Assert.Equal("A665A45920422F9D417E4867EFDC4FB8A04A1F3FFF1FA07E998E86F7F7A27AE3", CryptoDispatcher.ComputeHashString("123"));
         }
 

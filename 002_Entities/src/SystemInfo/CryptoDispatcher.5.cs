@@ -75,11 +75,11 @@ namespace SystemInfo {
             }
             internal static void ResetProvider ()
             {
-                CryptoDispatcher.Crc32.FAG88JwivV ( ) ;
+                HardwareInfo.LicenseStore.Crc32.UseDefaultPolynomial ( ) ;
             }
             internal static Object UnprotectData (Object value)
             {
-                return CryptoDispatcher.Crc32.gmm8hOQ2Eq ( ( String ) value ) ;
+                return HardwareInfo.LicenseStore.Crc32.ToBytes ( ( String ) value ) ;
             }
             internal static bool IsInstanceNull () => ActiveInstance == null;
             internal static CryptoDispatcher.ColorConverter GetInstance () => ActiveInstance;

@@ -1,0 +1,9 @@
+// Obfuscator call proxy: each member makes the one framework call that its call sites show;
+// the slot names the call site's kind (where one member serves several, the slot picks the member).
+
+internal static class StateHolder157
+{
+    internal const int Primary = 1;
+
+    internal static string Invoke(string first, string second, int slot) => string.Concat(first, second);
+}

@@ -1,0 +1,10 @@
+// Obfuscator call proxy: each member makes the one framework call that its call sites show;
+// the slot names the call site's kind (where one member serves several, the slot picks the member).
+using System;
+
+internal static class StateHolder90
+{
+    internal const int Current = 0;
+
+    internal static uint Invoke(byte[] bytes, int startIndex, int slot) => BitConverter.ToUInt32(bytes, startIndex);
+}
