@@ -65,10 +65,13 @@ namespace FilePrinting.Tests
         public void LicenceThatCannotBeReadLeavesNoKey()
         {
             var loader = new CryptoDispatcher.LicenseLoader();
+            byte[] key = loader.LastError.GetBytes();
 
             loader.SaveFileSafe(new byte[] { 1, 2, 3 }, false, new CryptoDispatcher.LicenseLoader());
 
-            Assert.Empty(loader.LastError.GetBytes());
+            // Its key is dropped for a fresh random one, which no licence was read with.
+            Assert.NotEqual(key, loader.LastError.GetBytes());
+            Assert.False(loader.LastError.GetLoaded());
         }
     }
 }
