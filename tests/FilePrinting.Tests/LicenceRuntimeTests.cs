@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using System.Security.Cryptography;
@@ -72,6 +73,23 @@ namespace FilePrinting.Tests
             // Its key is dropped for a fresh random one, which no licence was read with.
             Assert.NotEqual(key, loader.LastError.GetBytes());
             Assert.False(loader.LastError.GetLoaded());
+        }
+
+        [Fact]
+        public void LicenceTextIsReadBySectionAndKeyAndABrokenLineIsRefused()
+        {
+            var source = new CryptoDispatcher.LicenseSource(new MemoryStream(Encoding.UTF8.GetBytes(
+                "; issued\n[Licence] ; head\nName = Ann Lee ; owner\n\nSeats=3\n[Computer]\nValue0 = A1\n")));
+
+            CryptoDispatcher.LicenseRecord licence = source.GetTextSource().GetRecord("Licence");
+            Assert.Equal("Ann Lee", licence.zFvDHt5PjE("Name"));
+            Assert.Equal("3", licence.GetValue("Seats"));
+            Assert.Equal("A1", source.GetRecords().GetAt(1).GetValue(0).GetText());
+
+            Assert.Throws<CryptoDispatcher.ConfigParseException>(() =>
+                new CryptoDispatcher.LicenseSource(new MemoryStream(Encoding.UTF8.GetBytes("[Licence\nName = Ann\n"))));
+            Assert.Throws<CryptoDispatcher.ConfigParseException>(() =>
+                new CryptoDispatcher.LicenseSource(new MemoryStream(Encoding.UTF8.GetBytes("[Licence]\nName Ann\n"))));
         }
     }
 }

@@ -1,10 +1,7 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Management;
 using System.Net.NetworkInformation;
-using System.Text;
-using System.Xml.Linq;
 
 namespace SystemInfo
 {
@@ -114,11 +111,13 @@ namespace SystemInfo
         /// </summary>
         internal static LicenseSource ReadInventory()
         {
-            XElement computer = new XElement("Record", new XAttribute("Name", "Computer"),
-                new[] { ReadNetworkAddress(), (string)GetSessionHandle(), ReadFourthConfiguredValue(), (string)GetProviderHandle(), LoadFallbackValue2(), (string)GetCounterHandle() }
-                    .Select((value, index) => new XElement("Field", new XAttribute("Name", "Value" + index), value)));
-            MemoryStream stream = new MemoryStream(Encoding.UTF8.GetBytes(new XDocument(new XElement("Source", computer)).ToString()));
-            return new LicenseSource(stream);
+            string[] values = { ReadNetworkAddress(), (string)GetSessionHandle(), ReadFourthConfiguredValue(), (string)GetProviderHandle(), LoadFallbackValue2(), (string)GetCounterHandle() };
+            LicenseRecord computer = new LicenseRecord("Computer");
+            for (int index = 0; index < values.Length; index++)
+                computer.SetChild("Value" + index, values[index], null);
+            LicenseSource source = new LicenseSource();
+            source.GetTextSource().AddNode(computer);
+            return source;
         }
     }
 }

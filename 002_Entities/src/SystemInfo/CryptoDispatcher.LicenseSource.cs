@@ -1,97 +1,84 @@
-using System.Collections.Generic;
+using System;
+using System.Collections;
 using System.IO;
-using System.Linq;
-using System.Xml.Linq;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Text.RegularExpressions;
 
-namespace SystemInfo
-{
-    internal sealed partial class CryptoDispatcher
-    {
-        /// <summary>
-        /// A licence document or a computer's inventory: named records, each a list of named
-        /// fields, read from XML (&lt;Source&gt;&lt;Record Name=".."&gt;&lt;Field Name=".."&gt;text&lt;/Field&gt;…).
-        /// </summary>
-        internal sealed class LicenseSource
-        {
-            private readonly LicenseRecordList records;
-            private readonly XDocument document;
+namespace SystemInfo {
+internal sealed partial class CryptoDispatcher {
+	internal sealed partial class LicenseSource {
+		private object sections;
 
-            public LicenseSource(Stream stream)
-            {
-                document = XDocument.Load(stream);
-                records = new LicenseRecordList(document.Root.Elements("Record").Select(r => new LicenseRecord(
-                    (string)r.Attribute("Name") ?? "",
-                    r.Elements("Field").Select(f => new LicenseField((string)f.Attribute("Name") ?? "", f.IsEmpty ? null : f.Value)))));
-            }
+		private object comments;
 
-            public LicenseRecordList GetTextSource() => records;
+		private static object instance;
 
-            public LicenseRecordList GetRecords() => records;
+		public LicenseSource(TextReader a) : this(a, ReadState.None) {
+			InitializeLoader();
+			PrepareBootstrap();
+		}
 
-            /// <summary>The document as UTF-8 XML.</summary>
-            public byte[] ToBytes() => System.Text.Encoding.UTF8.GetBytes(document.ToString());
-        }
+		public LicenseSource(TextReader a, CryptoDispatcher.ReadState c) {
+			InitializeLoader();
+			PrepareBootstrap();
+			sections = new CryptoDispatcher.LicenseRecordList();
+			comments = new ArrayList();
+			ParseEntry(OpenTokenReader(a, c));
+		}
 
-        internal sealed class LicenseRecordList
-        {
-            private readonly List<LicenseRecord> records;
+		public LicenseSource() {
+			Localization.StringTable.Initialize();
+			PrepareBootstrap();
+			sections = new CryptoDispatcher.LicenseRecordList();
+			comments = new ArrayList();
+		}
 
-            public LicenseRecordList(IEnumerable<LicenseRecord> records)
-            {
-                this.records = records.ToList();
-            }
+		[SpecialName]
+		public CryptoDispatcher.LicenseRecordList GetTextSource() {return (CryptoDispatcher.LicenseRecordList)sections;}
 
-            public int Count => records.Count;
+		public CryptoDispatcher.LicenseRecordList GetRecords() => GetTextSource();
 
-            public LicenseRecord GetAt(int index) => records[index];
+		public void WriteTo(TextWriter a) {
+			CryptoDispatcher.IConfigWriter c = new CryptoDispatcher.IConfigWriter(a);
+			// Comments are written before any section. Each section's header is then followed by
+			// its entries and comments in order.
+			IEnumerator l = SingletonHolder043.Invoke(comments, SingletonHolder043.Instance07);
+			try {
+				while (ControlActions.Invoke(l, ControlActions.Instance)) {
+					string f = (string)SingletonHolder090.Invoke(l, SingletonHolder090.Instance01);
+					c.WriteSeparator(f);
+				}
+			} finally {
+				IDisposable n = (object)l as IDisposable;
+				if (n != null) {
+					SingletonHolder013.Invoke(n, SingletonHolder013.Instance02);
+				}
+			}
+			for (int g = 0; g < GetCollectionCount(sections); g++) {
+				CryptoDispatcher.LicenseRecord p = (CryptoDispatcher.LicenseRecord)GetItemAt(sections, g);
+				WriteSetting(c, GetPairName(p), GetPairValue(p));
+				for (int i = 0; i < p.ChildCount(); i++) {
+					CryptoDispatcher.LicenseField d = (CryptoDispatcher.LicenseField)GetPairAt(p, i);
+					CryptoDispatcher.EntryKind o = d.GetKind();
+					switch (o) {
+						case CryptoDispatcher.EntryKind.Entry:
+							WriteEntry(c, GetItemName(d), GetItemValue(d), d.GetComment());
+							break;
+						case CryptoDispatcher.EntryKind.Comment:
+							WriteComment(c, GetItemComment(d));
+							break;
+					}
+				}
+			}
+			FlushWriter(c);
+		}
 
-            public LicenseRecord GetItem(int index) => records[index];
-
-            /// <summary>The first record of that name, or null.</summary>
-            public LicenseRecord GetRecord(string name) => records.FirstOrDefault(r => r.Name == name);
-        }
-
-        internal sealed class LicenseRecord
-        {
-            private readonly List<LicenseField> fields;
-
-            public LicenseRecord(string name, IEnumerable<LicenseField> fields)
-            {
-                Name = name;
-                this.fields = fields.ToList();
-            }
-
-            public string Name { get; }
-
-            public int GetValueCount() => fields.Count;
-
-            public int GetFieldCount() => fields.Count;
-
-            public LicenseField GetValue(int index) => fields[index];
-
-            public LicenseField GetField(int index) => fields[index];
-
-            /// <summary>The text of the first field of that name, or null.</summary>
-            public string GetValue(string name) => fields.FirstOrDefault(f => f.Name == name)?.GetText();
-
-            public string zFvDHt5PjE(string name) => GetValue(name);
-        }
-
-        internal sealed class LicenseField
-        {
-            private readonly string text;
-
-            public LicenseField(string name, string text)
-            {
-                Name = name;
-                this.text = text;
-            }
-
-            public string Name { get; }
-
-            public string GetText() => text;
-
-            public string GetValue() => text;
-        }
-    }
+		public void Save(string a) {
+			StreamWriter d = new StreamWriter(a);
+			WriteTo(d);
+			ResourceReleaser.Invoke(d, ResourceReleaser.Instance);
+		}
+	}
+}
 }

@@ -5,4 +5,6 @@ internal static class HyssopHolder
     internal const int Instance = 0;
 
     internal static string Invoke(object first, object second, int slot) => string.Concat(first, second);
+
+    internal static string ryXGpoxEI(object first, object second, int slot) => string.Concat(first, second);
 }

@@ -4,7 +4,7 @@ using System.Collections;
 
 internal static class SingletonHolder043
 {
-    internal const int Instance01 = 1, Instance02 = 2;
+    internal const int Instance01 = 1, Instance02 = 2, Instance07 = 7;
 
     internal static IEnumerator Invoke(object collection, int slot) => ((IEnumerable)collection).GetEnumerator();
 }

@@ -4,8 +4,9 @@ using System.Globalization;
 
 internal static class XenonHolder
 {
-    internal const int Instance = 0;
+    internal const int Instance = 0, Secondary = 0;
 
     internal static CultureInfo Invoke(int slot) => CultureInfo.CurrentCulture;
     internal static CultureInfo GetCurrentCulture(int slot) => CultureInfo.CurrentCulture;
+    internal static CultureInfo ryXGpoxEI(int slot) => CultureInfo.CurrentCulture;
 }

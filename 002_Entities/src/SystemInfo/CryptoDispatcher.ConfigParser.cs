@@ -3,14 +3,14 @@ using System.Globalization;
 using System.IO;
 using System.Runtime.Serialization;
 
-namespace Licensing
+namespace SystemInfo
 {
-    internal sealed partial class CipherHelper
+    internal sealed partial class CryptoDispatcher
     {
         /// <summary>
         /// Reads sections, keys and comments into the collection.
         /// </summary>
-        internal sealed partial class ConfigParser
+        internal sealed partial class LicenseSource
         {
             /// <summary>
             /// Reads every entry from the given reader.
@@ -20,7 +20,7 @@ namespace Licensing
             {
                 SetSkipBlankLines(reader, false);
                 bool        sectionFound = false;
-                ConfigNode  section      = null;
+                LicenseRecord  section      = null;
 
                 while (HasMoreLines(reader))
                 {
@@ -28,12 +28,12 @@ namespace Licensing
                     {
                         case EntryKind.Section:
                             sectionFound = true;
-                            if (ContainsKey(collection, GetReaderName(reader)) != null)
+                            if (ContainsKey(sections, GetReaderName(reader)) != null)
                             {
-                                ((ConfigCollection)collection).RemoveNode((string)GetReaderName(reader));
+                                ((LicenseRecordList)sections).RemoveNode((string)GetReaderName(reader));
                             }
-                            section = new ConfigNode((string)GetReaderName(reader), (string)ReadCurrentLine(reader));
-                            AddItem(collection, section);
+                            section = new LicenseRecord((string)GetReaderName(reader), (string)ReadCurrentLine(reader));
+                            AddItem(sections, section);
                             break;
 
                         case EntryKind.Key:
@@ -43,7 +43,7 @@ namespace Licensing
                         case EntryKind.Empty:
                             if (!sectionFound)
                             {
-                                ArrayOps.ryXGpoxEI(valueStore, ReadCurrentLine(reader), ArrayOps.SwVxbDe4fX);
+                                ArrayOps.ryXGpoxEI(comments, ReadCurrentLine(reader), ArrayOps.SwVxbDe4fX);
                             }
                             else
                             {
@@ -87,17 +87,17 @@ namespace Licensing
 
             internal static object GetItemAt(object items, int index)
             {
-                return ((ConfigCollection)items).GetNodeAt(index);
+                return ((LicenseRecordList)items).GetNodeAt(index);
             }
 
             internal static object GetPairName(object node)
             {
-                return ((ConfigNode)node).Name;
+                return ((LicenseRecord)node).Name;
             }
 
             internal static object GetPairValue(object node)
             {
-                return ((ConfigNode)node).GetValue();
+                return ((LicenseRecord)node).GetValue();
             }
 
             internal static void WriteSetting(object writer, object key, object value)
@@ -107,17 +107,17 @@ namespace Licensing
 
             internal static object GetPairAt(object node, int index)
             {
-                return ((ConfigNode)node).GetEntry(index);
+                return ((LicenseRecord)node).GetEntry(index);
             }
 
             internal static object GetItemName(object item)
             {
-                return ((ConfigItem)item).Name;
+                return ((LicenseField)item).Name;
             }
 
             internal static object GetItemValue(object item)
             {
-                return ((ConfigItem)item).GetValue();
+                return ((LicenseField)item).GetValue();
             }
 
             internal static void WriteEntry(object writer, object key, object value, object comment)
@@ -127,7 +127,7 @@ namespace Licensing
 
             internal static object GetItemComment(object item)
             {
-                return ((ConfigItem)item).GetComment();
+                return ((LicenseField)item).GetComment();
             }
 
             internal static void WriteComment(object writer, object text)
@@ -137,7 +137,7 @@ namespace Licensing
 
             internal static int GetCollectionCount(object items)
             {
-                return ((ConfigCollection)items).Count;
+                return ((LicenseRecordList)items).Count;
             }
 
             internal static void FlushWriter(object writer)
@@ -157,7 +157,7 @@ namespace Licensing
 
             internal static void AddPairValue(object node, object value)
             {
-                ((ConfigNode)node).AddUniqueChild((string)value);
+                ((LicenseRecord)node).AddUniqueChild((string)value);
             }
 
             internal static object GetReaderName(object reader)
@@ -167,12 +167,12 @@ namespace Licensing
 
             internal static object ContainsKey(object items, object key)
             {
-                return ((ConfigCollection)items).gY5hdOvaog((string)key);
+                return ((LicenseRecordList)items).gY5hdOvaog((string)key);
             }
 
             internal static void AddItem(object items, object node)
             {
-                ((ConfigCollection)items).AddNode((ConfigNode)node);
+                ((LicenseRecordList)items).AddNode((LicenseRecord)node);
             }
 
             internal static object GetReaderSection(object reader)
@@ -245,13 +245,13 @@ namespace Licensing
                 {
                     if (reader == null)
                     {
-                        return SingletonHolder116.ryXGpoxEI(this, SingletonHolder116.Instance17);
+                        return base.Message;
                     }
 
                     CultureInfo ci     = XenonHolder.ryXGpoxEI(XenonHolder.Secondary);
                     object      format = GetResourceString(27550);
                     object[]    args   = new object[3];
-                    args[0] = SingletonHolder116.ryXGpoxEI(this, SingletonHolder116.Instance17);
+                    args[0] = base.Message;
                     args[1] = GetLineNumber();
                     args[2] = GetColumnNumber();
                     return TeaHolder.ryXGpoxEI(ci, (string)format, args, TeaHolder.Instance);
@@ -271,6 +271,10 @@ namespace Licensing
             /// </summary>
             /// <param name="message"></param>
             /// <param name="innerException"></param>
+            public ConfigParseException(string message) : base(message)
+            {
+            }
+
             public ConfigParseException(string message, Exception innerException) : base(message, innerException)
             {
             }
@@ -300,7 +304,7 @@ namespace Licensing
             /// <param name="context"></param>
             public override void GetObjectData(SerializationInfo info, StreamingContext context)
             {
-                SerializationWriter.ryXGpoxEI(this, info, context, SerializationWriter.HwPOjpXVHT);
+                base.GetObjectData(info, context);
                 if (reader != null)
                 {
                     RosemaryHolder.ryXGpoxEI(info, (string)GetResourceString(27662), GetReaderLine(reader), RosemaryHolder.Instance);
@@ -335,7 +339,7 @@ namespace Licensing
         /// A single named entry with its value and comment.
         /// </summary>
         [FormatVersion(9223372036854775908UL)]
-        internal class ConfigItem
+        internal class LicenseField
         {
             private EntryKind kind      = EntryKind.Empty;
             private string    itemName  = "";
@@ -356,6 +360,8 @@ namespace Licensing
             {
                 return itemValue;
             }
+
+            public string GetText() => GetValue();
 
             public void SetValue(string value)
             {
@@ -380,7 +386,7 @@ namespace Licensing
                 itemComment = value;
             }
 
-            protected internal ConfigItem(string name, string value, EntryKind entryKind, string comment)
+            protected internal LicenseField(string name, string value, EntryKind entryKind, string comment)
             {
                 itemName    = name;
                 itemValue   = value;

@@ -2,9 +2,9 @@ using System;
 using System.IO;
 using System.Collections;
 
-namespace Licensing
+namespace SystemInfo
 {
-    internal sealed partial class CipherHelper
+    internal sealed partial class CryptoDispatcher
     {
         internal partial class ConfigTokenReader : IDisposable
         {
@@ -100,7 +100,7 @@ namespace Licensing
 
             internal static bool IsInstanceNull() => cachedReader == null;
 
-            internal static CipherHelper.ConfigTokenReader CurrentInstance() => (CipherHelper.ConfigTokenReader)cachedReader;
+            internal static CryptoDispatcher.ConfigTokenReader CurrentInstance() => (CryptoDispatcher.ConfigTokenReader)cachedReader;
 
             internal static void EnsureRuntimeReady()
             {
@@ -112,29 +112,29 @@ namespace Licensing
                 Bootstrapper.Initializer.k998bJqzh5uKx();
             }
 
-            internal static void DisposeInstance(object reader, bool disposing) => ((CipherHelper.ConfigTokenReader)reader).Dispose(disposing);
+            internal static void DisposeInstance(object reader, bool disposing) => ((CryptoDispatcher.ConfigTokenReader)reader).Dispose(disposing);
 
             internal static object ResolveToken(int token) => Localization.StringTable.hlkq7NtrdK(token);
         }
 
-        internal sealed class ConfigNode
+        internal sealed class LicenseRecord
         {
             private object children;
             private object name;
             private object comment;
             private int changeCount;
 
-            public ConfigNode(string nodeName, string nodeComment)
+            public LicenseRecord(string nodeName, string nodeComment)
             {
                 Localization.StringTable.FIhqKk7tvL();
                 EnsureLoaded();
-                children = new CipherHelper.IndexedDictionary();
+                children = new CryptoDispatcher.IndexedDictionary();
                 name = "";
                 name = nodeName;
                 comment = nodeComment;
             }
 
-            public ConfigNode(string nodeName) : this(nodeName, null)
+            public LicenseRecord(string nodeName) : this(nodeName, null)
             {
                 EnsureInitialized();
                 EnsureLoaded();
@@ -151,27 +151,40 @@ namespace Licensing
             [System.Runtime.CompilerServices.SpecialName]
             public int ChildCount() => CountOf(children);
 
+            public int GetValueCount() => ChildCount();
+
+            public int GetFieldCount() => ChildCount();
+
             public string GetChildValue(string key)
             {
                 string result = null;
                 if (HasChild(key))
                 {
-                    CipherHelper.ConfigItem item = (CipherHelper.ConfigItem)LookupChild(children, key);
+                    CryptoDispatcher.LicenseField item = (CryptoDispatcher.LicenseField)LookupChild(children, key);
                     result = (string)ReadEntryValue(item);
                 }
                 return result;
             }
 
-            public CipherHelper.ConfigItem GetEntry(int index) => (CipherHelper.ConfigItem)ItemAt(children, index);
+            public CryptoDispatcher.LicenseField GetEntry(int index) => (CryptoDispatcher.LicenseField)ItemAt(children, index);
+
+            public CryptoDispatcher.LicenseField GetValue(int index) => GetEntry(index);
+
+            public CryptoDispatcher.LicenseField GetField(int index) => GetEntry(index);
+
+            /// <summary>The value of the key, or null.</summary>
+            public string GetValue(string key) => GetChildValue(key);
+
+            public string zFvDHt5PjE(string key) => GetChildValue(key);
 
             public string[] ChildNames()
             {
                 ArrayList arrayList = new ArrayList();
-                CipherHelper.ConfigItem item = null;
+                CryptoDispatcher.LicenseField item = null;
                 for (int i = 0; i < CountOf(children); i++)
                 {
-                    item = (CipherHelper.ConfigItem)ItemAt(children, i);
-                    if (GetEntryKind(item) == CipherHelper.EntryKind.Key)
+                    item = (CryptoDispatcher.LicenseField)ItemAt(children, i);
+                    if (GetEntryKind(item) == CryptoDispatcher.EntryKind.Key)
                     {
                         arrayList.Add(GetEntryName(item));
                     }
@@ -185,36 +198,36 @@ namespace Licensing
 
             public void SetChild(string key, string value, string itemComment)
             {
-                CipherHelper.ConfigItem item;
+                CryptoDispatcher.LicenseField item;
                 if (HasChild(key))
                 {
-                    item = (CipherHelper.ConfigItem)LookupChild(children, key);
+                    item = (CryptoDispatcher.LicenseField)LookupChild(children, key);
                     item.SetValue(value);
                     SetEntryAnnotation(item, itemComment);
                     return;
                 }
-                item = new CipherHelper.ConfigItem(key, value, CipherHelper.EntryKind.Key, itemComment);
+                item = new CryptoDispatcher.LicenseField(key, value, CryptoDispatcher.EntryKind.Key, itemComment);
                 AddToTable(children, key, item);
             }
 
             public void SetEntryValue(string key, string value)
             {
-                CipherHelper.ConfigItem item;
+                CryptoDispatcher.LicenseField item;
                 if (HasChild(key))
                 {
-                    item = (CipherHelper.ConfigItem)((CipherHelper.IndexedDictionary)children)[key];
+                    item = (CryptoDispatcher.LicenseField)((CryptoDispatcher.IndexedDictionary)children)[key];
                     AppendEntryLine(item, value);
                     SetEntryAnnotation(item, comment);
                     return;
                 }
-                item = new CipherHelper.ConfigItem(key, value, CipherHelper.EntryKind.Key, null);
+                item = new CryptoDispatcher.LicenseField(key, value, CryptoDispatcher.EntryKind.Key, null);
                 AddToTable(children, key, item);
             }
 
             public void AddUniqueChild(string itemComment)
             {
                 string key = HyssopHolder.ryXGpoxEI(ResolveText(27966), changeCount, HyssopHolder.Instance);
-                CipherHelper.ConfigItem item = new CipherHelper.ConfigItem(key, null, CipherHelper.EntryKind.Comment, itemComment);
+                CryptoDispatcher.LicenseField item = new CryptoDispatcher.LicenseField(key, null, CryptoDispatcher.EntryKind.Comment, itemComment);
                 AddToTable(children, key, item);
                 changeCount++;
             }
@@ -242,39 +255,48 @@ namespace Licensing
                 Localization.StringTable.FIhqKk7tvL();
             }
 
-            internal static int CountOf(object table) => ((CipherHelper.IndexedDictionary)table).Count;
+            internal static int CountOf(object table) => ((CryptoDispatcher.IndexedDictionary)table).Count;
 
-            internal static object LookupChild(object table, object key) => ((CipherHelper.IndexedDictionary)table)[key];
+            internal static object LookupChild(object table, object key) => ((CryptoDispatcher.IndexedDictionary)table)[key];
 
-            internal static object ReadEntryValue(object item) => ((CipherHelper.ConfigItem)item).GetValue();
+            internal static object ReadEntryValue(object item) => ((CryptoDispatcher.LicenseField)item).GetValue();
 
-            internal static object ItemAt(object table, int index) => ((CipherHelper.IndexedDictionary)table).EntryAt(index);
+            internal static object ItemAt(object table, int index) => ((CryptoDispatcher.IndexedDictionary)table).EntryAt(index);
 
-            internal static CipherHelper.EntryKind GetEntryKind(object item) => ((CipherHelper.ConfigItem)item).GetKind();
+            internal static CryptoDispatcher.EntryKind GetEntryKind(object item) => ((CryptoDispatcher.LicenseField)item).GetKind();
 
-            internal static object GetEntryName(object item) => ((CipherHelper.ConfigItem)item).Name;
+            internal static object GetEntryName(object item) => ((CryptoDispatcher.LicenseField)item).Name;
 
-            internal static void SetEntryAnnotation(object item, object text) => ((CipherHelper.ConfigItem)item).SetComment((string)text);
+            internal static void SetEntryAnnotation(object item, object text) => ((CryptoDispatcher.LicenseField)item).SetComment((string)text);
 
-            internal static void AddToTable(object table, object key, object item) => ((CipherHelper.IndexedDictionary)table).Add(key, item);
+            internal static void AddToTable(object table, object key, object item) => ((CryptoDispatcher.IndexedDictionary)table).Add(key, item);
 
-            internal static void AppendEntryLine(object item, object value) => ((CipherHelper.ConfigItem)item).SetValue((string)value);
+            internal static void AppendEntryLine(object item, object value) => ((CryptoDispatcher.LicenseField)item).SetValue((string)value);
 
             internal static object ResolveText(int token) => Localization.StringTable.hlkq7NtrdK(token);
 
-            internal static void RemoveFromTable(object table, object key) => ((CipherHelper.IndexedDictionary)table).Remove(key);
+            internal static void RemoveFromTable(object table, object key) => ((CryptoDispatcher.IndexedDictionary)table).Remove(key);
         }
 
         [System.Reflection.DefaultMember("Item")]
-        internal class ConfigCollection : ICollection, IEnumerable
+        internal class LicenseRecordList : ICollection, IEnumerable
         {
             private object table;
 
             [System.Runtime.CompilerServices.SpecialName]
-            public CipherHelper.ConfigNode GetNodeAt(int index) => (CipherHelper.ConfigNode)FetchNodeAt(table, index);
+            public CryptoDispatcher.LicenseRecord GetNodeAt(int index) => (CryptoDispatcher.LicenseRecord)FetchNodeAt(table, index);
 
             [System.Runtime.CompilerServices.SpecialName]
-            public CipherHelper.ConfigNode GetNodeByName(string nodeName) => (CipherHelper.ConfigNode)FetchByName(table, nodeName);
+            public CryptoDispatcher.LicenseRecord GetNodeByName(string nodeName) => (CryptoDispatcher.LicenseRecord)FetchByName(table, nodeName);
+
+            public CryptoDispatcher.LicenseRecord GetAt(int index) => GetNodeAt(index);
+
+            public CryptoDispatcher.LicenseRecord GetItem(int index) => GetNodeAt(index);
+
+            /// <summary>The section of that name, or null.</summary>
+            public CryptoDispatcher.LicenseRecord GetRecord(string nodeName) => GetNodeByName(nodeName);
+
+            public CryptoDispatcher.LicenseRecord gY5hdOvaog(string nodeName) => GetNodeByName(nodeName);
 
             public int Count
             {
@@ -288,11 +310,11 @@ namespace Licensing
             {
                 get => GetIsSynchronized(table);
             }
-            public void AddNode(CipherHelper.ConfigNode node)
+            public void AddNode(CryptoDispatcher.LicenseRecord node)
             {
                 if (!ContainsKey(table, node))
                 {
-                    ((CipherHelper.IndexedDictionary)table).Add(node.Name, node);
+                    ((CryptoDispatcher.IndexedDictionary)table).Add(node.Name, node);
                     return;
                 }
                 throw new ArgumentException((string)GetErrorText(27986));
@@ -300,7 +322,7 @@ namespace Licensing
 
             public void RemoveNode(string nodeName)
             {
-                ((CipherHelper.IndexedDictionary)table).Remove(nodeName);
+                ((CryptoDispatcher.IndexedDictionary)table).Remove(nodeName);
             }
 
             public void CopyTo(Array array, int index)
@@ -308,37 +330,37 @@ namespace Licensing
                 CopyTable(table, array, index);
             }
 
-            public void CopyNodesTo(CipherHelper.ConfigNode[] nodes, int index)
+            public void CopyNodesTo(CryptoDispatcher.LicenseRecord[] nodes, int index)
             {
-                ((CipherHelper.IndexedDictionary)table).CopyTo(nodes, index);
+                ((CryptoDispatcher.IndexedDictionary)table).CopyTo(nodes, index);
             }
 
             public IEnumerator GetEnumerator() => (IEnumerator)GetTableEnumerator(table);
 
-            public ConfigCollection()
+            public LicenseRecordList()
             {
                 EnsureRuntimeLoaded();
                 InitializeSettings();
-                table = new CipherHelper.IndexedDictionary();
+                table = new CryptoDispatcher.IndexedDictionary();
             }
 
-            internal static object FetchNodeAt(object source, int index) => ((CipherHelper.IndexedDictionary)source).EntryAt(index);
+            internal static object FetchNodeAt(object source, int index) => ((CryptoDispatcher.IndexedDictionary)source).EntryAt(index);
 
-            internal static object FetchByName(object source, object key) => ((CipherHelper.IndexedDictionary)source)[key];
+            internal static object FetchByName(object source, object key) => ((CryptoDispatcher.IndexedDictionary)source)[key];
 
-            internal static int CountEntries(object source) => ((CipherHelper.IndexedDictionary)source).Count;
+            internal static int CountEntries(object source) => ((CryptoDispatcher.IndexedDictionary)source).Count;
 
-            internal static object GetSyncRoot(object source) => ((CipherHelper.IndexedDictionary)source).SyncRoot;
+            internal static object GetSyncRoot(object source) => ((CryptoDispatcher.IndexedDictionary)source).SyncRoot;
 
-            internal static bool GetIsSynchronized(object source) => ((CipherHelper.IndexedDictionary)source).IsSynchronized;
+            internal static bool GetIsSynchronized(object source) => ((CryptoDispatcher.IndexedDictionary)source).IsSynchronized;
 
-            internal static bool ContainsKey(object source, object key) => ((CipherHelper.IndexedDictionary)source).Contains(key);
+            internal static bool ContainsKey(object source, object key) => ((CryptoDispatcher.IndexedDictionary)source).Contains(key);
 
             internal static object GetErrorText(int token) => Localization.StringTable.hlkq7NtrdK(token);
 
-            internal static void CopyTable(object source, object array, int index) => ((CipherHelper.IndexedDictionary)source).CopyTo((Array)array, index);
+            internal static void CopyTable(object source, object array, int index) => ((CryptoDispatcher.IndexedDictionary)source).CopyTo((Array)array, index);
 
-            internal static object GetTableEnumerator(object source) => ((CipherHelper.IndexedDictionary)source).iMPnJDXlis();
+            internal static object GetTableEnumerator(object source) => ((CryptoDispatcher.IndexedDictionary)source).iMPnJDXlis();
 
             internal static void EnsureRuntimeLoaded()
             {
@@ -355,7 +377,7 @@ namespace Licensing
         {
             private int indentLevel;
             private bool isClosed;
-            private CipherHelper.ParseState section;
+            private CryptoDispatcher.ParseState section;
             private char currentChar;
             private char keyValueSeparator;
             private object sectionName;

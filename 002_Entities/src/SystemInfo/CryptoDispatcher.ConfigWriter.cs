@@ -2,9 +2,9 @@ using System;
 using System.IO;
 using System.Collections;
 using System.Text;
-namespace Licensing
+namespace SystemInfo
 {
-	internal sealed partial class CipherHelper
+	internal sealed partial class CryptoDispatcher
 	{
 		internal partial class IConfigWriter : IDisposable
 		{

@@ -1,0 +1,9 @@
+// Obfuscator call proxy: each member makes the one framework call that its call sites show;
+// the slot names the call site's kind (where one member serves several, the slot picks the member).
+internal static class StringConcat
+{
+    internal const int U6Pfysrbj = 0;
+
+    /// <summary>The text of the builder.</summary>
+    internal static string ryXGpoxEI(object builder, int slot) => builder.ToString();
+}
