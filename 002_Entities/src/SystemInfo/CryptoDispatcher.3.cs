@@ -79,7 +79,7 @@ namespace SystemInfo {
         if (Holder104.dtwh8Fb7o(result, Holder104.InstanceB) > 0) {
           result = Holder130.dtwh8Fb7o(result, (string)GetResourceObject(882), Holder130.InstanceA);
         }
-        result = Holder130.dtwh8Fb7o(result, ReadWmiValue(), Holder130.InstanceA);
+        result = Holder130.dtwh8Fb7o(result, ReadFirstWmiValue(), Holder130.InstanceA);
       }
       return result;
     }

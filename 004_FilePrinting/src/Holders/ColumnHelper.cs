@@ -5,7 +5,7 @@ using Entities.Configuration;
 
 internal static class ColumnHelper
 {
-    internal const int SettingGetter = 1, FileGetter = 2, Column1 = 3, Column2 = 4, X5uvirvFfO = 5, YFmvaxuIDB = 6;
+    internal const int SettingGetter = 1, FileGetter = 2, Column1 = 3, Column2 = 4, X5uvirvFfO = 5, YFmvaxuIDB = 6, Instance = 0;
 
     /// <summary>
     /// SettingGetter: the printing setting has errors; on a file: FileGetter, Column1 and YFmvaxuIDB whether it

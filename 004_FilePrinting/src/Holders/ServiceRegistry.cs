@@ -4,7 +4,7 @@ using Entities.Configuration;
 
 internal static class ServiceRegistry
 {
-    internal const int ArchiveService = 1, ProfileService = 2, SearchService = 3, AuditService = 4;
+    internal const int ArchiveService = 1, ProfileService = 2, SearchService = 3, AuditService = 4, MetricsService = 0;
 
     /// <summary>A finish range bound: price From, price To, size From, size To.</summary>
     internal static int Invoke(object target, int slot)

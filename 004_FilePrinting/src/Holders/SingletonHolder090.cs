@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 internal static class SingletonHolder090
 {
-    internal const int Instance01 = 1, Instance02 = 2, Instance03 = 3, Instance04 = 4;
+    internal const int Instance01 = 1, Instance02 = 2, Instance03 = 3, Instance04 = 4, Instance08 = 8;
 
     /// <summary>01: the enumerator's Current; 02: the progress report's UserState; 03: the group's Tag; 04: the combo box's SelectedItem.</summary>
     internal static object Invoke(object target, int slot)

@@ -6,4 +6,5 @@ internal static class StringJoiner
 
     internal static string ryXGpoxEI(object first, object second, int slot) => string.Concat(first, second);
     internal static string Invoke(object first, object second, int slot) => string.Concat(first, second);
+    internal static string Invoke(string[] parts, int slot) => string.Concat(parts);
 }

@@ -138,55 +138,9 @@ namespace Licensing {
 			return text;
 		}
 
-		static CipherHelper()
-		{
-			RunInitialization();
-			Bootstrapper.Initializer.k998bJqzh5uKx();
-			ScratchText1 = "";
-			ScratchFlag1 = false;
-			ScratchText2 = "";
-			ScratchFlag2 = false;
-			ScratchText3 = "";
-			ScratchFlag3 = false;
-			ScratchText4 = "";
-			ScratchFlag4 = false;
-			ScratchText5 = "";
-			ScratchFlag5 = false;
-			ScratchText6 = "";
-			ScratchFlag6 = false;
-			ScratchText7 = "";
-			ScratchFlag7 = false;
-			ScratchText8 = "";
-			ScratchFlag8 = false;
-			ScratchText9 = "";
-			ScratchFlag9 = false;
-			ScratchText10 = "";
-			ScratchFlag10 = false;
-			ScratchText11 = "";
-			ScratchFlag11 = false;
-			ScratchText12 = "";
-			ScratchFlag12 = false;
-			ScratchText13 = "";
-			ScratchFlag13 = false;
-			ScratchText14 = "";
-			ScratchFlag14 = false;
-			ScratchText15 = "";
-			ScratchFlag15 = false;
-		}
-
-		internal static object GetLiteral(int A_0)
-		{
-			return Localization.StringTable.hlkq7NtrdK(A_0);
-		}
-
 		internal static bool IsStateNull() => CurrentState == null;
 
 		internal static CipherHelper GetState() => (CipherHelper)CurrentState;
-
-		internal static void RunInitialization()
-		{
-			Localization.StringTable.FIhqKk7tvL();
-		}
 
 		internal static void ResetCache()
 		{
@@ -197,8 +151,6 @@ namespace Licensing {
 		{
 			return Localization.StringTable.LfJqVCxbf5();
 		}
-
-		internal static object GetManagementEnumerator(object A_0) => ((ManagementObjectCollection)A_0).GetEnumerator();
 
 		internal static void InvokeWmiMethod(object A_0, object A_1, object A_2, object A_3)
 		{
@@ -228,36 +180,6 @@ namespace Licensing {
 		internal static object WrapValue(object A_0)
 		{
 			return ClientOptions.kIuntcLsc4(A_0);
-		}
-
-		internal static object FetchFirstValue()
-		{
-			return ReadClassProperties();
-		}
-
-		internal static object FetchSecondValue()
-		{
-			return ReadWmiModelName();
-		}
-
-		internal static object FetchThirdValue()
-		{
-			return ReadBiosValue();
-		}
-
-		internal static object FetchFourthValue()
-		{
-			return GetCachedValue();
-		}
-
-		internal static object FetchFifthValue()
-		{
-			return ReadWmiUuid();
-		}
-
-		internal static object FetchSixthValue()
-		{
-			return ReadDeviceId();
 		}
 	}
 }

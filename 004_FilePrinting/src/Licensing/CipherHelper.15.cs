@@ -7,57 +7,6 @@ using System.Windows.Forms;
 
 namespace Licensing {
     internal sealed partial class CipherHelper {
-        internal static object ConvertValue(object value) {
-            return Localization.StringTable.GetValue(value);
-        }
-
-        internal static object GetLeftTable() {
-            return BuildCombinedId();
-        }
-
-        internal static object GetRightTable() {
-            return ReadHardwareId();
-        }
-
-        internal static object GetCounterTable() {
-            return CollectWmiValues();
-        }
-
-        internal static object GetKeyTable() {
-            return ReadWmiIdentifier();
-        }
-
-        internal static object GetSeedTable() {
-            return QueryWmiValue();
-        }
-
-        internal static object GetDefaultTable() {
-            return CipherHelper.DefaultSource.GetDefault();
-        }
-
-        internal static object GetBlockTable() {
-            return ReadFallbackValue();
-        }
-
-        internal static object GetPaletteTable() {
-            return GetProcessorId();
-        }
-
-        internal static object GetChecksumTable() {
-            return GetBoardSerial();
-        }
-
-        internal static object GetHeaderTable() {
-            return QueryDiskSerial();
-        }
-
-        internal static object GetFooterTable() {
-            return QueryAdapterAddress();
-        }
-
-        internal static object GetTrailerTable() {
-            return QueryDriveModel();
-        }
 
         internal static object ReadEntry(object instance, object stream, bool flag) => ((CipherHelper)instance).DecryptStream((System.IO.MemoryStream)stream, flag);
 

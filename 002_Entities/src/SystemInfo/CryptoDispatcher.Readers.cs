@@ -1,15 +1,15 @@
 using System;
 using System.Management;
 
-namespace Licensing
+namespace SystemInfo
 {
-    internal sealed partial class CipherHelper
+    internal sealed partial class CryptoDispatcher
     {
         private static string ReadDeviceId()
         {
-            if (!CipherHelper.ScratchFlag1)
+            if (!CryptoDispatcher.CacheFlag1)
             {
-                CipherHelper.ScratchFlag1 = true;
+                CryptoDispatcher.CacheFlag1 = true;
                 try
                 {
                     string text = string.Empty;
@@ -73,20 +73,20 @@ namespace Licensing
                             enumerator.Dispose();
                         }
                     }
-                    CipherHelper.ScratchText1 = text;
-                    if (((string)CipherHelper.ScratchText1).Length > 0)
+                    CryptoDispatcher.CachedText1 = text;
+                    if (((string)CryptoDispatcher.CachedText1).Length > 0)
                     {
                         char[] anyOf = new char[1] { '\\' };
-                        string[] array = CipherHelper.ScratchText1.ToString().Split(anyOf);
-                        CipherHelper.ScratchText1 = array[array.Length - 1];
+                        string[] array = CryptoDispatcher.CachedText1.ToString().Split(anyOf);
+                        CryptoDispatcher.CachedText1 = array[array.Length - 1];
                     }
                 }
                 catch
                 {
-                    CipherHelper.ScratchText1 = "";
+                    CryptoDispatcher.CachedText1 = "";
                 }
             }
-            return (string)CipherHelper.ScratchText1;
+            return (string)CryptoDispatcher.CachedText1;
         }
     }
 }

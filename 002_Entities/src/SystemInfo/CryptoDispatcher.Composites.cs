@@ -1,8 +1,8 @@
-namespace Licensing
+namespace SystemInfo
 {
-    internal sealed partial class CipherHelper
+    internal sealed partial class CryptoDispatcher
     {
-        internal static string ComposeFirstText(bool useFirstValue,bool useWmiUuid,bool useLeftTable,bool useRightTable)
+        internal static string AssembleFirstValue(bool useFirstValue,bool useWmiUuid,bool useLeftTable,bool useRightTable)
         {
             string result;
             byte[] firstValueBytes, uuidBytes, fallbackBytes1,
@@ -45,13 +45,13 @@ namespace Licensing
             }
             if(useRightTable)
             {
-                rightTableBytes = Localization.StringTable.GetBytes(SingletonHolder102.Invoke(SingletonHolder019.Invoke(SingletonHolder019.Instance01),(string)GetRightTable(),SingletonHolder102.Instance));
+                rightTableBytes = (byte[])ConvertValue(SingletonHolder102.Invoke(SingletonHolder019.Invoke(SingletonHolder019.Instance01),(string)GetRightTable(),SingletonHolder102.Instance));
                 result = StringJoiner.Invoke(result,ArrayElementAccess.Invoke(ref rightTableBytes[3],(string)GetLiteral(25682),ArrayElementAccess.Instance),StringJoiner.Instance);
                 result = XylemHolder.Invoke(result,ArrayElementAccess.Invoke(ref rightTableBytes[11],(string)GetLiteral(25682),ArrayElementAccess.Instance),(string)GetLiteral(8392),XylemHolder.Instance);
             }
             else
             {
-                fallbackBytes3 = Localization.StringTable.GetBytes(SingletonHolder102.Invoke(SingletonHolder019.Invoke(SingletonHolder019.Instance01),result,SingletonHolder102.Instance));
+                fallbackBytes3 = (byte[])ConvertValue(SingletonHolder102.Invoke(SingletonHolder019.Invoke(SingletonHolder019.Instance01),result,SingletonHolder102.Instance));
                 result = StringJoiner.Invoke(result,ArrayElementAccess.Invoke(ref fallbackBytes3[1],Localization.StringTable.GetString(25682),ArrayElementAccess.Instance),StringJoiner.Instance);
                 result = XylemHolder.Invoke(result,ArrayElementAccess.Invoke(ref fallbackBytes3[9],(string)GetLiteral(25682),ArrayElementAccess.Instance),(string)GetLiteral(8392),XylemHolder.Instance);
             }
@@ -60,7 +60,7 @@ namespace Licensing
             result = StringJoiner.Invoke(result,ArrayElementAccess.Invoke(ref finalBytes[9],(string)GetLiteral(25682),ArrayElementAccess.Instance),StringJoiner.Instance);
             return result;
         }
-        internal static string ComposeSecondText(bool useClassProperties,bool useFifthValue,bool useCombinedId,bool useCounterTable)
+        internal static string AssembleSecondValue(bool useClassProperties,bool useFifthValue,bool useCombinedId,bool useCounterTable)
         {
             byte[] classPropertyBytes, fifthValueBytes, fallbackBytes1,
                    combinedIdBytes, fallbackBytes2, counterTableBytes, fallbackBytes3, finalBytes;
@@ -70,7 +70,7 @@ namespace Licensing
             ConsoleLogger.Invoke(true,ConsoleLogger.Instance);
             if(useClassProperties)
             {
-                classPropertyBytes = (byte[])ConvertValue(SingletonHolder102.Invoke(SingletonHolder019.Invoke(SingletonHolder019.Instance01),ReadClassProperties(),SingletonHolder102.Instance));
+                classPropertyBytes = (byte[])ConvertValue(SingletonHolder102.Invoke(SingletonHolder019.Invoke(SingletonHolder019.Instance01),ReadNetworkAddress(),SingletonHolder102.Instance));
                 result = StringJoiner.Invoke(result,ArrayElementAccess.Invoke(ref classPropertyBytes[3],(string)GetLiteral(25682),ArrayElementAccess.Instance),StringJoiner.Instance);
                 result = XylemHolder.Invoke(result,ArrayElementAccess.Invoke(ref classPropertyBytes[11],(string)GetLiteral(25682),ArrayElementAccess.Instance),(string)GetLiteral(8392),XylemHolder.Instance);
             }
@@ -92,19 +92,19 @@ namespace Licensing
             }
             if(useCombinedId)
             {
-                combinedIdBytes = (byte[])ConvertValue(SingletonHolder102.Invoke(SingletonHolder019.Invoke(SingletonHolder019.Instance01),BuildCombinedId(),SingletonHolder102.Instance));
+                combinedIdBytes = (byte[])ConvertValue(SingletonHolder102.Invoke(SingletonHolder019.Invoke(SingletonHolder019.Instance01),BuildCombinedIdentifier(),SingletonHolder102.Instance));
                 result = StringJoiner.Invoke(result,ArrayElementAccess.Invoke(ref combinedIdBytes[3],(string)GetLiteral(25682),ArrayElementAccess.Instance),StringJoiner.Instance);
                 result = XylemHolder.Invoke(result,ArrayElementAccess.Invoke(ref combinedIdBytes[11],Localization.StringTable.GetString(25682),ArrayElementAccess.Instance),Localization.StringTable.GetString(8392),XylemHolder.Instance);
             }
             else
             {
-                fallbackBytes2 = Localization.StringTable.GetBytes(SingletonHolder102.Invoke(SingletonHolder019.Invoke(SingletonHolder019.Instance01),result,SingletonHolder102.Instance));
+                fallbackBytes2 = (byte[])ConvertValue(SingletonHolder102.Invoke(SingletonHolder019.Invoke(SingletonHolder019.Instance01),result,SingletonHolder102.Instance));
                 result = StringJoiner.Invoke(result,ArrayElementAccess.Invoke(ref fallbackBytes2[2],(string)GetLiteral(25682),ArrayElementAccess.Instance),StringJoiner.Instance);
                 result = XylemHolder.Invoke(result,ArrayElementAccess.Invoke(ref fallbackBytes2[14],Localization.StringTable.GetString(25682),ArrayElementAccess.Instance),Localization.StringTable.GetString(8392),XylemHolder.Instance);
             }
             if(useCounterTable)
             {
-                counterTableBytes = Localization.StringTable.GetBytes(SingletonHolder102.Invoke(SingletonHolder019.Invoke(SingletonHolder019.Instance01),(string)GetCounterTable(),SingletonHolder102.Instance));
+                counterTableBytes = (byte[])ConvertValue(SingletonHolder102.Invoke(SingletonHolder019.Invoke(SingletonHolder019.Instance01),(string)GetCounterTable(),SingletonHolder102.Instance));
                 result = StringJoiner.Invoke(result,ArrayElementAccess.Invoke(ref counterTableBytes[3],(string)GetLiteral(25682),ArrayElementAccess.Instance),StringJoiner.Instance);
                 result = XylemHolder.Invoke(result,ArrayElementAccess.Invoke(ref counterTableBytes[11],Localization.StringTable.GetString(25682),ArrayElementAccess.Instance),(string)GetLiteral(8392),XylemHolder.Instance);
             }

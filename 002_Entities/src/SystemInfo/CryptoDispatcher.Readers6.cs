@@ -1,7 +1,7 @@
 using System.Management;
-namespace Licensing
+namespace SystemInfo
 {
-    internal sealed partial class CipherHelper
+    internal sealed partial class CryptoDispatcher
     {
         private static string QueryDiskSerial()
         {
@@ -57,12 +57,12 @@ namespace Licensing
         }
         private static string GetProcessorId()
         {
-            if (!ScratchFlag14)
+            if (!CacheFlag14)
             {
-                ScratchText14 = GetFooterTable();
-                ScratchFlag14 = true;
+                CachedText14 = (string)GetFooterTable();
+                CacheFlag14 = true;
             }
-            return (string)ScratchText14;
+            return (string)CachedText14;
         }
         private static string QueryAdapterAddress()
         {
@@ -118,12 +118,12 @@ namespace Licensing
         }
         private static string GetBoardSerial()
         {
-            if (!ScratchFlag15)
+            if (!CacheFlag15)
             {
-                ScratchText15 = GetTrailerTable();
-                ScratchFlag15 = true;
+                CachedText15 = (string)GetTrailerTable();
+                CacheFlag15 = true;
             }
-            return (string)ScratchText15;
+            return (string)CachedText15;
         }
 
         private static string QueryDriveModel()

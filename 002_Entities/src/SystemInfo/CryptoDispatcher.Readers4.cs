@@ -3,17 +3,17 @@ using System.Collections;
 using System.Linq;
 using System.Management;
 
-namespace Licensing
+namespace SystemInfo
 {
-	internal sealed partial class CipherHelper
+	internal sealed partial class CryptoDispatcher
 	{
-		private static string CollectWmiValues()
+		private static string Rq7iBrefSj()
 		{
-			if (ScratchFlag6)
+			if (CacheFlag6)
 			{
-				return ScratchText6 as string;
+				return CachedText6 as string;
 			}
-			ScratchFlag6 = true;
+			CacheFlag6 = true;
 			try
 			{
 				ArrayList arrayList = new ArrayList();
@@ -67,8 +67,8 @@ namespace Licensing
 								{
 									break;
 								}
-								ScratchText6 = value.ToString().Trim();
-								string result = (string)ScratchText6;
+								CachedText6 = value.ToString().Trim();
+								string result = (string)CachedText6;
 								return result;
 							}
 						}
@@ -92,16 +92,16 @@ namespace Licensing
 			}
 			catch
 			{
-				ScratchText6 = string.Empty;
+				CachedText6 = string.Empty;
 			}
 			return string.Empty;
 		}
 
-		private static string ReadClassProperties()
+		private static string ReadNetworkAddress()
 		{
-			if (ScratchFlag7)
+			if (CacheFlag7)
 			{
-				return ScratchText7 as string;
+				return CachedText7 as string;
 			}
 			try
 			{
@@ -125,7 +125,7 @@ namespace Licensing
 					{
 					}
 				}
-				ScratchText7 = string_;
+				CachedText7 = string_;
 			}
 			catch
 			{
@@ -163,14 +163,14 @@ namespace Licensing
 							enumerator.Dispose();
 						}
 					}
-					ScratchText7 = text;
+					CachedText7 = text;
 				}
 				catch
 				{
 				}
 			}
-			ScratchFlag7 = true;
-			return ScratchText7 as string;
+			CacheFlag7 = true;
+			return CachedText7 as string;
 		}
 	}
 }

@@ -1,17 +1,17 @@
 using System;
 using System.Management;
 
-namespace Licensing
+namespace SystemInfo
 {
-    internal sealed partial class CipherHelper
+    internal sealed partial class CryptoDispatcher
     {
-        private static string ReadHardwareId()
+        private static string GetDeviceName()
         {
-            if (ScratchFlag2)
+            if (CacheFlag2)
             {
-                return (string)ScratchText2;
+                return (string)CachedText2;
             }
-            ScratchFlag2 = true;
+            CacheFlag2 = true;
             try
             {
                 string id = string.Empty;
@@ -67,18 +67,18 @@ namespace Licensing
                     }
                 }
 
-                ScratchText2 = id;
-                if (((string)ScratchText2).Length > 0)
+                CachedText2 = id;
+                if (((string)CachedText2).Length > 0)
                 {
-                    string[] parts = ((string)ScratchText2).Split(new char[] { '\\' });
-                    ScratchText2 = parts[parts.Length - 1];
+                    string[] parts = ((string)CachedText2).Split(new char[] { '\\' });
+                    CachedText2 = parts[parts.Length - 1];
                 }
             }
             catch
             {
-                ScratchText2 = "";
+                CachedText2 = "";
             }
-            return (string)ScratchText2;
+            return (string)CachedText2;
         }
     }
 }

@@ -1,12 +1,12 @@
 using System.Management;
 
-namespace Licensing
+namespace SystemInfo
 {
-	internal sealed partial class CipherHelper
+	internal sealed partial class CryptoDispatcher
 	{
 		private static string ReadFirstWmiValue()
 		{
-			bool flag = !CipherHelper.ScratchFlag8;
+			bool flag = !CryptoDispatcher.CacheFlag8;
 			if (flag)
 			{
 				string a = string.Empty;
@@ -62,20 +62,20 @@ namespace Licensing
 				catch
 				{
 				}
-				CipherHelper.ScratchText8 = a;
-				CipherHelper.ScratchFlag8 = true;
+				CryptoDispatcher.CachedText8 = a;
+				CryptoDispatcher.CacheFlag8 = true;
 			}
-			bool flag9 = StringCompare.Invoke((string)CipherHelper.ScratchText8, string.Empty, JuniperHolder.Secondary);
+			bool flag9 = StringCompare.Invoke((string)CryptoDispatcher.CachedText8, string.Empty, JuniperHolder.Secondary);
 			if (flag9)
 			{
-				CipherHelper.ScratchText8 = "";
+				CryptoDispatcher.CachedText8 = "";
 			}
-			return (string)CipherHelper.ScratchText8;
+			return (string)CryptoDispatcher.CachedText8;
 		}
 
 		private static string ReadWmiModelName()
 		{
-			bool flag = !CipherHelper.ScratchFlag9;
+			bool flag = !CryptoDispatcher.CacheFlag9;
 			if (flag)
 			{
 				try
@@ -125,29 +125,29 @@ namespace Licensing
 							EnumeratorDispose.Invoke(managementObjectEnumerator, SingletonHolder013.Instance02);
 						}
 					}
-					CipherHelper.ScratchText9 = a;
+					CryptoDispatcher.CachedText9 = a;
 				}
 				catch
 				{
 				}
-				CipherHelper.ScratchFlag9 = true;
+				CryptoDispatcher.CacheFlag9 = true;
 			}
-			bool flag8 = StringCompare.Invoke((string)CipherHelper.ScratchText9, string.Empty, JuniperHolder.Secondary);
+			bool flag8 = StringCompare.Invoke((string)CryptoDispatcher.CachedText9, string.Empty, JuniperHolder.Secondary);
 			if (flag8)
 			{
-				CipherHelper.ScratchText9 = "";
+				CryptoDispatcher.CachedText9 = "";
 			}
-			return (string)CipherHelper.ScratchText9;
+			return (string)CryptoDispatcher.CachedText9;
 		}
 
 		private static string ReadWmiUuid()
 		{
-			bool flag = !CipherHelper.ScratchFlag10;
+			bool flag = !CryptoDispatcher.CacheFlag10;
 			if (flag)
 			{
 				try
 				{
-					string text = ObjectFactory.Create();
+					string text = AdapterInfoReader.SoTpenvUap();
 					bool flag2 = IntComparer.Invoke(text, ServiceRegistry.MetricsService) == 0;
 					if (flag2)
 					{
@@ -193,80 +193,80 @@ namespace Licensing
 							}
 						}
 					}
-					CipherHelper.ScratchText10 = text;
+					CryptoDispatcher.CachedText10 = text;
 				}
 				catch
 				{
 				}
-				CipherHelper.ScratchFlag10 = true;
+				CryptoDispatcher.CacheFlag10 = true;
 			}
-			bool flag7 = StringCompare.Invoke((string)CipherHelper.ScratchText10, string.Empty, JuniperHolder.Secondary);
+			bool flag7 = StringCompare.Invoke((string)CryptoDispatcher.CachedText10, string.Empty, JuniperHolder.Secondary);
 			if (flag7)
 			{
-				CipherHelper.ScratchText10 = "";
+				CryptoDispatcher.CachedText10 = "";
 			}
-			return (string)CipherHelper.ScratchText10;
+			return (string)CryptoDispatcher.CachedText10;
 		}
 
-		private static string ReadBiosValue()
+		private static string ReadFourthConfiguredValue()
 		{
-			bool flag = !CipherHelper.ScratchFlag11;
+			bool flag = !CryptoDispatcher.CacheFlag11;
 			if (flag)
 			{
 				try
 				{
-					CipherHelper.ScratchText11 = RegistryReader.Invoke((string)CipherHelper.GetBlockTable(), Localization.StringTable.GetString(8392), (string)CipherHelper.GetPaletteTable(), XylemHolder.Instance);
+					CryptoDispatcher.CachedText11 = RegistryReader.Invoke((string)CryptoDispatcher.GetBlockTable(), Localization.StringTable.GetString(8392), (string)CryptoDispatcher.GetPaletteTable(), XylemHolder.Instance);
 				}
 				catch
 				{
 				}
-				CipherHelper.ScratchFlag11 = true;
+				CryptoDispatcher.CacheFlag11 = true;
 			}
-			bool flag2 = StringCompare.Invoke((string)CipherHelper.ScratchText11, string.Empty, JuniperHolder.Secondary);
+			bool flag2 = StringCompare.Invoke((string)CryptoDispatcher.CachedText11, string.Empty, JuniperHolder.Secondary);
 			if (flag2)
 			{
-				CipherHelper.ScratchText11 = "";
+				CryptoDispatcher.CachedText11 = "";
 			}
-			return (string)CipherHelper.ScratchText11;
+			return (string)CryptoDispatcher.CachedText11;
 		}
 
-		private static string BuildCombinedId()
+		private static string BuildCombinedIdentifier()
 		{
-			bool flag = !CipherHelper.ScratchFlag12;
+			bool flag = !CryptoDispatcher.CacheFlag12;
 			if (flag)
 			{
 				try
 				{
 					string[] array = new string[5];
-					array[0] = CipherHelper.ReadFallbackValue();
+					array[0] = CryptoDispatcher.ReadFallbackValue();
 					array[1] = (string)GetLiteral(8392);
-					array[2] = (string)CipherHelper.GetPaletteTable();
+					array[2] = (string)CryptoDispatcher.GetPaletteTable();
 					array[3] = (string)GetLiteral(8392);
-					array[4] = (string)CipherHelper.GetChecksumTable();
-					CipherHelper.ScratchText12 = StringJoiner.Invoke(array, ArrayJoiner.Instance);
+					array[4] = (string)CryptoDispatcher.GetChecksumTable();
+					CryptoDispatcher.CachedText12 = StringJoiner.Invoke(array, ArrayJoiner.Instance);
 				}
 				catch
 				{
 				}
-				CipherHelper.ScratchFlag12 = true;
+				CryptoDispatcher.CacheFlag12 = true;
 			}
-			bool flag2 = StringCompare.Invoke((string)CipherHelper.ScratchText12, string.Empty, JuniperHolder.Secondary);
+			bool flag2 = StringCompare.Invoke((string)CryptoDispatcher.CachedText12, string.Empty, JuniperHolder.Secondary);
 			if (flag2)
 			{
-				CipherHelper.ScratchText12 = "";
+				CryptoDispatcher.CachedText12 = "";
 			}
-			return (string)CipherHelper.ScratchText12;
+			return (string)CryptoDispatcher.CachedText12;
 		}
 
 		private static string ReadFallbackValue()
 		{
-			bool flag = !CipherHelper.ScratchFlag13;
+			bool flag = !CryptoDispatcher.CacheFlag13;
 			if (flag)
 			{
-				CipherHelper.ScratchText13 = CipherHelper.GetHeaderTable();
-				CipherHelper.ScratchFlag13 = true;
+				CryptoDispatcher.CachedText13 = (string)CryptoDispatcher.GetHeaderTable();
+				CryptoDispatcher.CacheFlag13 = true;
 			}
-			return (string)CipherHelper.ScratchText13;
+			return (string)CryptoDispatcher.CachedText13;
 		}
 	}
 }

@@ -1,8 +1,8 @@
-namespace Licensing
+namespace SystemInfo
 {
-    internal sealed partial class CipherHelper
+    internal sealed partial class CryptoDispatcher
     {
-        internal static string BuildPrimaryPayload(bool includeFirstValue, bool includeMachineUuid, bool includeLeftTable, bool includeKeyTable)
+        internal static string ComposeKey(bool includeFirstValue, bool includeMachineUuid, bool includeLeftTable, bool includeKeyTable)
         {
             var str = string.Empty;
 
@@ -10,7 +10,7 @@ namespace Licensing
 
             if (includeFirstValue)
             {
-                var bytes = Localization.StringTable.ToBytes(SingletonHolder102.Invoke(SingletonHolder019.Invoke(SingletonHolder019.Instance01), (string)FetchFirstValue(), SingletonHolder102.Instance));
+                var bytes = (byte[])ConvertValue(SingletonHolder102.Invoke(SingletonHolder019.Invoke(SingletonHolder019.Instance01), (string)FetchFirstValue(), SingletonHolder102.Instance));
 
                 str = StringJoiner.Invoke(str, ArrayElementAccess.Invoke(ref bytes[3], Localization.StringTable.GetString(25682), ArrayElementAccess.Instance), StringJoiner.Instance);
                 str = XylemHolder.Invoke(str, ArrayElementAccess.Invoke(ref bytes[11], (string)GetLiteral(25682), ArrayElementAccess.Instance), (string)GetLiteral(8392), XylemHolder.Instance);
@@ -22,7 +22,7 @@ namespace Licensing
 
             if (includeMachineUuid)
             {
-                var bytes = Localization.StringTable.ToBytes(SingletonHolder102.Invoke(SingletonHolder019.Invoke(SingletonHolder019.Instance01), ReadWmiUuid(), SingletonHolder102.Instance));
+                var bytes = (byte[])ConvertValue(SingletonHolder102.Invoke(SingletonHolder019.Invoke(SingletonHolder019.Instance01), ReadWmiUuid(), SingletonHolder102.Instance));
 
                 str = StringJoiner.Invoke(str, ArrayElementAccess.Invoke(ref bytes[3], (string)GetLiteral(25682), ArrayElementAccess.Instance), StringJoiner.Instance);
                 str = XylemHolder.Invoke(str, ArrayElementAccess.Invoke(ref bytes[11], (string)GetLiteral(25682), ArrayElementAccess.Instance), Localization.StringTable.GetString(8392), XylemHolder.Instance);
@@ -59,7 +59,7 @@ namespace Licensing
             }
             else
             {
-                var bytes = Localization.StringTable.ToBytes(SingletonHolder102.Invoke(SingletonHolder019.Invoke(SingletonHolder019.Instance01), str, SingletonHolder102.Instance));
+                var bytes = (byte[])ConvertValue(SingletonHolder102.Invoke(SingletonHolder019.Invoke(SingletonHolder019.Instance01), str, SingletonHolder102.Instance));
 
                 str = StringJoiner.Invoke(str, ArrayElementAccess.Invoke(ref bytes[1], Localization.StringTable.GetString(25682), ArrayElementAccess.Instance), StringJoiner.Instance);
                 str = XylemHolder.Invoke(str, ArrayElementAccess.Invoke(ref bytes[9], (string)GetLiteral(25682), ArrayElementAccess.Instance), (string)GetLiteral(8392), XylemHolder.Instance);
@@ -73,7 +73,7 @@ namespace Licensing
             return str;
         }
 
-        internal static string BuildFallbackPayload(bool includeFirstValue, bool includeFifthValue, bool includeLeftTable, bool includeSeedTable)
+        internal static string ComposeKeyAlternate(bool includeFirstValue, bool includeFifthValue, bool includeLeftTable, bool includeSeedTable)
         {
 
             var str = "";
@@ -82,7 +82,7 @@ namespace Licensing
 
             if (includeFirstValue)
             {
-                var bytes = Localization.StringTable.ToBytes(SingletonHolder102.Invoke(SingletonHolder019.Invoke(SingletonHolder019.Instance01), (string)FetchFirstValue(), SingletonHolder102.Instance));
+                var bytes = (byte[])ConvertValue(SingletonHolder102.Invoke(SingletonHolder019.Invoke(SingletonHolder019.Instance01), (string)FetchFirstValue(), SingletonHolder102.Instance));
 
                 str = StringJoiner.Invoke(str, ArrayElementAccess.Invoke(ref bytes[3], (string)GetLiteral(25682), ArrayElementAccess.Instance), StringJoiner.Instance);
                 str = XylemHolder.Invoke(str, ArrayElementAccess.Invoke(ref bytes[11], (string)GetLiteral(25682), ArrayElementAccess.Instance), (string)GetLiteral(8392), XylemHolder.Instance);
@@ -109,7 +109,7 @@ namespace Licensing
 
             if (includeLeftTable)
             {
-                var bytes = Localization.StringTable.ToBytes(SingletonHolder102.Invoke(SingletonHolder019.Invoke(SingletonHolder019.Instance01), (string)GetLeftTable(), SingletonHolder102.Instance));
+                var bytes = (byte[])ConvertValue(SingletonHolder102.Invoke(SingletonHolder019.Invoke(SingletonHolder019.Instance01), (string)GetLeftTable(), SingletonHolder102.Instance));
 
                 str = StringJoiner.Invoke(str, ArrayElementAccess.Invoke(ref bytes[3], (string)GetLiteral(25682), ArrayElementAccess.Instance), StringJoiner.Instance);
                 str = XylemHolder.Invoke(str, ArrayElementAccess.Invoke(ref bytes[11], Localization.StringTable.GetString(25682), ArrayElementAccess.Instance), (string)GetLiteral(8392), XylemHolder.Instance);
