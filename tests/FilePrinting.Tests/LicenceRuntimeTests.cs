@@ -91,5 +91,14 @@ namespace FilePrinting.Tests
             Assert.Throws<CryptoDispatcher.ConfigParseException>(() =>
                 new CryptoDispatcher.LicenseSource(new MemoryStream(Encoding.UTF8.GetBytes("[Licence]\nName Ann\n"))));
         }
+
+        [Fact]
+        public void MachineKeyCheckRefusesAMissingShortOrForeignKey()
+        {
+            Assert.False(CryptoDispatcher.ColorConverter.ValidateToken(null, true, true, true, true));
+            Assert.False(CryptoDispatcher.ColorConverter.ValidateToken("ABCD-EF01", false, false, false, false));
+            Assert.False(CryptoDispatcher.ColorConverter.ValidateToken("ABCD-EF01-2345-6789", true, false, false, false));
+            Assert.False(CryptoDispatcher.ColorConverter.ValidateToken("ABCD-EF01-2345-6789", false, false, false, true));
+        }
     }
 }

@@ -1,84 +1,155 @@
-using System.Collections;
+namespace SystemInfo {
+    internal sealed partial class CryptoDispatcher {
+        internal partial class ColorConverter {
+            internal static string CachedXml;
 
-namespace SystemInfo
-{
-    internal sealed partial class CryptoDispatcher
-    {
-        /// <summary>
-        /// The machine keys a licence can be bound to: each is built from the hardware values
-        /// that the licence's four factor flags select.
-        /// </summary>
-        internal partial class ColorConverter
-        {
-            private static string CachedXml;
-            private static bool CacheEnabled;
-            private static bool IsEnabled;
-            private static bool IsInitialized;
-            private static bool IsDebugMode;
+            internal static bool CacheEnabled;
+
+            internal static bool IsInitialized;
+
+            internal static bool IsEnabled;
+
+            internal static bool IsDebugMode;
+
             private static string pendingText;
+
             private static string lastError;
-            private static ArrayList allowedEntries;
-            private static ArrayList SaPyTPjoma;
+
+            private static object allowedEntries;
+
+            private static object SaPyTPjoma;
+
             private static bool IsClosed;
+
             private static ColorConverter ActiveInstance;
 
-            private static void gJcxJLgMKK() => Bootstrap.RuntimeSetup.Initialize();
+            internal static string ReadLabel() => (string)GetResourceString(26470);
 
-            /// <summary>
-            /// A machine key in the form LoadKeyXml gives: the first 20 hex digits of the text's
-            /// CRC-32 and SHA-256, in five groups.
-            /// </summary>
-            private static string FormatKey(string text)
-            {
-                byte[] hashBytes = CryptoDispatcher.ComputeHashBytes(text);
+            internal static string BuildPrimaryToken(bool option1, bool option2, bool option3, bool option4) {
+                string text = CryptoDispatcher.BuildFullDescription(option1, option2, option3, option4);
+                byte[] hash = CryptoDispatcher.ComputeHashBytes(text);
                 ResetProvider();
-                byte[] crcBytes = (byte[])UnprotectData(text);
-                string digits = "";
-                foreach (byte b in crcBytes)
-                    digits += b.ToString("X2");
-                foreach (byte b in hashBytes)
-                    digits += b.ToString("X2");
-                string separator = (string)GetResourceString(882);
-                return string.Join(separator, digits.Substring(0, 4), digits.Substring(4, 4), digits.Substring(8, 4), digits.Substring(12, 4), digits.Substring(16, 4));
+                byte[] raw = (byte[])UnprotectData(text);
+                text = "";
+                for (int p = 0; p < raw.Length; p++) {
+                    text = global::StringJoiner.Invoke(text, ArrayElementAccess.Invoke(ref raw[p], Localization.StringTable.GetString(25682), ArrayElementAccess.Instance), global::StringJoiner.Instance);
+                }
+
+                for (int n = 0; n < hash.Length; n++) {
+                    text = global::StringJoiner.Invoke(text, ArrayElementAccess.Invoke(ref hash[n], (string)GetResourceString(25682), ArrayElementAccess.Instance), global::StringJoiner.Instance);
+                }
+
+                text = SingletonHolder059.Invoke(text, 0, 20, SingletonHolder059.Instance);
+                string[] parts = new string[9];
+                parts[0] = SingletonHolder059.Invoke(text, 0, 4, SingletonHolder059.Instance);
+                parts[1] = (string)GetResourceString(8392);
+                parts[2] = SingletonHolder059.Invoke(text, 4, 4, SingletonHolder059.Instance);
+                parts[3] = (string)GetResourceString(8392);
+                parts[4] = SingletonHolder059.Invoke(text, 8, 4, SingletonHolder059.Instance);
+                parts[5] = (string)GetResourceString(8392);
+                parts[6] = SingletonHolder059.Invoke(text, 12, 4, SingletonHolder059.Instance);
+                parts[7] = (string)GetResourceString(8392);
+                parts[8] = SingletonHolder059.Invoke(text, 16, 4, SingletonHolder059.Instance);
+                return ArrayJoiner.Invoke(parts, ArrayJoiner.Instance);
             }
 
-            internal static string BuildPrimaryToken(bool first, bool second, bool third, bool fourth) => FormatKey((string)InvokeTransform(first, second, third, fourth));
+            internal static string BuildSecondaryToken(bool option1, bool option2, bool option3, bool option4) {
+                string text = (string)InvokeSignature(option1, option2, option3, option4);
+                byte[] converted = (byte[])ConvertStringToBytes(text);
+                ResetProvider();
+                byte[] raw = (byte[])UnprotectData(text);
+                text = "";
+                for (int l = 0; l < raw.Length; l++) {
+                    text = global::StringJoiner.Invoke(text, ArrayElementAccess.Invoke(ref raw[l], (string)GetResourceString(25682), ArrayElementAccess.Instance), global::StringJoiner.Instance);
+                }
 
-            internal static string BuildSecondaryToken(bool first, bool second, bool third, bool fourth) => FormatKey((string)InvokeSignature(first, second, third, fourth));
+                for (int n = 0; n < converted.Length; n++) {
+                    text = global::StringJoiner.Invoke(text, ArrayElementAccess.Invoke(ref converted[n], (string)GetResourceString(25682), ArrayElementAccess.Instance), global::StringJoiner.Instance);
+                }
 
-            internal static string BuildTertiaryToken(bool first, bool second, bool third, bool fourth) => FormatKey((string)InvokeVerify(first, second, third, fourth));
-
-            internal static string ReadPrimaryToken(bool first, bool second, bool third, bool fourth) => (string)InvokeWrap(first, second, third, fourth);
-
-            internal static string ReadSecondaryToken(bool first, bool second, bool third, bool fourth) => (string)InvokeUnwrap(first, second, third, fourth);
-
-            internal static string ReadTertiaryToken(bool first, bool second, bool third, bool fourth) => (string)InvokeHash(first, second, third, fourth);
-
-            internal static string ReadQuaternaryToken(bool first, bool second, bool third, bool fourth) => (string)InvokeMac(first, second, third, fourth);
-
-            /// <summary>
-            /// The key of all the extended hardware values, or the LookupString(2494) text when
-            /// this computer gives none of them.
-            /// </summary>
-            internal static string ReadLabel()
-            {
-                string text = CryptoDispatcher.BuildExtendedDescription(true, true, true, true);
-                return text.Trim((string.Concat(GetResourceString(882)) + " ").ToCharArray()).Length == 0
-                    ? AlgorithmProvider.Base64Codec.LookupString(2494)
-                    : FormatKey(text);
+                text = SingletonHolder059.Invoke(text, 0, 20, SingletonHolder059.Instance);
+                string[] parts = new string[9];
+                parts[0] = SingletonHolder059.Invoke(text, 0, 4, SingletonHolder059.Instance);
+                parts[1] = (string)GetResourceString(8392);
+                parts[2] = SingletonHolder059.Invoke(text, 4, 4, SingletonHolder059.Instance);
+                parts[3] = (string)GetResourceString(8392);
+                parts[4] = SingletonHolder059.Invoke(text, 8, 4, SingletonHolder059.Instance);
+                parts[5] = Localization.StringTable.GetString(8392);
+                parts[6] = SingletonHolder059.Invoke(text, 12, 4, SingletonHolder059.Instance);
+                parts[7] = Localization.StringTable.GetString(8392);
+                parts[8] = SingletonHolder059.Invoke(text, 16, 4, SingletonHolder059.Instance);
+                return ArrayJoiner.Invoke(parts, ArrayJoiner.Instance);
             }
 
-            /// <summary>
-            /// True when the key is one of the three machine keys of these flags, whatever its
-            /// case and surrounding blanks.
-            /// </summary>
-            internal static bool ValidateToken(string key, bool first, bool second, bool third, bool fourth)
-            {
-                string wanted = key.Trim().ToUpperInvariant();
-                return wanted.Length > 0
-                    && (wanted == BuildPrimaryToken(first, second, third, fourth)
-                        || wanted == BuildSecondaryToken(first, second, third, fourth)
-                        || wanted == BuildTertiaryToken(first, second, third, fourth));
+            internal static string BuildTertiaryToken(bool option1, bool option2, bool option3, bool option4) {
+                string text = (string)InvokeVerify(option1, option2, option3, option4);
+                byte[] converted = (byte[])ConvertStringToBytes(text);
+                ResetProvider();
+                byte[] raw = (byte[])UnprotectData(text);
+                text = "";
+                for (int l = 0; l < raw.Length; l++) {
+                    text = global::StringJoiner.Invoke(text, ArrayElementAccess.Invoke(ref raw[l], (string)GetResourceString(25682), ArrayElementAccess.Instance), global::StringJoiner.Instance);
+                }
+
+                for (int p = 0; p < converted.Length; p++) {
+                    text = global::StringJoiner.Invoke(text, ArrayElementAccess.Invoke(ref converted[p], Localization.StringTable.GetString(25682), ArrayElementAccess.Instance), global::StringJoiner.Instance);
+                }
+
+                text = SingletonHolder059.Invoke(text, 0, 20, SingletonHolder059.Instance);
+                string[] parts = new string[9];
+                parts[0] = SingletonHolder059.Invoke(text, 0, 4, SingletonHolder059.Instance);
+                parts[1] = (string)GetResourceString(8392);
+                parts[2] = SingletonHolder059.Invoke(text, 4, 4, SingletonHolder059.Instance);
+                parts[3] = (string)GetResourceString(8392);
+                parts[4] = SingletonHolder059.Invoke(text, 8, 4, SingletonHolder059.Instance);
+                parts[5] = (string)GetResourceString(8392);
+                parts[6] = SingletonHolder059.Invoke(text, 12, 4, SingletonHolder059.Instance);
+                parts[7] = (string)GetResourceString(8392);
+                parts[8] = SingletonHolder059.Invoke(text, 16, 4, SingletonHolder059.Instance);
+                return ArrayJoiner.Invoke(parts, ArrayJoiner.Instance);
+            }
+
+            internal static string ReadPrimaryToken(bool option1, bool option2, bool option3, bool option4) => (string)InvokeWrap(option1, option2, option3, option4);
+
+            internal static string ReadSecondaryToken(bool option1, bool option2, bool option3, bool option4) => (string)InvokeUnwrap(option1, option2, option3, option4);
+
+            internal static string ReadTertiaryToken(bool option1, bool option2, bool option3, bool option4) => (string)InvokeHash(option1, option2, option3, option4);
+
+            internal static string ReadQuaternaryToken(bool option1, bool option2, bool option3, bool option4) => CryptoDispatcher.ComposeKeyAlternate(option1, option2, option3, option4);
+
+            private ColorConverter() {
+                InitializeProvider();
+                ResetCounters();
+            }
+
+            internal static bool ValidateToken(object key, bool checkFirst, bool checkSecond, bool checkThird, bool checkFourth) {
+                if (key == null) {
+                    return false;
+                }
+
+                string normalized = ValueConverter.Invoke(SingletonHolder094.Invoke(BeechHolder.Invoke(key, BeechHolder.Slot16), (string)GetResourceString(8392), "", SingletonHolder094.Instance01), ValueConverter.Instance);
+                if (ServiceRegistry.Invoke(normalized, ServiceRegistry.MetricsService) < 16) {
+                    return false;
+                }
+
+                ResetState();
+                if (checkFirst && JuniperHolder.Invoke(SingletonHolder059.Invoke(normalized, 0, 4, SingletonHolder059.Instance), (string)pendingText, JuniperHolder.Primary)) {
+                    return false;
+                }
+
+                if (checkSecond && !StringChecker.Invoke(allowedEntries, SingletonHolder059.Invoke(normalized, 4, 4, SingletonHolder059.Instance), StringChecker.Instance)) {
+                    return false;
+                }
+
+                if (checkThird && JuniperHolder.Invoke(SingletonHolder059.Invoke(normalized, 8, 4, SingletonHolder059.Instance), (string)lastError, JuniperHolder.Primary)) {
+                    return false;
+                }
+
+                if (checkFourth && !StringChecker.Invoke(SaPyTPjoma, SingletonHolder059.Invoke(normalized, 12, 4, SingletonHolder059.Instance), StringChecker.Instance)) {
+                    return false;
+                }
+
+                return true;
             }
         }
     }

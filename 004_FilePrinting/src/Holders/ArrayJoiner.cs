@@ -3,4 +3,6 @@
 internal static class ArrayJoiner
 {
     internal const int Instance = 0;
+
+    internal static string Invoke(string[] parts, int slot) => string.Concat(parts);
 }

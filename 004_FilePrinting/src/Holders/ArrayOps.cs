@@ -4,7 +4,9 @@ using System.Collections;
 
 internal static class ArrayOps
 {
-    internal const int SwVxbDe4fX = 0;
+    internal const int SwVxbDe4fX = 0, Instance = 0;
 
     internal static void ryXGpoxEI(object list, object value, int slot) => ((IList)list).Add(value);
+
+    internal static void Invoke(object list, object value, int slot) => ((IList)list).Add(value);
 }

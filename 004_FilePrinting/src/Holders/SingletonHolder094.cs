@@ -3,4 +3,6 @@
 internal static class SingletonHolder094
 {
     internal const int Instance01 = 1;
+
+    internal static string Invoke(string text, string oldValue, string newValue, int slot) => text.Replace(oldValue, newValue);
 }

@@ -2,5 +2,7 @@
 // the slot names the call site's kind (where one member serves several, the slot picks the member).
 internal static class StringReplacer
 {
+    internal const int Instance01 = 1;
+
     internal static string Invoke(string text, string oldValue, string newValue, int slot) => text.Replace(oldValue, newValue);
 }

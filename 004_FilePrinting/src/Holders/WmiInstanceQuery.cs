@@ -4,7 +4,7 @@ using System.Management;
 
 internal static class WmiInstanceQuery
 {
-    internal const int Primary = 1;
+    internal const int Primary = 1, Tertiary = 3;
 
     /// <summary>The instances of the class, or what the query finds.</summary>
     internal static ManagementObjectCollection Invoke(object source, int slot) =>

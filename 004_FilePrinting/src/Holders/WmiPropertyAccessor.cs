@@ -4,6 +4,8 @@ using System.Management;
 
 internal static class WmiPropertyAccessor
 {
+    internal const int Instance = 0;
+
     /// <summary>The value of the item's property of that name.</summary>
     internal static object Invoke(object item, string name, int slot) => ((ManagementBaseObject)item)[name];
 }
