@@ -137,72 +137,173 @@ namespace SystemInfo
       public DateTime EQWWtJHDvK;
       public byte[] oW7W4NarKl;
 
-      /// <summary>A licence document from bytes encrypted with the runtime's key.</summary>
-      private static LicenseSource ReadSource(byte[] bytes)
-      {
-        return new LicenseSource(new MemoryStream(new CryptoDispatcher().DecryptBytes(bytes, true)));
-      }
+            /// <summary>
+            /// Decrypts the given payload and loads the license settings it holds.
+            /// </summary>
+            /// <param name="payload">the encrypted payload.</param>
+            public void Compress(byte[] payload)
+            {
+                byte[] data = payload;
+                MemoryStream source = new MemoryStream();
+                source.Write(data, 0, data.Length);
+                CryptoDispatcher cipher = new CryptoDispatcher();
+                byte[] decrypted = (byte[])ReadCarrierFromStreamAlt(cipher, source, true);
+                MemoryStream target = new MemoryStream(decrypted.Length);
+                target.Position = 0L;
+                target.Write(decrypted, 0, decrypted.Length);
+                target.Position = 0L;
+                LicenseSource parser = new LicenseSource(target);
+                target.Dispose();
+                Load(parser);
+            }
 
-      /// <summary>Reads the program's licence settings (Load) from encrypted bytes.</summary>
-      public void Compress(byte[] bytes)
-      {
-        Load(ReadSource(bytes));
-      }
+            /// <summary>
+            /// Loads a license from the given buffer. A signed buffer is checked against
+            /// the verifier of the given options before its content is loaded.
+            /// </summary>
+            /// <param name="buffer">the encrypted license buffer.</param>
+            /// <param name="signed">whether the buffer holds signed license data.</param>
+            /// <param name="options">options holding the verifier to check the signature with.</param>
+            public void ProcessBytes(byte[] buffer, bool signed, LicenseLoader options)
+            {
+                if (signed)
+                {
+                    MemoryStream source = new MemoryStream();
+                    source.Write(buffer, 0, buffer.Length);
+                    CryptoDispatcher cipher = new CryptoDispatcher();
+                    byte[] decrypted = (byte[])ReadCarrierFromStreamAlt(cipher, source, true);
+                    MemoryStream target = new MemoryStream(decrypted.Length);
+                    target.Position = 0L;
+                    target.Write(decrypted, 0, decrypted.Length);
+                    target.Position = 0L;
+                    LicenseSource parser = new LicenseSource(target);
+                    target.Dispose();
 
-      /// <summary>
-      /// Reads a licence (LoadLicense) from encrypted bytes. A signed licence holds the encrypted
-      /// licence and its signature in Base64 (the record and field names the 001 copy of this
-      /// runtime reads them under); it is read only when the reference's public key verifies
-      /// the signature, else its key is released.
-      /// </summary>
-      public void ProcessBytes(byte[] bytes, bool signed, LicenseLoader reference)
-      {
-        LicenseSource source = ReadSource(bytes);
-        if (!signed)
-        {
-          LoadLicense(source);
+                    LicenseRecord node = ((LicenseRecordList)ReadEntryText(parser)).gY5hdOvaog((string)BoxInt(37680));
+                    byte[] content = Convert.FromBase64String(node.GetChildValue(Localization.StringTable.hlkq7NtrdK(37728)));
+                    byte[] signature = Convert.FromBase64String((string)ResolvePath(node, BoxInt(37758)));
+
+                    if (MatchTextSource(CallTextSourceRead(options.LastError), content, signature))
+                    {
+                        ProcessBytes(content, false, options);
+                    }
+                    else
+                    {
+                        if (LastError != null && CallTextSourceRead(LastError) != null)
+                        {
+                            ((IDisposable)CallTextSourceRead(LastError)).Dispose();
+                        }
+
+                        LastError = new CipherStore();
+                    }
+
+                    Option02 = signed;
+                    return;
+                }
+
+                MemoryStream input = new MemoryStream();
+                input.Write(buffer, 0, buffer.Length);
+                CryptoDispatcher helper = new CryptoDispatcher();
+                byte[] plain = helper.DecryptStream(input, true);
+                MemoryStream output = new MemoryStream(plain.Length);
+                output.Position = 0L;
+                output.Write(plain, 0, plain.Length);
+                output.Position = 0L;
+                LicenseSource licenseParser = new LicenseSource(output);
+                output.Dispose();
+                LoadLicense(licenseParser);
+                Option02 = signed;
+            }
+
+            /// <summary>
+            /// Loads a license file. When it can't be loaded the verification state is reset.
+            /// </summary>
+            /// <param name="path">path of the license file.</param>
+            /// <param name="signed">whether the file holds signed license data.</param>
+            /// <param name="options">options holding the verifier to check the signature with.</param>
+            public void LoadFile(string path, bool signed, LicenseLoader options)
+            {
+                try
+                {
+                    FileStream file = new FileStream(path, FileMode.Open, FileAccess.Read);
+                    file.Position = 0L;
+                    byte[] content = new byte[file.Length];
+                    file.Read(content, 0, content.Length);
+                    file.Dispose();
+                    ProcessBytes(content, signed, options);
+                }
+                catch
+                {
+                    if (LastError != null && CallTextSourceRead(LastError) != null)
+                    {
+                        ((IDisposable)CallTextSourceRead(LastError)).Dispose();
+                    }
+
+                    LastError = new CipherStore();
+                }
+            }
+
+            /// <summary>
+            /// Loads a license from the given buffer. When it can't be loaded the verification state is reset.
+            /// </summary>
+            /// <param name="buffer">the encrypted license buffer.</param>
+            /// <param name="signed">whether the buffer holds signed license data.</param>
+            /// <param name="options">options holding the verifier to check the signature with.</param>
+            public void SaveFileSafe(byte[] buffer, bool signed, LicenseLoader options)
+            {
+                try
+                {
+                    ProcessBytes(buffer, signed, options);
+                }
+                catch
+                {
+                    if (LastError != null && ((CipherStore)LastError).GetVerifier() != null)
+                    {
+                        ((IDisposable)((CipherStore)LastError).GetVerifier()).Dispose();
+                    }
+
+                    LastError = new CipherStore();
+                }
+            }
+
+			internal static object BoxInt(int index)
+			{
+				return Localization.StringTable.Lookup(index);
+			}
+
+			internal static object CallTextSourceRead(object holder)
+			{
+				return ((CryptoDispatcher.CipherStore)holder).GetVerifier();
+			}
+
+			internal static object ReadEntryText(object parser)
+			{
+				return ((CryptoDispatcher.LicenseSource)parser).GetTextSource();
+			}
+
+			internal static object ResolvePath(object node, object name)
+			{
+				return ((CryptoDispatcher.LicenseRecord)node).GetChildValue((string)name);
+			}
+
+			internal static object ReadCarrierFromStreamAlt(object helper, object stream, bool flag)
+			{
+				return ((CryptoDispatcher)helper).DecryptStream((MemoryStream)stream, flag);
+			}
+
+			internal static bool MatchTextSource(object first, object second, object third)
+			{
+				return CryptoDispatcher.CipherStore.VerifyKeyPair(first, second, third);
+			}
+
+      internal void Release() {
+        if (LastError == null) {
           return;
         }
-        LicenseRecord record = source.GetTextSource().GetRecord(AlgorithmProvider.Base64Codec.L3hoFlcqP6(12948));
-        byte[] licence = Convert.FromBase64String(record.GetValue(AlgorithmProvider.Base64Codec.L3hoFlcqP6(12996)));
-        byte[] signature = Convert.FromBase64String(record.GetValue(AlgorithmProvider.Base64Codec.L3hoFlcqP6(13026)));
-        if (reference.LastError.GetVerifier().VerifyData(licence, signature))
-          ProcessBytes(licence, false, reference);
-        else
-          Release();
-      }
-
-      /// <summary>ProcessBytes; a licence that cannot be read leaves no key.</summary>
-      public void SaveFileSafe(byte[] bytes, bool signed, LicenseLoader reference)
-      {
-        try
-        {
-          ProcessBytes(bytes, signed, reference);
+        if (CallTextSourceRead(LastError) == null) {
+          return;
         }
-        catch
-        {
-          Release();
-        }
-      }
-
-      /// <summary>ProcessBytes on a file's bytes; a file that cannot be read leaves no key.</summary>
-      public void LoadFile(string path, bool signed, LicenseLoader reference)
-      {
-        try
-        {
-          ProcessBytes(File.ReadAllBytes(path), signed, reference);
-        }
-        catch
-        {
-          Release();
-        }
-      }
-
-      /// <summary>Drops the licence's key and public key.</summary>
-      public void Release()
-      {
-        LastError.GetVerifier().Clear();
-        LastError = new CipherStore();
+        ResourceReleaser.ryXGpoxEI(((CipherStore)LastError).GetVerifier(), ResourceReleaser.ltVwnoy1V8);
       }
     }
   }

@@ -215,15 +215,6 @@ namespace Licensing {
         RecentFiles.Add(Localization.StringTable.hlkq7NtrdK(30650));
       }
 
-      internal void ReleaseReaderState() {
-        if (ActiveReaderState == null) {
-          return;
-        }
-        if (CallTextSourceRead(ActiveReaderState) == null) {
-          return;
-        }
-        ResourceReleaser.ryXGpoxEI(((BufferHolder)ActiveReaderState).GetVerifier(), ResourceReleaser.ltVwnoy1V8);
-      }
     }
   }
 }

@@ -54,11 +54,6 @@ namespace Licensing
 				Bootstrapper.Initializer.Run();
 			}
 
-			internal static object BoxInt(int index)
-			{
-				return Localization.StringTable.Lookup(index);
-			}
-
 			internal static bool IsInstanceUnset()
 			{
 				return cachedInstance == null;
@@ -67,11 +62,6 @@ namespace Licensing
 			internal static CipherHelper.ClientOptions GetCachedInstance()
 			{
 				return (CipherHelper.ClientOptions)cachedInstance;
-			}
-
-			internal static object CallTextSourceRead(object holder)
-			{
-				return ((CipherHelper.BufferHolder)holder).GetVerifier();
 			}
 
 			internal static void InvokeResolve(object node, object first, object second, object third)
@@ -92,11 +82,6 @@ namespace Licensing
 			internal static object GetTextSourceNext(object holder)
 			{
 				return ((CipherHelper.BufferHolder)holder).ReadKeyText();
-			}
-
-			internal static object ReadEntryText(object parser)
-			{
-				return ((CipherHelper.ConfigParser)parser).ReadText();
 			}
 
 			internal static void LinkVisitor(object collection, object node)
@@ -129,11 +114,6 @@ namespace Licensing
 				return ((CipherHelper.ConfigCollection)collection).Find((string)name);
 			}
 
-			internal static object ResolvePath(object node, object name)
-			{
-				return ((CipherHelper.ConfigNode)node).GetChildValue((string)name);
-			}
-
 			internal static void ClearList(object list)
 			{
 				((List<string>)list).Clear();
@@ -149,15 +129,6 @@ namespace Licensing
 				return CipherHelper.ColorConverter.HexToColor(value);
 			}
 
-			internal static object ReadCarrierFromStreamAlt(object helper, object stream, bool flag)
-			{
-				return ((CipherHelper)helper).DecryptStream((MemoryStream)stream, flag);
-			}
-
-			internal static bool MatchTextSource(object first, object second, object third)
-			{
-				return CipherHelper.BufferHolder.VerifyKeyPair(first, second, third);
-			}
 			#endregion Methods
 		}
 
