@@ -25,6 +25,8 @@ namespace SystemInfo {
 
             internal static string ReadLabel() => (string)GetResourceString(26470);
 
+            public static System.Drawing.Color HexToColor(object value) => ColorFactory.Invoke(StoneHolder.Invoke(SingletonHolder059.Invoke(value, 0, 3, SingletonHolder059.Instance), StoneHolder.Instance), StoneHolder.Invoke(SingletonHolder059.Invoke(value, 3, 3, SingletonHolder059.Instance), StoneHolder.Instance), StoneHolder.Invoke(SingletonHolder059.Invoke(value, 6, 3, SingletonHolder059.Instance), StoneHolder.Instance), ColorFactory.Instance);
+
             internal static string BuildPrimaryToken(bool option1, bool option2, bool option3, bool option4) {
                 string text = CryptoDispatcher.BuildFullDescription(option1, option2, option3, option4);
                 byte[] hash = CryptoDispatcher.ComputeHashBytes(text);

@@ -31,10 +31,10 @@ namespace SystemInfo
             list.Clear();
         }
 
-        /// <summary>A colour written as HTML ("#RRGGBB" or a name); empty where there is none.</summary>
+        /// <summary>A colour written as three-digit red, green and blue values (ColorConverter.HexToColor).</summary>
         internal static Color ParseColor(object text)
         {
-            return ColorTranslator.FromHtml((string)text);
+            return ColorConverter.HexToColor(text);
         }
     }
 }

@@ -26,8 +26,6 @@ namespace Licensing {
                 return XylemHolder.Invoke(redText, greenText, ArrayElementAccess.Invoke(ref blue, (string)LookupString(26446), ArrayElementAccess.Instance), XylemHolder.Instance);
             }
 
-            public static System.Drawing.Color HexToColor(object value) => ColorFactory.Invoke(StoneHolder.Invoke(SingletonHolder059.Invoke(value, 0, 3, SingletonHolder059.Instance), StoneHolder.Instance), StoneHolder.Invoke(SingletonHolder059.Invoke(value, 3, 3, SingletonHolder059.Instance), StoneHolder.Instance), StoneHolder.Invoke(SingletonHolder059.Invoke(value, 6, 3, SingletonHolder059.Instance), StoneHolder.Instance), ColorFactory.Instance);
-
             public static void DrawIcon(object icon, object graphics) {
                 PrinterHolder.Invoke(graphics, (System.Drawing.Icon)icon, 0, 0, PrinterHolder.Printer);
             }
