@@ -75,7 +75,10 @@ namespace SystemInfo
             {
                 if (source == ConfigSource.Closed || source == ConfigSource.EndOfFile || PeekChar() == -1)
                 {
-                    source = source == ConfigSource.Closed ? ConfigSource.Closed : ConfigSource.EndOfFile;
+                    if (source != ConfigSource.Closed)
+                    {
+                        source = ConfigSource.EndOfFile;
+                    }
                     return false;
                 }
                 source = ConfigSource.Interactive;

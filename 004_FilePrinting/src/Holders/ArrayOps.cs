@@ -8,5 +8,5 @@ internal static class ArrayOps
 
     internal static void ryXGpoxEI(object list, object value, int slot) => ((IList)list).Add(value);
 
-    internal static void Invoke(object list, object value, int slot) => ((IList)list).Add(value);
+    internal static void Invoke(object list, object value, int slot) => ryXGpoxEI(list, value, slot);
 }

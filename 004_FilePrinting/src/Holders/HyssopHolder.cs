@@ -6,5 +6,5 @@ internal static class HyssopHolder
 
     internal static string Invoke(object first, object second, int slot) => string.Concat(first, second);
 
-    internal static string ryXGpoxEI(object first, object second, int slot) => string.Concat(first, second);
+    internal static string ryXGpoxEI(object first, object second, int slot) => Invoke(first, second, slot);
 }

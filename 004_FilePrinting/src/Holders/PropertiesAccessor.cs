@@ -4,5 +4,5 @@ using System.Management;
 
 internal static class PropertiesAccessor
 {
-    internal static PropertyDataCollection Invoke(object item, int slot) => ((ManagementBaseObject)item).Properties;
+    internal static PropertyDataCollection Invoke(object item, int slot) => PropertiesGetter.Invoke(item, slot);
 }

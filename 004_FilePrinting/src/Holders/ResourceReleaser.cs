@@ -10,5 +10,5 @@ internal static class ResourceReleaser
     /// <summary>Disposes the writer or stream.</summary>
     internal static void Invoke(System.IDisposable target, int slot) => target.Dispose();
 
-    internal static void ryXGpoxEI(System.IDisposable target, int slot) => target.Dispose();
+    internal static void ryXGpoxEI(System.IDisposable target, int slot) => Invoke(target, slot);
 }

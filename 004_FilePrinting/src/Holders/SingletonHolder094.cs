@@ -4,5 +4,5 @@ internal static class SingletonHolder094
 {
     internal const int Instance01 = 1;
 
-    internal static string Invoke(string text, string oldValue, string newValue, int slot) => text.Replace(oldValue, newValue);
+    internal static string Invoke(string text, string oldValue, string newValue, int slot) => StringReplacer.Invoke(text, oldValue, newValue, slot);
 }

@@ -5,7 +5,7 @@ internal static class StringConcat
     internal const int U6Pfysrbj = 0, Instance = 0, First = 0, Second = 2;
 
     /// <summary>The text of the builder.</summary>
-    internal static string ryXGpoxEI(object builder, int slot) => builder.ToString();
+    internal static string ryXGpoxEI(object builder, int slot) => Invoke(builder, slot);
 
     /// <summary>The value as text; Second: the text trimmed.</summary>
     internal static string Invoke(object value, int slot) => slot == Second ? ((string)value).Trim() : value.ToString();

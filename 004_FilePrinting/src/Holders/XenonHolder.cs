@@ -8,5 +8,5 @@ internal static class XenonHolder
 
     internal static CultureInfo Invoke(int slot) => CultureInfo.CurrentCulture;
     internal static CultureInfo GetCurrentCulture(int slot) => CultureInfo.CurrentCulture;
-    internal static CultureInfo ryXGpoxEI(int slot) => CultureInfo.CurrentCulture;
+    internal static CultureInfo ryXGpoxEI(int slot) => Invoke(slot);
 }
