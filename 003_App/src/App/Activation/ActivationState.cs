@@ -7,65 +7,10 @@ namespace App.Activation
 {
     internal partial class ActivationState
     {
-        static ActivationState()
-        {
-            ActivationState.InitializeCore();
-            ActivationState.isActivated = false;
-            ActivationState.isRegistered = false;
-            ActivationState.isOffline = false;
-            ActivationState.isChecked = false;
-            ActivationState.isWarned = false;
-            ActivationState.isLocked = false;
-            ActivationState.failureCount = 0;
-            ActivationState.retryCount = 0;
-            ActivationState.productNameValue = ActivationState.LoadString(6286);
-            ActivationState.licenseKey = ActivationState.LoadString(6286);
-            ActivationState.gracePeriod = 1;
-            ActivationState.attemptCount = 0;
-            ActivationState.statusCode = 1;
-            ActivationState.licenseKind = LicenseLimit.Trial_Days;
-            ActivationState.expiryDate = InstanceHolder146.ih7QxneH7(InstanceHolder146.Instance2);
-            ActivationState.settings = new SortedList();
-            ActivationState.payload = new byte[0];
-        }
-
-        private ActivationState()
-        {
-        }
-
-        internal static void Initialize()
-        {
-            ActivationState.isActivated = false;
-            ActivationState.isRegistered = false;
-            ActivationState.isOffline = false;
-            ActivationState.isChecked = false;
-            ActivationState.isWarned = false;
-            ActivationState.isLocked = false;
-            ActivationState.failureCount = 0;
-            ActivationState.retryCount = 0;
-            ActivationState.licenseKey = ActivationState.LoadString(6286);
-            ActivationState.gracePeriod = 1;
-            ActivationState.attemptCount = 0;
-            ActivationState.statusCode = 1;
-            ActivationState.licenseKind = LicenseLimit.Trial_Days;
-            InstanceHolder146.ih7QxneH7(InstanceHolder146.Instance2);
-            ActivationState.settings = new SortedList();
-            ActivationState.payload = new byte[0];
-        }
 
         public static string GetFallbackText(bool e, bool f, bool o, bool p)
         {
             return App.Crypto.CallRouter.LoadFallbackText(f, p, e, o);
-        }
-
-        public static bool GetIsActivated()
-        {
-            return ActivationState.isActivated;
-        }
-
-        public static void SetIsActivated(bool e)
-        {
-            ActivationState.isActivated = e;
         }
 
         public static string GetProductNameValue()
@@ -270,50 +215,6 @@ namespace App.Activation
             fileStream.Close();
             ActivationState.ProcessPayload(bytes);
         }
-
-        internal static object LoadString(int e)
-        {
-            return StringTable.ResourceStrings.gcp35EjFS(e);
-        }
-
-        internal static void InitializeCore()
-        {
-            StringTable.ResourceStrings.N9LlS7m1W();
-        }
-
-        private static bool isActivated;
-
-        private static bool isRegistered;
-
-        private static bool isOffline;
-
-        private static bool isChecked;
-
-        private static bool isWarned;
-
-        private static bool isLocked;
-
-        private static int failureCount;
-
-        private static int retryCount;
-
-        private static object productNameValue;
-
-        private static object licenseKey;
-
-        private static int gracePeriod;
-
-        private static int attemptCount;
-
-        private static int statusCode;
-
-        private static LicenseLimit licenseKind;
-
-        private static DateTime expiryDate;
-
-        private static object settings;
-
-        private static object payload;
 
         private static object dataReceivedHandler;
     }
