@@ -8,10 +8,6 @@ namespace HardwareInfo
 	{
 		internal partial class BigNumber
 		{
-			internal uint length;
-
-			internal uint[] digits;
-
 			internal static LicenseStore.BigNumber Zero;
 
 			public BigNumber(LicenseStore.SignState sign, uint size)
@@ -43,41 +39,6 @@ namespace HardwareInfo
 					this.digits[i] = source.digits[i];
 				}
 				this.length = source.length;
-			}
-
-			public BigNumber(byte[] inBytes)
-			{
-				BigNumber.InitializeLayout();
-				BigNumber.InitializeState();
-				this.length = 1;
-				this.length = (uint)(inBytes.Length >> 2);
-				int leftover = inBytes.Length & 3;
-				if (leftover != 0)
-				{
-					this.length++;
-				}
-				this.digits = new uint[this.length];
-				int position = inBytes.Length - 1;
-				int index = 0;
-				while (position >= 3)
-				{
-					this.digits[index] = (uint)inBytes[position - 3] << 24 | (uint)inBytes[position - 2] << 16 | (uint)inBytes[position - 1] << 8 | (uint)inBytes[position];
-					position -= 4;
-					index++;
-				}
-				switch (leftover)
-				{
-				case 1:
-					this.digits[this.length - 1u] = (uint)inBytes[0];
-					break;
-				case 2:
-					this.digits[this.length - 1u] = (uint)inBytes[0] << 8 | (uint)inBytes[1];
-					break;
-				case 3:
-					this.digits[this.length - 1u] = (uint)inBytes[0] << 16 | (uint)inBytes[1] << 8 | (uint)inBytes[2];
-					break;
-				}
-				this.Normalize();
 			}
 
 			public BigNumber(uint size)
