@@ -211,7 +211,10 @@ namespace Codec
 				if (!disposed)
 				{
 					InstanceHolder039.RLWHL8tkB(writer, InstanceHolder039.Slot6);
-					InstanceHolder039.RLWHL8tkB(baseStream, InstanceHolder039.Slot2);
+					if (baseStream != null)
+					{
+						InstanceHolder039.RLWHL8tkB(baseStream, InstanceHolder039.Slot2);
+					}
 					disposed = true;
 					if (e)
 					{
