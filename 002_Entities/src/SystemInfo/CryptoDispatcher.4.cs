@@ -80,6 +80,7 @@ namespace SystemInfo
                     {
                         Holder135.dtwh8Fb7o(itemEnumerator, Holder135.InstanceA);
                     }
+                    searcher.Dispose();
                 }
 
                 searcher = new ManagementObjectSearcher((string)GetResourceObject(2046));
@@ -142,6 +143,8 @@ namespace SystemInfo
                     {
                         Holder135.dtwh8Fb7o(disposable, Holder135.InstanceA);
                     }
+                    entries.Dispose();
+                    searcher.Dispose();
                 }
             }
             catch

@@ -18,7 +18,9 @@ namespace App.Crypto
             try
             {
                 ArrayList candidates = new ArrayList();
-                ManagementObjectCollection.ManagementObjectEnumerator objects = WmiQueryExecutor.Invoke(new ManagementObjectSearcher((string)LookupString(1544)), WmiQueryExecutor.Instance2).GetEnumerator();
+                ManagementObjectSearcher searcher = new ManagementObjectSearcher((string)LookupString(1544));
+                ManagementObjectCollection found = WmiQueryExecutor.Invoke(searcher, WmiQueryExecutor.Instance2);
+                ManagementObjectCollection.ManagementObjectEnumerator objects = found.GetEnumerator();
                 try
                 {
                     while (EnumeratorOps.Invoke(objects, EnumeratorOps.Instance3))
@@ -48,9 +50,12 @@ namespace App.Crypto
                     {
                         DisposeHelper.Invoke(objects, DisposeHelper.Instance1);
                     }
+                    found.Dispose();
+                    searcher.Dispose();
                 }
 
-                ManagementObjectCollection records = WmiQueryExecutor.Invoke(new ManagementObjectSearcher((string)LookupString(1688)), WmiQueryExecutor.Instance2);
+                ManagementObjectSearcher recordSearcher = new ManagementObjectSearcher((string)LookupString(1688));
+                ManagementObjectCollection records = WmiQueryExecutor.Invoke(recordSearcher, WmiQueryExecutor.Instance2);
                 IEnumerator candidateEnumerator = ListEnumeratorProvider.Invoke(candidates, ListEnumeratorProvider.Instance);
                 try
                 {
@@ -108,6 +113,8 @@ namespace App.Crypto
                     {
                         DisposeHelper.Invoke(disposable, DisposeHelper.Instance1);
                     }
+                    records.Dispose();
+                    recordSearcher.Dispose();
                 }
             }
             catch
