@@ -72,6 +72,8 @@ namespace SystemInfo
                         {
                             enumerator.Dispose();
                         }
+                        instances.Dispose();
+                        managementClass.Dispose();
                     }
                     CryptoDispatcher.CachedText1 = text;
                     if (((string)CryptoDispatcher.CachedText1).Length > 0)

@@ -65,6 +65,8 @@ namespace SystemInfo
                     {
                         enumerator.Dispose();
                     }
+                    instances.Dispose();
+                    productClass.Dispose();
                 }
 
                 CachedText2 = id;

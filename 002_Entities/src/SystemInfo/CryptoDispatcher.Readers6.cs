@@ -42,6 +42,8 @@ namespace SystemInfo
                     {
                         EnumeratorDispose.Invoke(managementObjectEnumerator, EnumeratorDispose.Instance02);
                     }
+                    managementObjectCollection.Dispose();
+                    managementClass.Dispose();
                 }
                 if (StringCompare.Invoke(text, string.Empty, StringCompare.Secondary))
                 {
@@ -103,6 +105,8 @@ namespace SystemInfo
                     {
                         EnumeratorDispose.Invoke(managementObjectEnumerator, EnumeratorDispose.Instance02);
                     }
+                    managementObjectCollection.Dispose();
+                    managementClass.Dispose();
                 }
                 if (StringCompare.Invoke(text, string.Empty, StringCompare.Secondary))
                 {
@@ -165,6 +169,8 @@ namespace SystemInfo
                     {
                         EnumeratorDispose.Invoke(managementObjectEnumerator, EnumeratorDispose.Instance02);
                     }
+                    managementObjectCollection.Dispose();
+                    managementClass.Dispose();
                 }
                 if (StringCompare.Invoke(value, string.Empty, StringCompare.Secondary))
                 {

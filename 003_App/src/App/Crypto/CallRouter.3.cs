@@ -15,8 +15,8 @@ namespace App.Crypto
             try
             {
                 string text = string.Empty;
-                ManagementClass managementClass = new ManagementClass((string)GetString(1370));
-                ManagementObjectCollection instances = managementClass.GetInstances();
+                using (ManagementClass managementClass = new ManagementClass((string)GetString(1370)))
+                using (ManagementObjectCollection instances = managementClass.GetInstances())
                 using (ManagementObjectCollection.ManagementObjectEnumerator managementObjectEnumerator = instances.GetEnumerator())
                 {
                     while (managementObjectEnumerator.MoveNext())
