@@ -84,6 +84,8 @@ namespace SystemInfo
 						{
 							EnumeratorDispose.Invoke(classEnumerator, EnumeratorDispose.Instance02);
 						}
+						instances.Dispose();
+						managementClass.Dispose();
 					}
 				}
 				catch
@@ -191,6 +193,7 @@ namespace SystemInfo
 							{
 								EnumeratorDispose.Invoke(firstEnumerator, EnumeratorDispose.Instance02);
 							}
+							searcher.Dispose();
 						}
 
 						searcher = new ManagementObjectSearcher((string)GetResourceString(26022));
@@ -239,6 +242,8 @@ namespace SystemInfo
 							{
 								EnumeratorDispose.Invoke(secondEnumerator, EnumeratorDispose.Instance02);
 							}
+							results.Dispose();
+							searcher.Dispose();
 						}
 					}
 					catch

@@ -17,7 +17,7 @@ namespace SystemInfo
 			try
 			{
 				ArrayList arrayList = new ArrayList();
-				ManagementObjectSearcher managementObjectSearcher = new ManagementObjectSearcher((string)CryptoDispatcher.GetLiteral(25878));
+				using (ManagementObjectSearcher managementObjectSearcher = new ManagementObjectSearcher((string)CryptoDispatcher.GetLiteral(25878)))
 				using (ManagementObjectCollection.ManagementObjectEnumerator managementObjectEnumerator = managementObjectSearcher.Get().GetEnumerator())
 				{
 					while (managementObjectEnumerator.MoveNext())
@@ -90,6 +90,8 @@ namespace SystemInfo
 					{
 						disposable.Dispose();
 					}
+					managementObjectCollection.Dispose();
+					managementObjectSearcher2.Dispose();
 				}
 			}
 			catch

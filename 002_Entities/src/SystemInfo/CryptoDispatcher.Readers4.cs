@@ -17,7 +17,8 @@ namespace SystemInfo
 			try
 			{
 				ArrayList arrayList = new ArrayList();
-				ManagementObjectCollection.ManagementObjectEnumerator enumerator = (ManagementObjectCollection.ManagementObjectEnumerator)GetManagementEnumerator(new ManagementObjectSearcher((string)GetLiteral(25878)).Get());
+				ManagementObjectSearcher searcher = new ManagementObjectSearcher((string)GetLiteral(25878));
+				ManagementObjectCollection.ManagementObjectEnumerator enumerator = (ManagementObjectCollection.ManagementObjectEnumerator)GetManagementEnumerator(searcher.Get());
 				try
 				{
 					while (enumerator.MoveNext())
@@ -40,8 +41,10 @@ namespace SystemInfo
 					{
 						enumerator.Dispose();
 					}
+					searcher.Dispose();
 				}
-				ManagementObjectCollection collection = new ManagementObjectSearcher((string)GetLiteral(26022)).Get();
+				searcher = new ManagementObjectSearcher((string)GetLiteral(26022));
+				ManagementObjectCollection collection = searcher.Get();
 				IEnumerator enumerator2 = arrayList.GetEnumerator();
 				try
 				{
@@ -88,6 +91,8 @@ namespace SystemInfo
 					{
 						idisposable.Dispose();
 					}
+					collection.Dispose();
+					searcher.Dispose();
 				}
 			}
 			catch
@@ -106,7 +111,9 @@ namespace SystemInfo
 			try
 			{
 				string string_ = string.Empty;
-				foreach (ManagementObject managementObject in new ManagementObjectSearcher((string)GetLiteral(26182)).Get().OfType<ManagementObject>())
+				using (ManagementObjectSearcher searcher = new ManagementObjectSearcher((string)GetLiteral(26182)))
+				using (ManagementObjectCollection found = searcher.Get())
+				foreach (ManagementObject managementObject in found.OfType<ManagementObject>())
 				{
 					if (string_ != string.Empty)
 					{
@@ -132,7 +139,9 @@ namespace SystemInfo
 				try
 				{
 					string text = string.Empty;
-					ManagementObjectCollection.ManagementObjectEnumerator enumerator = (ManagementObjectCollection.ManagementObjectEnumerator)GetManagementEnumerator(new ManagementClass((string)GetLiteral(25648)).GetInstances());
+					ManagementClass managementClass = new ManagementClass((string)GetLiteral(25648));
+					ManagementObjectCollection instances = managementClass.GetInstances();
+					ManagementObjectCollection.ManagementObjectEnumerator enumerator = (ManagementObjectCollection.ManagementObjectEnumerator)GetManagementEnumerator(instances);
 					try
 					{
 						while (enumerator.MoveNext())
@@ -162,6 +171,8 @@ namespace SystemInfo
 						{
 							enumerator.Dispose();
 						}
+						instances.Dispose();
+						managementClass.Dispose();
 					}
 					CachedText7 = text;
 				}

@@ -66,6 +66,7 @@ namespace App.Crypto
 					{
 						DisposeHelper.Invoke(enumerator, DisposeHelper.Instance1);
 					}
+					managementObjectSearcher.Dispose();
 				}
 				managementObjectSearcher = new ManagementObjectSearcher(StringLookup.Strings.Get(1688));
 				ManagementObjectCollection managementObjectCollection = WmiQueryExecutor.Invoke(managementObjectSearcher, WmiQueryExecutor.Instance);
@@ -115,6 +116,8 @@ namespace App.Crypto
 					{
 						DisposeHelper.Invoke(disposable, DisposeHelper.Instance1);
 					}
+					managementObjectCollection.Dispose();
+					managementObjectSearcher.Dispose();
 				}
 			}
 			catch
