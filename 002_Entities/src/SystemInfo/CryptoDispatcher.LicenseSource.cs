@@ -76,8 +76,11 @@ internal sealed partial class CryptoDispatcher {
 
 		public void Save(string a) {
 			StreamWriter d = new StreamWriter(a);
-			WriteTo(d);
-			ResourceReleaser.Invoke(d, ResourceReleaser.Instance);
+			try {
+				WriteTo(d);
+			} finally {
+				ResourceReleaser.Invoke(d, ResourceReleaser.Instance);
+			}
 		}
 	}
 }

@@ -365,8 +365,14 @@ namespace App.Crypto
             public void SaveToFile(string e)
             {
                 StreamWriter writer = new StreamWriter(e);
-                WriteRows(writer);
-                InstanceHolder025.Invoke(writer, InstanceHolder025.Instance6);
+                try
+                {
+                    WriteRows(writer);
+                }
+                finally
+                {
+                    InstanceHolder025.Invoke(writer, InstanceHolder025.Instance6);
+                }
             }
         }
     }
