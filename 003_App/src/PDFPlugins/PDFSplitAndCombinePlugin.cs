@@ -83,11 +83,14 @@ namespace PDFPlugins
                  {
                      string newFile = FileUtilities.FormatFileName(String.Concat(newFullPath, "Split", page.ToString()), fileExtension, currentTempDir);
                      Document document = new Document();
-                     PdfCopy copy = new PdfCopy(document, new FileStream(newFile, FileMode.Create));
-                     document.Open();
-                     PdfImportedPage importedPage = copy.GetImportedPage(reader, page);
-                     copy.AddPage(importedPage);
-                     document.Close();
+                     using (FileStream outputStream = new FileStream(newFile, FileMode.Create))
+                     {
+                         PdfCopy copy = new PdfCopy(document, outputStream);
+                         document.Open();
+                         PdfImportedPage importedPage = copy.GetImportedPage(reader, page);
+                         copy.AddPage(importedPage);
+                         document.Close();
+                     }
                      FilesName.Add(newFile);
                  }
              }
@@ -101,7 +104,7 @@ namespace PDFPlugins
          internal static List<Entities.FileEn> InterleaveFiles(List<List<Entities.FileEn>> inputList)
          {
              List<Entities.FileEn> ret = new List<Entities.FileEn>();
-             int maxListCount = inputList.Select(x => x.Count()).Max();
+             int maxListCount = inputList.Select(x => x.Count()).DefaultIfEmpty(0).Max();
              for (int i = 0; i < maxListCount; i++)
              {
                  foreach (List<Entities.FileEn> inList in inputList)
