@@ -22,29 +22,39 @@ namespace PdfPageOps
             PdfImportedPage importedPage = null;
 
             pdfReader = new PdfReader((string)inPath);
+            FileStream outStream = null;
 
-            int pairOdd = tipoPagina == TypePages.Impares ? 2 : 1;
-
-            document = new Document(pdfReader.GetPageSizeWithRotation(pairOdd));
-
-            pdfCopy = new PdfCopy(document, new FileStream((string)outPath, FileMode.Create));
-
-            document.Open();
-
-            int numberOfPages = pdfReader.NumberOfPages;
-
-            for (int page = 1; page <= numberOfPages; ++page)
+            try
             {
-                bool addPage = page % 2 != 0 ? tipoPagina == TypePages.Pares : tipoPagina == TypePages.Impares;
+                int pairOdd = tipoPagina == TypePages.Impares ? 2 : 1;
 
-                if (addPage)
+                document = new Document(pdfReader.GetPageSizeWithRotation(pairOdd));
+
+                outStream = new FileStream((string)outPath, FileMode.Create);
+                pdfCopy = new PdfCopy(document, outStream);
+
+                document.Open();
+
+                int numberOfPages = pdfReader.NumberOfPages;
+
+                for (int page = 1; page <= numberOfPages; ++page)
                 {
-                    importedPage = pdfCopy.GetImportedPage(pdfReader, page);
-                    pdfCopy.AddPage(importedPage);
+                    bool addPage = page % 2 != 0 ? tipoPagina == TypePages.Pares : tipoPagina == TypePages.Impares;
+
+                    if (addPage)
+                    {
+                        importedPage = pdfCopy.GetImportedPage(pdfReader, page);
+                        pdfCopy.AddPage(importedPage);
+                    }
                 }
+                document.Close();
             }
-            document.Close();
-            pdfReader.Close();
+            finally
+            {
+                pdfReader.Close();
+                if (outStream != null)
+                    outStream.Dispose();
+            }
 
             FileUtilities.OverwriteFile(inPath, outPath);
         }
