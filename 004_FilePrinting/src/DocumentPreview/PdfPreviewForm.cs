@@ -169,6 +169,13 @@ namespace DocumentPreview
 
         private void GetFilesToDelete()
         {
+            if (_filesToPrint == null)
+            {
+                SelectedFiles.Add(_fileToPrint);
+                this.Close();
+                return;
+            }
+
             var n = _filesToPrint.IndexOf(_fileToPrint);
 
             SelectedFiles.Add(_fileToPrint);
