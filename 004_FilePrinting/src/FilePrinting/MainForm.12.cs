@@ -177,13 +177,15 @@ namespace FilePrinting
             }
 
             FileEn fileEn = (FileEn)GetSelectedObject(fileListView);
-            PdfPreviewForm previewForm = new PdfPreviewForm(fileEn, GetCurrentPage(pageHost), ((ObjectListView)fileListView).Objects.Cast<FileEn>().ToList());
-            HollowHolder.Show(previewForm, HollowHolder.Primary);
-            bool flag = GetFileCount(previewForm.SelectedFiles) > 0;
-            if (flag)
+            using (PdfPreviewForm previewForm = new PdfPreviewForm(fileEn, GetCurrentPage(pageHost), ((ObjectListView)fileListView).Objects.Cast<FileEn>().ToList()))
             {
-                RemoveObjectsFromList(fileListView, previewForm.SelectedFiles);
-                BuildSummary();
+                HollowHolder.Show(previewForm, HollowHolder.Primary);
+                bool flag = GetFileCount(previewForm.SelectedFiles) > 0;
+                if (flag)
+                {
+                    RemoveObjectsFromList(fileListView, previewForm.SelectedFiles);
+                    BuildSummary();
+                }
             }
         }
 
