@@ -172,6 +172,19 @@ namespace FilePrinting.Tests
             Assert.Equal("1-" + pages, file.Range);
 
             List.StartCellEdit(item, rangeColumn);
+            // Ranges are listed with commas, also where the decimal separator is a dot.
+            var comma = new KeyPressEventArgs(',');
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
+            try
+            {
+                typeof(Control).GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(List.Controls.OfType<TextBox>().Single(), new object[] { comma });
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+            Assert.False(comma.Handled);
             List.Controls.OfType<TextBox>().Single().Text = "2-" + pages;
             List.FinishCellEdit(false);
             Assert.Equal(pages - 1, file.Pages);

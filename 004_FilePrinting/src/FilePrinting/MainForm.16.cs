@@ -121,7 +121,7 @@ namespace FilePrinting
         {
             var keyChar = e.KeyChar;
             // replace the decimal character with the separator of the current culture
-            if (keyChar.Equals('.') || keyChar.Equals(','))
+            if (keyChar.Equals('.'))
                 e.KeyChar = Thread.CurrentThread.CurrentCulture.NumberFormat.NumberDecimalSeparator[0];
 
             // if it isn't a digit, comma, minus sign or backspace, cancel the press
