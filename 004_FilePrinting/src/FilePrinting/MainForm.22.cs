@@ -42,7 +42,7 @@ namespace FilePrinting
                         string outlookPackagePath = Path.Combine(Path.GetTempPath(), outlookFileName);
                         System.IO.MemoryStream outlookMemoryStreamFile = outlookMemoryStreamFiles[outlookIndex];
 
-                        using (System.IO.FileStream outlookMemoryStreamToFile = System.IO.File.OpenWrite(outlookPackagePath)) {
+                        using (System.IO.FileStream outlookMemoryStreamToFile = System.IO.File.Create(outlookPackagePath)) {
                             outlookMemoryStreamFile.CopyTo(outlookMemoryStreamToFile);
                         }
 
@@ -62,7 +62,7 @@ namespace FilePrinting
 
                         System.IO.MemoryStream outlookMemoryStreamFile = outlookMemoryStreamFiles[outlookIndex];
 
-                        using (System.IO.FileStream outlookMemoryStreamToFile = System.IO.File.OpenWrite(outlookFilePath)) {
+                        using (System.IO.FileStream outlookMemoryStreamToFile = System.IO.File.Create(outlookFilePath)) {
                             outlookMemoryStreamFile.CopyTo(outlookMemoryStreamToFile);
                         }
                     }
