@@ -122,10 +122,11 @@ namespace FilePrinting
             {
                 WindowState = FormWindowState.Normal;
                 FormBorderStyle = FormBorderStyle.None;
-                Bounds = Screen.PrimaryScreen.Bounds;
+                Bounds = Screen.FromHandle(Handle).Bounds;
                 return;
             }
 
+            FormBorderStyle = FormBorderStyle.Sizable;
             Rectangle workingArea = Screen.FromHandle(Handle).WorkingArea;
             MaximizedBounds = new Rectangle(0, 0, workingArea.Width, workingArea.Height);
             WindowState = FormWindowState.Maximized;
