@@ -19,16 +19,19 @@ namespace FilePrinting
         {
             try
             {
-                OpenFileDialog ofd = new OpenFileDialog();
-                ofd.Title = "Select input file(s) or package(s)";
-                ofd.InitialDirectory = (string)initialFolder;
-                ofd.RestoreDirectory = true;
-                ofd.Multiselect = true;
-                ofd.CheckFileExists = true;
-                if (ofd.ShowDialog() != DialogResult.OK)
-                    return;
+                List<string> tempFiles;
+                using (OpenFileDialog ofd = new OpenFileDialog())
+                {
+                    ofd.Title = "Select input file(s) or package(s)";
+                    ofd.InitialDirectory = (string)initialFolder;
+                    ofd.RestoreDirectory = true;
+                    ofd.Multiselect = true;
+                    ofd.CheckFileExists = true;
+                    if (ofd.ShowDialog() != DialogResult.OK)
+                        return;
 
-                var tempFiles = new List<string>(ofd.FileNames);
+                    tempFiles = new List<string>(ofd.FileNames);
+                }
 
                 // sort the multiselect output so the order is sequential
                 tempFiles.Sort(new NaturalFilesComparer());
@@ -120,12 +123,14 @@ namespace FilePrinting
                 if (GetSelectedObject(fileListView) != null)
                 {
                     var selectedFile = (FileEn)GetSelectedObject(fileListView);
-                    var previewForm = new PdfPreviewForm(selectedFile, ((IPdfPreviewView)pageHost).CurrentPage, ((IEnumerable)GetObjects(fileListView)).Cast<FileEn>().ToList());
-                    previewForm.ShowDialog();
-                    if (previewForm.SelectedFiles.Count > 0)
+                    using (var previewForm = new PdfPreviewForm(selectedFile, ((IPdfPreviewView)pageHost).CurrentPage, ((IEnumerable)GetObjects(fileListView)).Cast<FileEn>().ToList()))
                     {
-                        RemoveObjectsFromList(fileListView, previewForm.SelectedFiles);
-                        BuildSummary();
+                        previewForm.ShowDialog();
+                        if (previewForm.SelectedFiles.Count > 0)
+                        {
+                            RemoveObjectsFromList(fileListView, previewForm.SelectedFiles);
+                            BuildSummary();
+                        }
                     }
                 }
             }
