@@ -140,7 +140,7 @@ namespace FilePrinting
         private void UpdateSelectionState(object sender, EventArgs e)
         {
             // Confirmar si tenemos algún elemento para guardar
-            bool canEnable = ((ObjectListView)fileListView).Objects != null && ((ObjectListView)fileListView).Items != null;
+            bool canEnable = ((ObjectListView)fileListView).Objects != null && ((ObjectListView)fileListView).Items.Count > 0;
 
             if (canEnable)
             {
@@ -208,6 +208,8 @@ namespace FilePrinting
                     ((ObjectListView)fileListView).Focus();
                 }
             }
+
+            jobListForm.Dispose();
         }
 
         /// <summary>
@@ -234,6 +236,8 @@ namespace FilePrinting
 
                 ProcessFileList(lineListForm.ResultLines, true);
             }
+
+            lineListForm.Dispose();
         }
 
         /// <summary>
