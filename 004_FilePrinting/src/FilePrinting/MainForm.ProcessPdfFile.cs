@@ -51,29 +51,31 @@ namespace FilePrinting
                             byte[] password = null;
                             if (isProtected)
                             {
-                                InputDialog passwordDialog = new InputDialog(context.Text);
-                                bool passwordAccepted = false;
-                                while (!passwordAccepted)
+                                using (InputDialog passwordDialog = new InputDialog(context.Text))
                                 {
-                                    if (passwordDialog.ShowDialog() != DialogResult.OK)
+                                    bool passwordAccepted = false;
+                                    while (!passwordAccepted)
                                     {
-                                        return;
-                                    }
-
-                                    string passwordText = (string)GetSourceData(passwordDialog);
-                                    password = Encoding.GetEncoding(1252).GetBytes(passwordText);
-                                    try
-                                    {
-                                        using (PdfReader testReader = new PdfReader(context.Text, password))
-                                        {
-                                            passwordAccepted = true;
-                                        }
-                                    }
-                                    catch (Exception ex)
-                                    {
-                                        if (MessageBox.Show(string.Concat((string)GetResourceByIndex(6130), ex.Message, (string)GetResourceByIndex(6176)), "", MessageBoxButtons.OKCancel) == DialogResult.Cancel)
+                                        if (passwordDialog.ShowDialog() != DialogResult.OK)
                                         {
                                             return;
+                                        }
+
+                                        string passwordText = (string)GetSourceData(passwordDialog);
+                                        password = Encoding.GetEncoding(1252).GetBytes(passwordText);
+                                        try
+                                        {
+                                            using (PdfReader testReader = new PdfReader(context.Text, password))
+                                            {
+                                                passwordAccepted = true;
+                                            }
+                                        }
+                                        catch (Exception ex)
+                                        {
+                                            if (MessageBox.Show(string.Concat((string)GetResourceByIndex(6130), ex.Message, (string)GetResourceByIndex(6176)), "", MessageBoxButtons.OKCancel) == DialogResult.Cancel)
+                                            {
+                                                return;
+                                            }
                                         }
                                     }
                                 }
@@ -142,7 +144,7 @@ namespace FilePrinting
                     }
                 }
 
-                if (!CanPrintDuplex(Helper.Printers.printers[0].RealName))
+                if (!CanPrintDuplex(printer.RealName))
                 {
                     entry.Duplex = false;
                 }
