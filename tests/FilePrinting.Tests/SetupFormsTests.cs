@@ -133,14 +133,28 @@ namespace FilePrinting.Tests
                 using (var form = new FinishPricing.ColumnEditorForm())
                 {
                     form.Show();
-                    Field<ComboBox>(form, "ItemComboBox").Text = "Spiral";
+                    void AddPrice(string name)
+                    {
+                        Field<ComboBox>(form, "ItemComboBox").Text = name;
+                        Field<Button>(form, "ToolTipHelper").PerformClick();
+                        var finish = Field<ComboBox>(form, "FinishNameText");
+                        finish.SelectedIndex = finish.FindStringExact(name);
+                        Field<TextBox>(form, "ImportButton").Text = "1";
+                        Field<TextBox>(form, "ExportButton").Text = "50";
+                        Field<TextBox>(form, "ConfigSaver").Text = "1.5";
+                        Field<Button>(form, "TabControl").PerformClick();
+                    }
+                    AddPrice("Spiral");
+                    AddPrice("Wire");
+
+                    // The row's delete icon takes it out for good: adding another finish name reloads the lists.
+                    var prices = Field<BrightIdeasSoftware.ObjectListView>(form, "FinishListView");
+                    var wire = prices.Items.Cast<BrightIdeasSoftware.OLVListItem>().Single(i => ((PlainFinishPrices)i.RowObject).FinishName == "Wire");
+                    var icon = wire.GetBounds(ItemBoundsPortion.Icon);
+                    typeof(Control).GetMethod("OnMouseClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(prices, new object[] { new MouseEventArgs(MouseButtons.Left, 1, icon.X + 2, icon.Y + 2, 0) });
+                    Field<ComboBox>(form, "ItemComboBox").Text = "Ring";
                     Field<Button>(form, "ToolTipHelper").PerformClick();
-                    var finish = Field<ComboBox>(form, "FinishNameText");
-                    finish.SelectedIndex = finish.FindStringExact("Spiral");
-                    Field<TextBox>(form, "ImportButton").Text = "1";
-                    Field<TextBox>(form, "ExportButton").Text = "50";
-                    Field<TextBox>(form, "ConfigSaver").Text = "1.5";
-                    Field<Button>(form, "TabControl").PerformClick();
                     Field<Button>(form, "PriceList").PerformClick();
                     Assert.Equal(DialogResult.OK, form.DialogResult);
                 }
@@ -150,6 +164,7 @@ namespace FilePrinting.Tests
                     var finishes = (FinishesConfig)new XmlSerializer(typeof(FinishesConfig)).Deserialize(stream);
                     Assert.Equal(1.5, finishes.GetBindingPrice("Spiral", 20));
                     Assert.Equal(0, finishes.GetBindingPrice("Spiral", 51));
+                    Assert.Equal(0, finishes.GetBindingPrice("Wire", 20));
                 }
             }
             finally

@@ -142,7 +142,13 @@ namespace FinishPricing
                                             if (e.HitTest.Column == localNameColumn &&
                                                 e.HitTest.Location == ListViewHitTestLocations.Image)
                                             {
-                                                listObject.RemoveObjects(new List<Object> {listObject.GetItem(e.RowIndex).RowObject});
+                                                object rowObject = listObject.GetItem(e.RowIndex).RowObject;
+                                                listObject.RemoveObjects(new List<Object> {rowObject});
+                                                if (rowObject is PlainFinishSizes)
+                                                    CurrentConfig.Sizes.Remove((PlainFinishSizes)rowObject);
+                                                else if (rowObject is PlainFinishPrices)
+                                                    CurrentConfig.Prices.Remove((PlainFinishPrices)rowObject);
+                                                IsDirty = true;
                                             }
                                         };
         }
@@ -161,8 +167,8 @@ namespace FinishPricing
             var finishNames = GetFinishNames();
             finishNames.ForEach(name => items.Add(new Item(name, name)));
             FillComboBox(items, ItemComboBox);
-            FillComboBox(items, FinishNameText);
-            FillComboBox(items, SizeComboBox);
+            FillComboBox(new List<Item>(items), FinishNameText);
+            FillComboBox(new List<Item>(items), SizeComboBox);
         }
 
         private List<string> GetFinishNames()
