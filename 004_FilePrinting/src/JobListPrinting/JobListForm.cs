@@ -152,6 +152,8 @@ namespace JobListPrinting
 
             if (previewForm.SelectedFiles.Count > 0)
                 lvIn.RemoveObjects(previewForm.SelectedFiles);
+
+            previewForm.Dispose();
         }
 
         private void pdfPreviewIn_OnPagination(object sender, EventArgs e)
