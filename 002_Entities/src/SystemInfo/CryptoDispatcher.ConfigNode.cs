@@ -217,7 +217,7 @@ namespace SystemInfo
                 {
                     item = (CryptoDispatcher.LicenseField)((CryptoDispatcher.IndexedDictionary)children)[key];
                     AppendEntryLine(item, value);
-                    SetEntryAnnotation(item, comment);
+                    SetEntryAnnotation(item, null);
                     return;
                 }
                 item = new CryptoDispatcher.LicenseField(key, value, CryptoDispatcher.EntryKind.Key, null);
@@ -312,7 +312,7 @@ namespace SystemInfo
             }
             public void AddNode(CryptoDispatcher.LicenseRecord node)
             {
-                if (!ContainsKey(table, node))
+                if (!ContainsKey(table, node.Name))
                 {
                     ((CryptoDispatcher.IndexedDictionary)table).Add(node.Name, node);
                     return;
