@@ -54,8 +54,11 @@ namespace SystemInfo {
       LicenseSource source = (LicenseSource)InvokeCreateInstance();
       byte[] content = (byte[])InvokeConvertEntry(source);
       FileStream stream = new FileStream(path, FileMode.Create, FileAccess.ReadWrite);
-      Holder145.dtwh8Fb7o(stream, content, 0, content.Length, Holder145.aVlrmySkIY);
-      Holder135.dtwh8Fb7o(stream, Holder135.InstanceB);
+      try {
+        Holder145.dtwh8Fb7o(stream, content, 0, content.Length, Holder145.aVlrmySkIY);
+      } finally {
+        Holder135.dtwh8Fb7o(stream, Holder135.InstanceB);
+      }
     }
 
     internal static string BuildFullDescription(bool includeNetworkAddress, bool includeSession, bool includeConfigured, bool includeWmi) {

@@ -82,8 +82,14 @@ namespace SystemInfo
             byte[] encodedBytes = DecryptStream(memoryStream, true);
             Holder42.dtwh8Fb7o(InstanceHolder.dtwh8Fb7o(path, InstanceHolder.Secondary), Holder42.Instance);
             FileStream fileStream = new FileStream(path, FileMode.Create, FileAccess.ReadWrite);
-            Holder145.dtwh8Fb7o(fileStream, encodedBytes, 0, encodedBytes.Length, Holder145.Instance);
-            Holder135.dtwh8Fb7o(fileStream, Holder135.InstanceB);
+            try
+            {
+                Holder145.dtwh8Fb7o(fileStream, encodedBytes, 0, encodedBytes.Length, Holder145.Instance);
+            }
+            finally
+            {
+                Holder135.dtwh8Fb7o(fileStream, Holder135.InstanceB);
+            }
         }
 
         public string ReadEncryptedText(string path)

@@ -93,8 +93,14 @@ namespace Licensing
                 {
                     byte[] data = GetBytes();
                     FileStream stream = new FileStream(a, FileMode.Create, FileAccess.ReadWrite);
-                    GraniteHolder.Invoke(stream, data, 0, data.Length, GraniteHolder.Instance);
-                    SingletonHolder013.Invoke(stream, SingletonHolder013.Instance13);
+                    try
+                    {
+                        GraniteHolder.Invoke(stream, data, 0, data.Length, GraniteHolder.Instance);
+                    }
+                    finally
+                    {
+                        SingletonHolder013.Invoke(stream, SingletonHolder013.Instance13);
+                    }
                 }
                 else
                 {
