@@ -5,6 +5,7 @@ using System.Diagnostics;
 using System.Drawing.Printing;
 using System.Globalization;
 using System.IO;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Common;
 using Entities;
@@ -59,6 +60,9 @@ namespace PrintSettings
         private Label label6;
         private Label label7;
         private TextBox txtName;
+
+        [DllImport("kernel32.dll")]
+        private static extern IntPtr GlobalFree(IntPtr hMem);
         #endregion fields
 
         #region constructors
@@ -83,6 +87,7 @@ namespace PrintSettings
             IntPtr res2;
             res2 = this.currentSettings.GetHdevmode();
             this.currentSettings.DefaultPageSettings.SetHdevmode(res2);
+            GlobalFree(res2);
 
             int res1 = -1;
             this.currentSettings = (PrinterSettings)PrinterHelper.ReadPrinterSettings(this.currentSettings, this.Handle, out res1);
