@@ -21,6 +21,9 @@ namespace PrinterInterop
         [DllImport("kernel32.dll", EntryPoint = "GlobalUnlock", ExactSpelling = true)]
         private static extern IntPtr GlobalUnlock(IntPtr memory);
 
+        [DllImport("kernel32.dll", EntryPoint = "GlobalSize", ExactSpelling = true)]
+        private static extern UIntPtr GlobalSize(IntPtr memory);
+
         internal static void ReadMemoryFromFile(object printerSettings, object fileName)
         {
             bool tokenMismatch = !Enumerable.SequenceEqual((IEnumerable<byte>)ByteSequenceHelper.ryXGpoxEI(AnvilHolder.ryXGpoxEI(SingletonHolder046.ryXGpoxEI(SingletonHolder046.Instance01), AnvilHolder.Instance), ByteSequenceHelper.eDcBZooyl), (IEnumerable<byte>)ByteSequenceHelper.ryXGpoxEI(AnvilHolder.ryXGpoxEI(SingletonHolder046.ryXGpoxEI(SingletonHolder046.Instance02), AnvilHolder.Instance), ByteSequenceHelper.eDcBZooyl));
@@ -45,7 +48,8 @@ namespace PrinterInterop
                 SingletonHolder045.ryXGpoxEI(fileStream, buffer, 0, buffer.Length, SingletonHolder045.Instance);
                 SingletonHolder013.ryXGpoxEI(fileStream, SingletonHolder013.Instance13);
                 SingletonHolder013.ryXGpoxEI(fileStream, SingletonHolder013.Instance16);
-                for (int index = 0; index < buffer.Length; index++)
+                ulong blockSize = GlobalSize(hDevMode).ToUInt64();
+                for (int index = 0; index < buffer.Length && (ulong)index < blockSize; index++)
                 {
                     ZincHolder.ryXGpoxEI(devModePointer, index, buffer[index], ZincHolder.Instance);
                 }
