@@ -82,7 +82,7 @@ namespace FilePrinting
             }
             internal void Enqueue(FileEntry entry) { 
                     Entries.Add(entry);
-                    Task task = HSwoKt8m42Brwg1792T.ryXGpoxEI(WrenHolder.ryXGpoxEI(WrenHolder.Instance), new Action(() => entry.Run()), HSwoKt8m42Brwg1792T.QAl80JsX3W);
+                    Task task = WrenHolder.ryXGpoxEI(WrenHolder.Instance).StartNew(new Action(() => entry.Run()));
                     entry.AddCompleted(new EventHandler<KeyChangedEventArgs>(OnPageEventArgsCompleted));
                     ResourceReleaser.ryXGpoxEI(task, ResourceReleaser.e8Uv3bR6kP);
             }

@@ -54,8 +54,8 @@ namespace PrinterInterop
                     ZincHolder.ryXGpoxEI(devModePointer, index, buffer[index], ZincHolder.Instance);
                 }
                 GlobalUnlock(hDevMode);
-                B4XXHhIxU98rPLrUGsD.ryXGpoxEI(printerSettings, hDevMode, B4XXHhIxU98rPLrUGsD.KS4IODOrYe);
-                B4XXHhIxU98rPLrUGsD.ryXGpoxEI(SingletonHolder082.ryXGpoxEI(printerSettings, SingletonHolder082.Instance), hDevMode, B4XXHhIxU98rPLrUGsD.BUmIwXV7PH);
+                ((PrinterSettings)printerSettings).SetHdevmode(hDevMode);
+                SingletonHolder082.ryXGpoxEI(printerSettings, SingletonHolder082.Instance).SetHdevmode(hDevMode);
                 GlobalFree(hDevMode);
             }
             catch (Exception)
@@ -101,7 +101,7 @@ namespace PrinterInterop
                 FileStream fileStream = new FileStream((string)fileName, FileMode.Create);
                 for (int index = 0; index < size; index++)
                 {
-                    CqiWJ1IQiwgqAkuePlm.ryXGpoxEI(fileStream, FlintHolder.ryXGpoxEI(devModePointer, index, FlintHolder.Instance), CqiWJ1IQiwgqAkuePlm.r6UInZ3NgU);
+                    fileStream.WriteByte(FlintHolder.ryXGpoxEI(devModePointer, index, FlintHolder.Instance));
                 }
                 SingletonHolder013.ryXGpoxEI(fileStream, SingletonHolder013.Instance13);
                 SingletonHolder013.ryXGpoxEI(fileStream, SingletonHolder013.Instance16);
@@ -141,8 +141,8 @@ namespace PrinterInterop
                     int size = DocumentProperties(windowHandle, IntPtr.Zero, printerName, devModePointer, devModePointer, 0);
                     if (size < 0)
                     {
-                        LUxBLDItHPJGdLAfyU8.ryXGpoxEI(devModeBuffer, LUxBLDItHPJGdLAfyU8.gYTIpcAdP1);
-                        LUxBLDItHPJGdLAfyU8.ryXGpoxEI(hDevMode, LUxBLDItHPJGdLAfyU8.gYTIpcAdP1);
+                        Marshal.FreeHGlobal(devModeBuffer);
+                        Marshal.FreeHGlobal(hDevMode);
                         devModeBuffer = IntPtr.Zero;
                         hDevMode = IntPtr.Zero;
                         throw new Exception((string)LookupString(14012));
@@ -152,8 +152,8 @@ namespace PrinterInterop
                     dialogResult = DocumentProperties(windowHandle, IntPtr.Zero, printerName, devModeBuffer, devModePointer, 14);
                     if (dialogResult < 0)
                     {
-                        LUxBLDItHPJGdLAfyU8.ryXGpoxEI(devModeBuffer, LUxBLDItHPJGdLAfyU8.gYTIpcAdP1);
-                        LUxBLDItHPJGdLAfyU8.ryXGpoxEI(hDevMode, LUxBLDItHPJGdLAfyU8.gYTIpcAdP1);
+                        Marshal.FreeHGlobal(devModeBuffer);
+                        Marshal.FreeHGlobal(hDevMode);
                         devModeBuffer = IntPtr.Zero;
                         hDevMode = IntPtr.Zero;
                         throw new Exception((string)LookupString(14100));
@@ -164,7 +164,7 @@ namespace PrinterInterop
                         GlobalUnlock(hDevMode);
                         if (SingletonHolder052.ryXGpoxEI(hDevMode, IntPtr.Zero, SingletonHolder052.Instance))
                         {
-                            LUxBLDItHPJGdLAfyU8.ryXGpoxEI(hDevMode, LUxBLDItHPJGdLAfyU8.gYTIpcAdP1);
+                            Marshal.FreeHGlobal(hDevMode);
                             hDevMode = IntPtr.Zero;
                         }
                         if (SingletonHolder052.ryXGpoxEI(devModeBuffer, IntPtr.Zero, SingletonHolder052.Instance))
@@ -177,13 +177,13 @@ namespace PrinterInterop
                     GlobalUnlock(hDevMode);
                     if (SingletonHolder052.ryXGpoxEI(hDevMode, IntPtr.Zero, SingletonHolder052.Instance))
                     {
-                        LUxBLDItHPJGdLAfyU8.ryXGpoxEI(hDevMode, LUxBLDItHPJGdLAfyU8.gYTIpcAdP1);
+                        Marshal.FreeHGlobal(hDevMode);
                         hDevMode = IntPtr.Zero;
                     }
                     if (SingletonHolder052.ryXGpoxEI(devModeBuffer, IntPtr.Zero, SingletonHolder052.Instance))
                     {
-                        B4XXHhIxU98rPLrUGsD.ryXGpoxEI(printerSettings, devModeBuffer, B4XXHhIxU98rPLrUGsD.KS4IODOrYe);
-                        B4XXHhIxU98rPLrUGsD.ryXGpoxEI(SingletonHolder082.ryXGpoxEI(printerSettings, SingletonHolder082.Instance), devModeBuffer, B4XXHhIxU98rPLrUGsD.BUmIwXV7PH);
+                        ((PrinterSettings)printerSettings).SetHdevmode(devModeBuffer);
+                        SingletonHolder082.ryXGpoxEI(printerSettings, SingletonHolder082.Instance).SetHdevmode(devModeBuffer);
                         GlobalFree(devModeBuffer);
                         devModeBuffer = IntPtr.Zero;
                     }
@@ -197,11 +197,11 @@ namespace PrinterInterop
             {
                 if (SingletonHolder052.ryXGpoxEI(hDevMode, IntPtr.Zero, SingletonHolder052.Instance))
                 {
-                    LUxBLDItHPJGdLAfyU8.ryXGpoxEI(hDevMode, LUxBLDItHPJGdLAfyU8.gYTIpcAdP1);
+                    Marshal.FreeHGlobal(hDevMode);
                 }
                 if (SingletonHolder052.ryXGpoxEI(devModeBuffer, IntPtr.Zero, SingletonHolder052.Instance))
                 {
-                    LUxBLDItHPJGdLAfyU8.ryXGpoxEI(devModeBuffer, LUxBLDItHPJGdLAfyU8.gYTIpcAdP1);
+                    Marshal.FreeHGlobal(devModeBuffer);
                 }
             }
             return (PrinterSettings)printerSettings;
