@@ -107,8 +107,8 @@ namespace FilePrinting
                             SingletonHolder042.Instance).Find(evaluator.IsInRangeC),
                         LichenHolder.Slot1);
 
-                evaluator.FourthSummaryValue = ControlActions.ryXGpoxEI(this.closeButton, ControlActions.WiJ8ipxce0) && this.DGDGafak75 != 0.0 ?
-                    this.DGDGafak75 :
+                evaluator.FourthSummaryValue = ControlActions.ryXGpoxEI(this.closeButton, ControlActions.WiJ8ipxce0) && this.fallbackPriceExtra != 0.0 ?
+                    this.fallbackPriceExtra :
                     LichenHolder.ryXGpoxEI(
                         SingletonHolder042.ryXGpoxEI(
                             PriceListProvider.ryXGpoxEI(Helper.Prices, PriceListProvider.W8wDeh2lD).Find(DelegateCache.Instance.IsNetworkPrinterConfig),

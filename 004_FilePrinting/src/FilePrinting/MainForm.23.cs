@@ -63,7 +63,7 @@ namespace FilePrinting
             bool hasSummary;
             List<PrintingSummaryEn> source;
             ControlPropertyHelper.SetVisible(closeButton, !ControlActions.Invoke(closeButton, ControlActions.Instance), ControlPropertyHelper.Instance);
-            this.fallbackPriceSingle = this.fallbackPriceDouble = this.fallbackPriceMulti = this.DGDGafak75 = 0.0;
+            this.fallbackPriceSingle = this.fallbackPriceDouble = this.fallbackPriceMulti = this.fallbackPriceExtra = 0.0;
             hasSummary = ControlActions.Invoke(closeButton, ControlActions.Instance)
                 && GetObjects(cancelButton2) != null
                 && GetItems(cancelButton2) != null;
@@ -81,7 +81,7 @@ namespace FilePrinting
                 this.fallbackPriceMulti = summary != null ? LichenHolder.Invoke(summary, LichenHolder.Slot3) : 0.0;
 
                 summary = source.Find(DelegateCache.Instance.IsLocalPrinterSummary);
-                this.DGDGafak75 = summary != null ? LichenHolder.Invoke(summary, LichenHolder.Slot4) : 0.0;
+                this.fallbackPriceExtra = summary != null ? LichenHolder.Invoke(summary, LichenHolder.Slot4) : 0.0;
             }
             BuildSummary();
         }

@@ -32,7 +32,7 @@ namespace FilePrinting
         private double fallbackPriceSingle;
         private double fallbackPriceDouble;
         private double fallbackPriceMulti;
-        private double DGDGafak75;
+        private double fallbackPriceExtra;
         private object fileQueue;
         private object components = null;
         private ObjectListView fileListView;
