@@ -89,31 +89,31 @@ namespace FilePrinting.Tests
             FileEn file = Add(200);
             int pages = file.Pages;
             Assert.True(pages > 1);
-            Assert.Equal(pages.ToString(), Text("pagesValueLabel"));
+            Assert.Equal(pages.ToString(), Text("bwOneSidedPagesLabel"));
             Assert.Equal("1", Text("itemCountLabel"));
-            Assert.Equal(Math.Round(pages * 0.10, 2).ToString(), Text("weightValueLabel"));
-            Assert.Equal(Text("weightValueLabel"), Text("averageValueLabel"));
-            Assert.Equal("0", Text("sheetsValueLabel"));
+            Assert.Equal(Math.Round(pages * 0.10, 2).ToString(), Text("totalPriceLabel"));
+            Assert.Equal(Text("totalPriceLabel"), Text("bwPriceLabel"));
+            Assert.Equal("0", Text("colorPriceLabel"));
 
             // Alt+Up: one more copy; the B/W pages pass into the next price range.
             List.SelectedObject = file;
             Key(Keys.Alt | Keys.Up);
             Key(Keys.Alt | Keys.Up);
             Assert.Equal(3, file.Copies);
-            Assert.Equal((pages * 3).ToString(), Text("pagesValueLabel"));
-            Assert.Equal(Math.Round(pages * 3 * 0.05, 2).ToString(), Text("weightValueLabel"));
+            Assert.Equal((pages * 3).ToString(), Text("bwOneSidedPagesLabel"));
+            Assert.Equal(Math.Round(pages * 3 * 0.05, 2).ToString(), Text("totalPriceLabel"));
 
             // Two-sided pages are priced apart; colour pages are summed apart, at the colour price.
             file.Duplex = true;
             Call("BuildSummary");
-            Assert.Equal("0", Text("pagesValueLabel"));
-            Assert.Equal((pages * 3).ToString(), Field<Label>(form, "AARGm8Gboo").Text);
-            Assert.Equal(Math.Round(pages * 3 * 0.08, 2).ToString(), Text("weightValueLabel"));
+            Assert.Equal("0", Text("bwOneSidedPagesLabel"));
+            Assert.Equal((pages * 3).ToString(), Field<Label>(form, "bwTwoSidedPagesLabel").Text);
+            Assert.Equal(Math.Round(pages * 3 * 0.08, 2).ToString(), Text("totalPriceLabel"));
             file.Color = true;
             file.Duplex = false;
             Call("BuildSummary");
-            Assert.Equal((pages * 3).ToString(), Text("totalValueLabel"));
-            Assert.Equal(Math.Round(pages * 3 * 0.25, 2).ToString(), Text("weightValueLabel"));
+            Assert.Equal((pages * 3).ToString(), Text("colorOneSidedPagesLabel"));
+            Assert.Equal(Math.Round(pages * 3 * 0.25, 2).ToString(), Text("totalPriceLabel"));
 
             // A single page marked two-sided still prints on one side; a file not to print is not counted.
             FileEn single = Add(1);
@@ -121,9 +121,9 @@ namespace FilePrinting.Tests
             single.Duplex = true;
             file.Print = false;
             Call("BuildSummary");
-            Assert.Equal("1", Text("pagesValueLabel"));
-            Assert.Equal("0", Field<Label>(form, "AARGm8Gboo").Text);
-            Assert.Equal("0.1", Text("weightValueLabel"));
+            Assert.Equal("1", Text("bwOneSidedPagesLabel"));
+            Assert.Equal("0", Field<Label>(form, "bwTwoSidedPagesLabel").Text);
+            Assert.Equal("0.1", Text("totalPriceLabel"));
         }
 
         [Fact]
@@ -158,13 +158,13 @@ namespace FilePrinting.Tests
             int pages = file.Pages;
             var item = (OLVListItem)List.Items[0];
 
-            List.StartCellEdit(item, Field<OLVColumn>(form, "fileNameColumn").Index);
+            List.StartCellEdit(item, Field<OLVColumn>(form, "copiesColumn").Index);
             List.Controls.OfType<NumericUpDown>().Single().Value = 4;
             List.FinishCellEdit(false);
             Assert.Equal(4, file.Copies);
-            Assert.Equal((pages * 4).ToString(), Text("pagesValueLabel"));
+            Assert.Equal((pages * 4).ToString(), Text("bwOneSidedPagesLabel"));
 
-            int rangeColumn = Field<OLVColumn>(form, "StatusColumn").Index;
+            int rangeColumn = Field<OLVColumn>(form, "rangeColumn").Index;
             List.StartCellEdit(item, rangeColumn);
             List.Controls.OfType<TextBox>().Single().Text = "2-" + (pages + 1);
             List.FinishCellEdit(false);
@@ -188,7 +188,7 @@ namespace FilePrinting.Tests
             List.Controls.OfType<TextBox>().Single().Text = "2-" + pages;
             List.FinishCellEdit(false);
             Assert.Equal(pages - 1, file.Pages);
-            Assert.Equal(((pages - 1) * 4).ToString(), Text("pagesValueLabel"));
+            Assert.Equal(((pages - 1) * 4).ToString(), Text("bwOneSidedPagesLabel"));
         }
 
         [Fact]
@@ -201,7 +201,7 @@ namespace FilePrinting.Tests
 
             Item(8514).PerformClick();
             Assert.True(file.Color);
-            Assert.Equal(file.Pages.ToString(), Text("totalValueLabel"));
+            Assert.Equal(file.Pages.ToString(), Text("colorOneSidedPagesLabel"));
             Item(8466).PerformClick();
             Assert.False(file.Color);
 
@@ -210,10 +210,10 @@ namespace FilePrinting.Tests
 
             Item(8732).PerformClick();
             Assert.False(file.Print);
-            Assert.Equal("0", Text("pagesValueLabel"));
+            Assert.Equal("0", Text("bwOneSidedPagesLabel"));
             Item(1558).PerformClick();
             Assert.True(file.Print);
-            Assert.Equal(file.Pages.ToString(), Text("pagesValueLabel"));
+            Assert.Equal(file.Pages.ToString(), Text("bwOneSidedPagesLabel"));
         }
 
         [Fact]
@@ -283,7 +283,7 @@ namespace FilePrinting.Tests
             FileEn file = Add(200);
             List.SelectedObject = file;
             Call("ShowSelectedPdf");
-            var preview = (MiriVio.Controls.PdfPreviewControl)Field<object>(form, "dataSource");
+            var preview = (MiriVio.Controls.PdfPreviewControl)Field<object>(form, "previewControl");
             Assert.Equal(1, preview.CurrentPage);
             Call("OnSelectionChanged", null, EventArgs.Empty);
             Assert.Equal(2, preview.CurrentPage);
@@ -310,7 +310,7 @@ namespace FilePrinting.Tests
             DateTime end = DateTime.Now.AddSeconds(30);
             Answer(() =>
             {
-                while (Field<System.ComponentModel.BackgroundWorker>(form, "printButton").IsBusy && DateTime.Now < end)
+                while (Field<System.ComponentModel.BackgroundWorker>(form, "printWorker").IsBusy && DateTime.Now < end)
                     Application.DoEvents();
                 Application.DoEvents();
             }, DialogResult.OK);

@@ -19,10 +19,10 @@ namespace FilePrinting
         {
             this.UpdateItemCount(null);
 
-            LarchHolder.ryXGpoxEI(this.pagesValueLabel, (string)GetResourceByIndex(182), LarchHolder.eVEnJNesd);
-            LarchHolder.ryXGpoxEI(this.AARGm8Gboo, (string)GetResourceByIndex(182), LarchHolder.eVEnJNesd);
-            LarchHolder.ryXGpoxEI(this.totalValueLabel, Localization.StringTable.hlkq7NtrdK(182), LarchHolder.eVEnJNesd);
-            LarchHolder.ryXGpoxEI(this.amountValueLabel, (string)GetResourceByIndex(182), LarchHolder.eVEnJNesd);
+            LarchHolder.ryXGpoxEI(this.bwOneSidedPagesLabel, (string)GetResourceByIndex(182), LarchHolder.eVEnJNesd);
+            LarchHolder.ryXGpoxEI(this.bwTwoSidedPagesLabel, (string)GetResourceByIndex(182), LarchHolder.eVEnJNesd);
+            LarchHolder.ryXGpoxEI(this.colorOneSidedPagesLabel, Localization.StringTable.hlkq7NtrdK(182), LarchHolder.eVEnJNesd);
+            LarchHolder.ryXGpoxEI(this.colorTwoSidedPagesLabel, (string)GetResourceByIndex(182), LarchHolder.eVEnJNesd);
 
             bool hasItems = GetObjects(this.fileListView) != null ? ((ObjectListView)this.fileListView).Items != null : false;
 
@@ -30,8 +30,8 @@ namespace FilePrinting
             {
                 PriceRangeEvaluator evaluator = new PriceRangeEvaluator();
 
-                SingletonHolder013.ryXGpoxEI(GetItems(this.cancelButton2), SingletonHolder013.bTjTZARI2D);
-                SetObjectsSource(this.cancelButton2, null);
+                SingletonHolder013.ryXGpoxEI(GetItems(this.summaryListView), SingletonHolder013.bTjTZARI2D);
+                SetObjectsSource(this.summaryListView, null);
 
                 List<PrintingSummaryEn> sourceList = new List<PrintingSummaryEn>();
 
@@ -73,7 +73,7 @@ namespace FilePrinting
                     sourceList.Add(PSE);
                 }
 
-                if (ControlActions.ryXGpoxEI(this.closeButton, ControlActions.WiJ8ipxce0) && this.fallbackPriceSingle != 0.0)
+                if (ControlActions.ryXGpoxEI(this.lockPricesCheckBox, ControlActions.WiJ8ipxce0) && this.fallbackPriceSingle != 0.0)
                 {
                     evaluator.FirstSummaryValue = this.fallbackPriceSingle;
                 }
@@ -86,7 +86,7 @@ namespace FilePrinting
                         LichenHolder.Slot1);
                 }
 
-                if (ControlActions.ryXGpoxEI(this.closeButton, ControlActions.WiJ8ipxce0) && this.fallbackPriceDouble != 0.0)
+                if (ControlActions.ryXGpoxEI(this.lockPricesCheckBox, ControlActions.WiJ8ipxce0) && this.fallbackPriceDouble != 0.0)
                 {
                     evaluator.SecondSummaryValue = this.fallbackPriceDouble;
                 }
@@ -99,7 +99,7 @@ namespace FilePrinting
                         LichenHolder.Slot2);
                 }
 
-                evaluator.ThirdSummaryValue = ControlActions.ryXGpoxEI(this.closeButton, ControlActions.WiJ8ipxce0) && this.fallbackPriceMulti != 0.0 ?
+                evaluator.ThirdSummaryValue = ControlActions.ryXGpoxEI(this.lockPricesCheckBox, ControlActions.WiJ8ipxce0) && this.fallbackPriceMulti != 0.0 ?
                     this.fallbackPriceMulti :
                     LichenHolder.ryXGpoxEI(
                         SingletonHolder042.ryXGpoxEI(
@@ -107,7 +107,7 @@ namespace FilePrinting
                             SingletonHolder042.Instance).Find(evaluator.IsInRangeC),
                         LichenHolder.Slot1);
 
-                evaluator.FourthSummaryValue = ControlActions.ryXGpoxEI(this.closeButton, ControlActions.WiJ8ipxce0) && this.fallbackPriceExtra != 0.0 ?
+                evaluator.FourthSummaryValue = ControlActions.ryXGpoxEI(this.lockPricesCheckBox, ControlActions.WiJ8ipxce0) && this.fallbackPriceExtra != 0.0 ?
                     this.fallbackPriceExtra :
                     LichenHolder.ryXGpoxEI(
                         SingletonHolder042.ryXGpoxEI(
@@ -120,23 +120,23 @@ namespace FilePrinting
                 sourceList.Where(DelegateCache.Instance.IsSummaryNetwork).ToList<PrintingSummaryEn>()
                     .ForEach(evaluator.ApplySummaryValues);
 
-                SetListObjects(this.cancelButton2, sourceList);
+                SetListObjects(this.summaryListView, sourceList);
 
                 int total = sourceList.Where(DelegateCache.Instance.IsSummaryRollPrinter)
                     .Sum(new Func<PrintingSummaryEn, int>(DelegateCache.Instance.GetSummaryTotal));
-                LarchHolder.ryXGpoxEI(this.pagesValueLabel, IntegerFormatter.ryXGpoxEI(ref total, IntegerFormatter.KgvdFqdAFD), LarchHolder.eVEnJNesd);
+                LarchHolder.ryXGpoxEI(this.bwOneSidedPagesLabel, IntegerFormatter.ryXGpoxEI(ref total, IntegerFormatter.KgvdFqdAFD), LarchHolder.eVEnJNesd);
 
                 total = sourceList.Where(DelegateCache.Instance.IsSummaryLabelPrinter)
                     .Sum(new Func<PrintingSummaryEn, int>(DelegateCache.Instance.GetSummaryPages));
-                LarchHolder.ryXGpoxEI(this.AARGm8Gboo, IntegerFormatter.ryXGpoxEI(ref total, IntegerFormatter.KgvdFqdAFD), LarchHolder.eVEnJNesd);
+                LarchHolder.ryXGpoxEI(this.bwTwoSidedPagesLabel, IntegerFormatter.ryXGpoxEI(ref total, IntegerFormatter.KgvdFqdAFD), LarchHolder.eVEnJNesd);
 
                 total = sourceList.Where(DelegateCache.Instance.IsSummaryInkjet)
                     .Sum(new Func<PrintingSummaryEn, int>(DelegateCache.Instance.GetSummaryCopyCount));
-                LarchHolder.ryXGpoxEI(this.totalValueLabel, IntegerFormatter.ryXGpoxEI(ref total, IntegerFormatter.KgvdFqdAFD), LarchHolder.eVEnJNesd);
+                LarchHolder.ryXGpoxEI(this.colorOneSidedPagesLabel, IntegerFormatter.ryXGpoxEI(ref total, IntegerFormatter.KgvdFqdAFD), LarchHolder.eVEnJNesd);
 
                 total = sourceList.Where(DelegateCache.Instance.IsSummaryMatrix)
                     .Sum(new Func<PrintingSummaryEn, int>(DelegateCache.Instance.GetSummaryPageCount));
-                LarchHolder.ryXGpoxEI(this.amountValueLabel, IntegerFormatter.ryXGpoxEI(ref total, IntegerFormatter.KgvdFqdAFD), LarchHolder.eVEnJNesd);
+                LarchHolder.ryXGpoxEI(this.colorTwoSidedPagesLabel, IntegerFormatter.ryXGpoxEI(ref total, IntegerFormatter.KgvdFqdAFD), LarchHolder.eVEnJNesd);
             }
 
             this.ComputeWeightTotals();
@@ -144,29 +144,29 @@ namespace FilePrinting
 
         private void ComputeWeightTotals()
         {
-            LarchHolder.ryXGpoxEI(this.averageValueLabel, (string)GetResourceByIndex(182), LarchHolder.eVEnJNesd);
-            LarchHolder.ryXGpoxEI(this.sheetsValueLabel, (string)GetResourceByIndex(182), LarchHolder.eVEnJNesd);
-            LarchHolder.ryXGpoxEI(this.weightValueLabel, (string)GetResourceByIndex(182), LarchHolder.eVEnJNesd);
+            LarchHolder.ryXGpoxEI(this.bwPriceLabel, (string)GetResourceByIndex(182), LarchHolder.eVEnJNesd);
+            LarchHolder.ryXGpoxEI(this.colorPriceLabel, (string)GetResourceByIndex(182), LarchHolder.eVEnJNesd);
+            LarchHolder.ryXGpoxEI(this.totalPriceLabel, (string)GetResourceByIndex(182), LarchHolder.eVEnJNesd);
 
-            bool hasItems = GetObjects(this.cancelButton2) != null ? ((ObjectListView)this.cancelButton2).Items != null : false;
+            bool hasItems = GetObjects(this.summaryListView) != null ? ((ObjectListView)this.summaryListView).Items != null : false;
 
             if (hasItems)
             {
                 double value = GarnetHolder.ryXGpoxEI(
-                    ((ObjectListView)this.cancelButton2).Objects.Cast<PrintingSummaryEn>().ToList<PrintingSummaryEn>()
+                    ((ObjectListView)this.summaryListView).Objects.Cast<PrintingSummaryEn>().ToList<PrintingSummaryEn>()
                         .Sum(new Func<PrintingSummaryEn, double>(DelegateCache.Instance.GetSummaryScale)),
                     2, MidpointRounding.AwayFromZero, GarnetHolder.Instance);
-                LarchHolder.ryXGpoxEI(this.weightValueLabel, SingletonHolder007.ryXGpoxEI(ref value, SingletonHolder007.Instance), LarchHolder.eVEnJNesd);
+                LarchHolder.ryXGpoxEI(this.totalPriceLabel, SingletonHolder007.ryXGpoxEI(ref value, SingletonHolder007.Instance), LarchHolder.eVEnJNesd);
 
-                value = ((IEnumerable)GetObjects(this.cancelButton2)).Cast<PrintingSummaryEn>().ToList<PrintingSummaryEn>()
+                value = ((IEnumerable)GetObjects(this.summaryListView)).Cast<PrintingSummaryEn>().ToList<PrintingSummaryEn>()
                     .Where(DelegateCache.Instance.IsSummaryColor)
                     .Sum(new Func<PrintingSummaryEn, double>(DelegateCache.Instance.GetSummaryMargin));
-                LarchHolder.ryXGpoxEI(this.averageValueLabel, SingletonHolder007.ryXGpoxEI(ref value, SingletonHolder007.Instance), LarchHolder.eVEnJNesd);
+                LarchHolder.ryXGpoxEI(this.bwPriceLabel, SingletonHolder007.ryXGpoxEI(ref value, SingletonHolder007.Instance), LarchHolder.eVEnJNesd);
 
-                value = ((IEnumerable)GetObjects(this.cancelButton2)).Cast<PrintingSummaryEn>().ToList<PrintingSummaryEn>()
+                value = ((IEnumerable)GetObjects(this.summaryListView)).Cast<PrintingSummaryEn>().ToList<PrintingSummaryEn>()
                     .Where(DelegateCache.Instance.IsSummaryGrayscale)
                     .Sum(new Func<PrintingSummaryEn, double>(DelegateCache.Instance.GetSummaryCost));
-                LarchHolder.ryXGpoxEI(this.sheetsValueLabel, SingletonHolder007.ryXGpoxEI(ref value, SingletonHolder007.Instance), LarchHolder.eVEnJNesd);
+                LarchHolder.ryXGpoxEI(this.colorPriceLabel, SingletonHolder007.ryXGpoxEI(ref value, SingletonHolder007.Instance), LarchHolder.eVEnJNesd);
 
                 this.SaveJob(null, null);
             }

@@ -36,23 +36,23 @@ namespace FilePrinting
 
             SingletonHolder013.Run(GetItems(fileListView), SingletonHolder013.ItemsAction);
             SetObjectsSource(fileListView, null);
-            SingletonHolder013.Run(GetItems(cancelButton2), SingletonHolder013.ItemsAction);
-            ((ObjectListView)cancelButton2).Objects = null;
+            SingletonHolder013.Run(GetItems(summaryListView), SingletonHolder013.ItemsAction);
+            ((ObjectListView)summaryListView).Objects = null;
             ClearPagination(pageHost);
             LabelHelper.SetValue(quantityBox, decimal.One, LabelHelper.ValueSetter);
             LarchHolder.SetText(copyCount, (string)GetResourceByIndex(182), LarchHolder.TextSetter);
-            SingletonHolder001.SetEnabled(previewPicture, false, SingletonHolder001.Instance18);
-            ControlPropertyHelper.SetVisible(previewPicture, false, ControlPropertyHelper.ItemVisibility);
-            SingletonHolder001.SetEnabled(jobOwner, false, SingletonHolder001.Instance18);
-            ControlPropertyHelper.SetVisible(jobOwner, false, ControlPropertyHelper.ItemVisibility);
-            ImageBinder.SetImage(previewPicture, (Image)GetStackDescendingIcon(), ImageBinder.ImageSetter);
-            ImageBinder.SetImage(jobOwner, (Image)GetSortDescendingIcon(), ImageBinder.ImageSetter);
-            SingletonHolder001.SetEnabled(activeJobs, false, SingletonHolder001.Instance18);
+            SingletonHolder001.SetEnabled(stackCheckBox, false, SingletonHolder001.Instance18);
+            ControlPropertyHelper.SetVisible(stackCheckBox, false, ControlPropertyHelper.ItemVisibility);
+            SingletonHolder001.SetEnabled(collateCheckBox, false, SingletonHolder001.Instance18);
+            ControlPropertyHelper.SetVisible(collateCheckBox, false, ControlPropertyHelper.ItemVisibility);
+            ImageBinder.SetImage(stackCheckBox, (Image)GetStackDescendingIcon(), ImageBinder.ImageSetter);
+            ImageBinder.SetImage(collateCheckBox, (Image)GetSortDescendingIcon(), ImageBinder.ImageSetter);
+            SingletonHolder001.SetEnabled(waitBetweenCopiesCheckBox, false, SingletonHolder001.Instance18);
             BuildSummary();
             LarchHolder.SetText(statusLabel, "", LarchHolder.TextSetter);
             PrepareExtractionFolder();
             SetShowGroups(fileListView, false);
-            ControlPropertyHelper.SetVisible(closeButton, false, ControlPropertyHelper.ButtonVisibility);
+            ControlPropertyHelper.SetVisible(lockPricesCheckBox, false, ControlPropertyHelper.ButtonVisibility);
         }
 
         private void RunPrintJob()
@@ -90,14 +90,14 @@ namespace FilePrinting
         {
             FileFilterState state = new FileFilterState();
             state.File = file;
-            bool isErrorColumn = (object)column == ErrorColumn;
+            bool isErrorColumn = (object)column == colorColumn;
             if (isErrorColumn)
             {
                 bool flag = ControlActions.GetFlag(Entities.Configuration.Helper.Printers.printers.Find(new Predicate<Printer>(state.MatchesFilePrinter)), ControlActions.PrinterFlag);
                 return !flag;
             }
 
-            return (object)column == DateColumn;
+            return (object)column == modifiedColumn;
         }
 
         private void BuildGroups3()
@@ -132,8 +132,8 @@ namespace FilePrinting
             if (flag)
             {
                 ((ObjectListView)fileListView).ShowGroups = false;
-                SingletonHolder001.SetEnabled(refreshControl, true, SingletonHolder001.Instance18);
-                SingletonHolder001.SetEnabled(AUTG5yTwi3, true, SingletonHolder001.Instance18);
+                SingletonHolder001.SetEnabled(upButton, true, SingletonHolder001.Instance18);
+                SingletonHolder001.SetEnabled(downButton, true, SingletonHolder001.Instance18);
             }
         }
 

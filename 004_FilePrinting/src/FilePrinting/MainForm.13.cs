@@ -163,7 +163,7 @@ namespace FilePrinting
                 return;
             }
 
-            if ((object)filter.Args.Column == printerColumn)
+            if ((object)filter.Args.Column == duplexColumn)
             {
                 string printerName = Entities.Configuration.Helper.Printers.printers.Find(filter.MatchesCheckedFile).RealName;
                 var isChecked = GetCheckingNewValue(filter.Args) == CheckState.Checked;
@@ -180,21 +180,21 @@ namespace FilePrinting
                 return;
             }
 
-            if ((object)GetCheckingColumn(filter.Args) == copiesColumn)
+            if ((object)GetCheckingColumn(filter.Args) == printColumn)
             {
                 ControlPropertyHelper.SetVisible((FileEn)GetCheckingRowObject(filter.Args), filter.Args.NewValue == CheckState.Checked, ControlPropertyHelper.CopiesSetter);
                 BuildSummary();
                 return;
             }
 
-            if ((object)filter.Args.Column == SizeColumn)
+            if ((object)filter.Args.Column == bordersColumn)
             {
                 LogHelper.Log((string)GetResourceByIndex(4574), LogHelper.Instance);
                 ((CancellableEventArgs)filter.Args).Canceled = true;
                 return;
             }
 
-            var isErrorColumn = (object)GetCheckingColumn(filter.Args) == ErrorColumn;
+            var isErrorColumn = (object)GetCheckingColumn(filter.Args) == colorColumn;
             if (!isErrorColumn)
                 return;
 

@@ -23,20 +23,20 @@ namespace FilePrinting
             }
 
             var column = e.Column;
-            var tracked = column == this.StatusColumn
-                || column == this.OrientationColumn
-                || column == this.CopiesColumn
-                || column == this.NameColumn
-                || column == this.DuplexColumn
-                || column == this.CommentColumn
-                || column == this.SizeColumn
-                || column == this.DateColumn
-                || column == this.printerColumn2;
+            var tracked = column == this.rangeColumn
+                || column == this.pagesPerSheetColumn
+                || column == this.orientationColumn
+                || column == this.columnsColumn
+                || column == this.rowsColumn
+                || column == this.printTypeColumn
+                || column == this.bordersColumn
+                || column == this.modifiedColumn
+                || column == this.printerColumn;
 
             if (tracked)
             {
                 var file = (FileEn)e.RowObject;
-                if (column != this.CopiesColumn && column != this.NameColumn && column != this.DuplexColumn)
+                if (column != this.orientationColumn && column != this.columnsColumn && column != this.rowsColumn)
                 {
                     var orientation = Helper.OrientationConfiguration.Orientations.Find(context.MatchesOrientation);
                     file.ColsPrint = orientation.Cols;
@@ -51,7 +51,7 @@ namespace FilePrinting
                         : (string)GetResourceByIndex(7968);
                 }
 
-                if (column == this.printerColumn2)
+                if (column == this.printerColumn)
                 {
                     string printerName = Helper.Printers.printers.Find(context.MatchesFileName).RealName;
                     if (file.Duplex && !CanPrintDuplex(printerName))
@@ -84,7 +84,7 @@ namespace FilePrinting
 
             if (invalid)
             {
-                if (e.Column == this.ErrorColumn)
+                if (e.Column == this.colorColumn)
                 {
                     e.Item.SubItems[e.Column.DisplayIndex].ForeColor = Color.DarkRed;
                 }

@@ -20,7 +20,7 @@ namespace FilePrinting
 				e.Cancel = true;
 				return;
 			}
-			bool printerEnable = e.Column == this.printerColumn2;
+			bool printerEnable = e.Column == this.printerColumn;
 			if (printerEnable)
 			{
 				ComboBox combo = new ComboBox();
@@ -44,7 +44,7 @@ namespace FilePrinting
 				e.Control = combo;
 				return;
 			}
-			bool orientationEnable = e.Column == this.OrientationColumn;
+			bool orientationEnable = e.Column == this.pagesPerSheetColumn;
 			if (orientationEnable)
 			{
 				bool noSelection = GetSelectedObject(this.fileListView) == null;
@@ -69,14 +69,14 @@ namespace FilePrinting
 				e.Control = combo2;
 				return;
 			}
-			bool statusEnable = e.Column == this.StatusColumn;
+			bool statusEnable = e.Column == this.rangeColumn;
 			if (statusEnable)
 			{
 				e.Control.KeyPress += new KeyPressEventHandler(OnNumericKeyPress);
 			}
 			else
 			{
-				bool copyEnable = e.Column == this.CopiesColumn;
+				bool copyEnable = e.Column == this.orientationColumn;
 				if (copyEnable)
 				{
 					ComboBox combo3 = new ComboBox();
@@ -92,7 +92,7 @@ namespace FilePrinting
 					e.Control = combo3;
 					return;
 				}
-				bool commentEnable = e.Column == this.CommentColumn;
+				bool commentEnable = e.Column == this.printTypeColumn;
 				if (commentEnable)
 				{
 					ComboBox combo4 = new ComboBox();
@@ -110,12 +110,12 @@ namespace FilePrinting
 				}
 			}
 			bool numericEnable = IsColumnEditable(e.Column)
-				&& e.Column != this.printerColumn2
+				&& e.Column != this.printerColumn
 				&& !HasCheckBoxes(e.Column)
 				&& e.Column != this.BorderColumn
-				&& e.Column != this.StatusColumn
-				&& e.Column != this.CopiesColumn
-				&& e.Column != this.CommentColumn;
+				&& e.Column != this.rangeColumn
+				&& e.Column != this.orientationColumn
+				&& e.Column != this.printTypeColumn;
 			if (numericEnable)
 			{
 				bool hasAspect = e.Column.AspectName != "";

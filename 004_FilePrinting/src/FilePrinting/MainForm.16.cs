@@ -16,7 +16,7 @@ namespace FilePrinting
         /// </summary>
         private void OnPrinterCellEditing(object sender, CellEditEventArgs e)
         {
-            if (e.Column == fileNameColumn)
+            if (e.Column == copiesColumn)
             {
                 if ((int) e.NewValue < 0)
                 {
@@ -26,7 +26,7 @@ namespace FilePrinting
                     Console.WriteLine((string) GetResourceByIndex(7984));
                 }
             }
-            else if (e.Column == printerColumn2)
+            else if (e.Column == printerColumn)
             {
                 var selectedPrinter = (string) ((ComboBox) e.Control).SelectedItem;
                 if (e.Value.ToString() == selectedPrinter)
@@ -51,7 +51,7 @@ namespace FilePrinting
 
                 //Get Printer real name
                 var printerRealName = Printers.printers.Find(x => x.VisibleName == ((ComboBox) e.Control).Text).RealName;
-                var isOffline = !activeSelection.Checked && !IsPrinterOnline(printerRealName);
+                var isOffline = !offlinePrintersCheckBox.Checked && !IsPrinterOnline(printerRealName);
                 if (isOffline)
                 {
                     Console.WriteLine(String.Concat((string) GetResourceByIndex(5638), printerRealName, (string) GetResourceByIndex(5668)));
@@ -60,7 +60,7 @@ namespace FilePrinting
                     MessageBox.Show((string) GetResourceByIndex(8006));
                 }
             }
-            else if (e.Column == StatusColumn)
+            else if (e.Column == rangeColumn)
             {
                 if (!Common.CommonMethods.IsValidRange(e.NewValue.ToString(), ((FileEn) e.RowObject).Pages))
                 {
@@ -69,8 +69,8 @@ namespace FilePrinting
                     Console.WriteLine((string) GetResourceByIndex(8298));
                 }
             }
-            else if (e.Column == CommentColumn || e.Column == DateColumn || e.Column == NameColumn
-                     || e.Column == DuplexColumn || e.Column == CopiesColumn || e.Column == OrientationColumn)
+            else if (e.Column == printTypeColumn || e.Column == modifiedColumn || e.Column == columnsColumn
+                     || e.Column == rowsColumn || e.Column == orientationColumn || e.Column == pagesPerSheetColumn)
             {
                 Console.WriteLine((string) GetResourceByIndex(4574));
                 //Cancel text editing
@@ -84,7 +84,7 @@ namespace FilePrinting
         /// </summary>
         private void OnPrinterCellEditFinished(object sender, CellEditEventArgs e)
         {
-            if (e.Column == printerColumn2 && !e.Cancel)
+            if (e.Column == printerColumn && !e.Cancel)
             {
                 var comboBox = e.Control as ComboBox;
                 if (comboBox == null)
@@ -95,7 +95,7 @@ namespace FilePrinting
 
                 //Get Printer real name
                 var printerRealName = Printers.printers.Find(x => x.VisibleName == ((ComboBox) e.Control).Text).RealName;
-                if (!activeSelection.Checked && !IsPrinterOnline(printerRealName))
+                if (!offlinePrintersCheckBox.Checked && !IsPrinterOnline(printerRealName))
                 {
                     Console.WriteLine(String.Concat((string) GetResourceByIndex(5638), printerRealName, (string) GetResourceByIndex(5668)));
                     e.Cancel = true;

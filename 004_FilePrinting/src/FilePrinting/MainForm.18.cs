@@ -60,11 +60,11 @@ namespace FilePrinting
                     JobNameAccessor.Instance), ControlPropertySetter.QuantityTarget);
             ControlPropertyHelper.SetVisible(
                 job,
-                ControlActions.Invoke(jobOwner, ControlActions.OwnerSource),
+                ControlActions.Invoke(collateCheckBox, ControlActions.OwnerSource),
                 ControlPropertyHelper.OwnerTarget);
             ControlPropertyHelper.SetVisible(
                 job,
-                ControlActions.Invoke(activeJobs, ControlActions.JobsSource),
+                ControlActions.Invoke(waitBetweenCopiesCheckBox, ControlActions.JobsSource),
                 ControlPropertyHelper.JobsTarget);
             TarnHolder.Invoke(
                 job, ((IEnumerable)GetObjects(fileListView)).Cast<FileEn>().ToList(),

@@ -50,7 +50,7 @@ namespace FilePrinting
             }
 
             string printerName = Entities.Configuration.Helper.Printers.printers.Find(context.MatchesPrinterName).RealName;
-            if (!activeSelection.Checked && !CommonMethods.IsPrinterConnected(printerName))
+            if (!offlinePrintersCheckBox.Checked && !CommonMethods.IsPrinterConnected(printerName))
             {
                 MessageBox.Show((string)GetResourceByIndex(5638) + printerName + (string)GetResourceByIndex(5668));
                 return;

@@ -15,9 +15,9 @@ namespace FilePrinting
           EventArgs e)
         {
             LarchHolder.Invoke(this, XylemHolder.Invoke(ValueConverter.Invoke(this, ValueConverter.FormInstance), (string)GetResourceByIndex(2872), ValueConverter.Invoke(CedarHolder.Invoke(AnvilHolder.Invoke(SingletonHolder046.Invoke(SingletonHolder046.Instance03), AnvilHolder.Instance), CedarHolder.Instance), ValueConverter.DefaultInstance), XylemHolder.Instance), LarchHolder.Instance);
-            SetPageSizeLabel(dataSource, secondarySource);
-            SetPaperSizeLabel(dataSource, primaryTemplate);
-            SetScaleLabel(dataSource, fallbackTemplate);
+            SetPageSizeLabel(previewControl, pageSizeLabel);
+            SetPaperSizeLabel(previewControl, paperSizeLabel);
+            SetScaleLabel(previewControl, scaleLabel);
             SetEmptyListOverlay(fileListView, CreateEmptyOverlay());
             SingletonHolder075.Invoke(this, (Icon)GetPrinterIcon(), SingletonHolder075.Instance);
             SetFullScreen(false);
@@ -63,7 +63,7 @@ namespace FilePrinting
                 }
             }
 
-            pageHost = dataSource;
+            pageHost = previewControl;
             PrepareExtractionFolder();
             ConfigureFileList();
             SetShowGroups(fileListView, false);
@@ -86,7 +86,7 @@ namespace FilePrinting
                 }
             }
 
-            SingletonHolder098.Invoke(cancelButton2, ColumnHeaderAutoResizeStyle.HeaderSize, SingletonHolder098.Instance);
+            SingletonHolder098.Invoke(summaryListView, ColumnHeaderAutoResizeStyle.HeaderSize, SingletonHolder098.Instance);
             AddPaginationHandler(pageHost, new EventHandler(OnPageChanged));
 
             bool configurationShown = false;

@@ -18,8 +18,8 @@ namespace FilePrinting
 			syncer.Owner = this;
 			SetShowGroups(fileListView, true);
 			((OLVColumn)sortColumn).Sortable = true;
-			SingletonHolder001.SetEnabled(refreshControl, false, SingletonHolder001.Instance18);
-			SingletonHolder001.SetEnabled(AUTG5yTwi3, false, SingletonHolder001.Instance18);
+			SingletonHolder001.SetEnabled(upButton, false, SingletonHolder001.Instance18);
+			SingletonHolder001.SetEnabled(downButton, false, SingletonHolder001.Instance18);
 			List<FileEn> list = Enumerable.ToList(Enumerable.Cast<FileEn>(((ObjectListView)fileListView).SelectedObjects));
 			DateTime now = LedgerHolder.Invoke(LedgerHolder.Instance);
 			syncer.PrimaryValue = UrsaHolder.Invoke(ref now, (string)GetResourceByIndex(9850), UrsaHolder.Instance);

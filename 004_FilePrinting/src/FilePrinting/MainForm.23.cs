@@ -62,14 +62,14 @@ namespace FilePrinting
         {
             bool hasSummary;
             List<PrintingSummaryEn> source;
-            ControlPropertyHelper.SetVisible(closeButton, !ControlActions.Invoke(closeButton, ControlActions.Instance), ControlPropertyHelper.Instance);
+            ControlPropertyHelper.SetVisible(lockPricesCheckBox, !ControlActions.Invoke(lockPricesCheckBox, ControlActions.Instance), ControlPropertyHelper.Instance);
             this.fallbackPriceSingle = this.fallbackPriceDouble = this.fallbackPriceMulti = this.fallbackPriceExtra = 0.0;
-            hasSummary = ControlActions.Invoke(closeButton, ControlActions.Instance)
-                && GetObjects(cancelButton2) != null
-                && GetItems(cancelButton2) != null;
+            hasSummary = ControlActions.Invoke(lockPricesCheckBox, ControlActions.Instance)
+                && GetObjects(summaryListView) != null
+                && GetItems(summaryListView) != null;
             if (hasSummary)
             {
-                source = System.Linq.Enumerable.ToList<PrintingSummaryEn>(System.Linq.Enumerable.Cast<PrintingSummaryEn>((System.Collections.IEnumerable)GetObjects(cancelButton2)));
+                source = System.Linq.Enumerable.ToList<PrintingSummaryEn>(System.Linq.Enumerable.Cast<PrintingSummaryEn>((System.Collections.IEnumerable)GetObjects(summaryListView)));
 
                 PrintingSummaryEn summary = source.Find(DelegateCache.Instance.IsNetworkPrinter);
                 this.fallbackPriceSingle = summary != null ? LichenHolder.Invoke(summary, LichenHolder.Slot3) : 0.0;

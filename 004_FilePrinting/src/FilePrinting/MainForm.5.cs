@@ -28,23 +28,23 @@ namespace FilePrinting
             bool e = ValeHolder.Compare(DriftHolder.GetValue(quantityBox, DriftHolder.Instance), decimal.One, ValeHolder.Secondary);
             if (e)
             {
-                SingletonHolder001.SetEnabled(previewPicture, true, SingletonHolder001.Instance18);
-                ControlPropertyHelper.SetVisible(previewPicture, false, ControlPropertyHelper.ToggleState);
-                SingletonHolder001.SetEnabled(jobOwner, true, SingletonHolder001.Instance18);
-                ControlPropertyHelper.SetVisible(jobOwner, true, ControlPropertyHelper.ToggleState);
-                ImageBinder.SetImage(previewPicture, (Image) GetStackedIcon(), ImageBinder.Instance);
-                ImageBinder.SetImage(jobOwner, MiriVio.Properties.Resources.clasif, ImageBinder.Instance);
-                SingletonHolder001.SetEnabled(activeJobs, true, SingletonHolder001.Instance18);
+                SingletonHolder001.SetEnabled(stackCheckBox, true, SingletonHolder001.Instance18);
+                ControlPropertyHelper.SetVisible(stackCheckBox, false, ControlPropertyHelper.ToggleState);
+                SingletonHolder001.SetEnabled(collateCheckBox, true, SingletonHolder001.Instance18);
+                ControlPropertyHelper.SetVisible(collateCheckBox, true, ControlPropertyHelper.ToggleState);
+                ImageBinder.SetImage(stackCheckBox, (Image) GetStackedIcon(), ImageBinder.Instance);
+                ImageBinder.SetImage(collateCheckBox, MiriVio.Properties.Resources.clasif, ImageBinder.Instance);
+                SingletonHolder001.SetEnabled(waitBetweenCopiesCheckBox, true, SingletonHolder001.Instance18);
             }
             else
             {
-                SingletonHolder001.SetEnabled(previewPicture, false, SingletonHolder001.Instance18);
-                ControlPropertyHelper.SetVisible(previewPicture, false, ControlPropertyHelper.ToggleState);
-                SingletonHolder001.SetEnabled(jobOwner, false, SingletonHolder001.Instance18);
-                ControlPropertyHelper.SetVisible(jobOwner, false, ControlPropertyHelper.ToggleState);
-                ImageBinder.SetImage(previewPicture, (Image) GetStackDescendingIcon(), ImageBinder.Instance);
-                ImageBinder.SetImage(jobOwner, (Image) GetSortDescendingIcon(), ImageBinder.Instance);
-                SingletonHolder001.SetEnabled(activeJobs, false, SingletonHolder001.Instance18);
+                SingletonHolder001.SetEnabled(stackCheckBox, false, SingletonHolder001.Instance18);
+                ControlPropertyHelper.SetVisible(stackCheckBox, false, ControlPropertyHelper.ToggleState);
+                SingletonHolder001.SetEnabled(collateCheckBox, false, SingletonHolder001.Instance18);
+                ControlPropertyHelper.SetVisible(collateCheckBox, false, ControlPropertyHelper.ToggleState);
+                ImageBinder.SetImage(stackCheckBox, (Image) GetStackDescendingIcon(), ImageBinder.Instance);
+                ImageBinder.SetImage(collateCheckBox, (Image) GetSortDescendingIcon(), ImageBinder.Instance);
+                SingletonHolder001.SetEnabled(waitBetweenCopiesCheckBox, false, SingletonHolder001.Instance18);
             }
 
             BuildSummary();
@@ -160,7 +160,7 @@ namespace FilePrinting
 
         private void ToggleProgress(object a, EventArgs c)
         {
-            SingletonHolder001.SetEnabled(activeJobs, ControlActions.Run(jobOwner, ControlActions.StateGetter), SingletonHolder001.Instance18);
+            SingletonHolder001.SetEnabled(waitBetweenCopiesCheckBox, ControlActions.Run(collateCheckBox, ControlActions.StateGetter), SingletonHolder001.Instance18);
         }
     }
 }

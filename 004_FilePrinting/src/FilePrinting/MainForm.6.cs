@@ -15,23 +15,23 @@ namespace FilePrinting {
             if (printStatus != Entities.Enums.PrintingFormStatusEnum.Printing) return;
             printStatus = Entities.Enums.PrintingFormStatusEnum.Paused;
             RefreshSource(fileQueue);
-            ControlPropertyHelper.SetVisible(startButton, false, ControlPropertyHelper.VisibleFlag);
-            ControlPropertyHelper.SetVisible(previewButton, true, ControlPropertyHelper.VisibleFlag);
+            ControlPropertyHelper.SetVisible(pauseButton, false, ControlPropertyHelper.VisibleFlag);
+            ControlPropertyHelper.SetVisible(resumeButton, true, ControlPropertyHelper.VisibleFlag);
         }
 
         private void OnStopClick(object sender, EventArgs e) {
             if (printStatus != Entities.Enums.PrintingFormStatusEnum.Paused) return;
             printStatus = Entities.Enums.PrintingFormStatusEnum.Printing;
             ((EntryRepository)fileQueue).RunAll();
-            ControlPropertyHelper.SetVisible(startButton, true, ControlPropertyHelper.VisibleFlag);
-            ControlPropertyHelper.SetVisible(previewButton, false, ControlPropertyHelper.VisibleFlag);
+            ControlPropertyHelper.SetVisible(pauseButton, true, ControlPropertyHelper.VisibleFlag);
+            ControlPropertyHelper.SetVisible(resumeButton, false, ControlPropertyHelper.VisibleFlag);
         }
 
         private void OnPreviewClick2(object sender, EventArgs e) {
             if (printStatus != Entities.Enums.PrintingFormStatusEnum.Printing && printStatus != Entities.Enums.PrintingFormStatusEnum.Paused) return;
             printStatus = Entities.Enums.PrintingFormStatusEnum.Cancelled;
             ClearEntries(((EntryRepository)fileQueue).Entries);
-            ControlPropertyHelper.SetVisible(deleteButton, true, ControlPropertyHelper.VisibleFlag);
+            ControlPropertyHelper.SetVisible(emptyTempFolderButton, true, ControlPropertyHelper.VisibleFlag);
         }
 
         private void OnDoWork(object sender, DoWorkEventArgs e) {
@@ -110,7 +110,7 @@ namespace FilePrinting {
             LarchHolder.Invoke(copyCount, (string)GetResourceByIndex(182), LarchHolder.TextSetter);
             printStatus = Entities.Enums.PrintingFormStatusEnum.Printing;
             UpdateControlStates();
-            SingletonHolder013.Invoke(printButton, SingletonHolder013.Instance12);
+            SingletonHolder013.Invoke(printWorker, SingletonHolder013.Instance12);
         }
     }
 }

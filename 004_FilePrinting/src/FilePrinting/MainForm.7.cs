@@ -14,7 +14,7 @@ namespace FilePrinting
     {
         private void Print()
         {
-            ControlPropertySetter.Invoke(printButton, 1, ControlPropertySetter.Instance);
+            ControlPropertySetter.Invoke(printWorker, 1, ControlPropertySetter.Instance);
 
             bool nothingToPrint = GetObjects(fileListView) == null
                 || GetItems(fileListView) == null
@@ -55,7 +55,7 @@ namespace FilePrinting
 
             foreach (string printerName in printerNames)
             {
-                bool printerOffline = !ControlActions.Invoke(activeSelection, ControlActions.Instance01) && !IsPrinterOnline(printerName);
+                bool printerOffline = !ControlActions.Invoke(offlinePrintersCheckBox, ControlActions.Instance01) && !IsPrinterOnline(printerName);
                 if (printerOffline)
                 {
                     ShowMessage(string.Format((string)GetResourceByIndex(5638), printerName, Localization.StringTable.GetString(5668)), "", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -64,7 +64,7 @@ namespace FilePrinting
             }
 
             bool printPerPrinter = ((NumericUpDown)quantityBox).Value == decimal.One
-                || ControlActions.Invoke(previewPicture, ControlActions.Instance03);
+                || ControlActions.Invoke(stackCheckBox, ControlActions.Instance03);
 
             if (printPerPrinter)
             {
@@ -93,7 +93,7 @@ namespace FilePrinting
                 }
                 Task.WaitAll((Task[])GetTasksArray(tasks));
 
-                OliveHolder.Invoke(printButton, 2, ((NumericUpDown)quantityBox).Value.ToString(), OliveHolder.Primary);
+                OliveHolder.Invoke(printWorker, 2, ((NumericUpDown)quantityBox).Value.ToString(), OliveHolder.Primary);
                 ValidatePrintSelection();
                 return;
             }
@@ -101,7 +101,7 @@ namespace FilePrinting
             for (int copy = 0; copy < ((NumericUpDown)quantityBox).Value; copy++)
             {
                 isBusy = true;
-                ControlPropertySetter.Invoke(printButton, 1, ControlPropertySetter.Instance);
+                ControlPropertySetter.Invoke(printWorker, 1, ControlPropertySetter.Instance);
                 ((IEnumerable)GetObjects(fileListView)).Cast<FileEn>().ToList().ForEach(DelegateCache.Instance.UnmarkFile);
 
                 List<Task> printerTasks = new List<Task>();
@@ -129,14 +129,14 @@ namespace FilePrinting
                 }
                 Task.WaitAll((Task[])GetTasksArray(printerTasks));
 
-                bool waitForUser = ControlActions.Invoke(activeJobs, ControlActions.Instance02)
+                bool waitForUser = ControlActions.Invoke(waitBetweenCopiesCheckBox, ControlActions.Instance02)
                     && copy + 1 < ((NumericUpDown)quantityBox).Value;
 
                 if (waitForUser)
                 {
                     LoadSelectableFiles();
                     int nextCopy = SingletonHolder087.Invoke(ValueConverter.Invoke(copyCount, ValueConverter.Instance), SingletonHolder087.Instance01) + 1;
-                    OliveHolder.Invoke(printButton, 2, nextCopy.ToString(), OliveHolder.Primary);
+                    OliveHolder.Invoke(printWorker, 2, nextCopy.ToString(), OliveHolder.Primary);
                     DocumentConversion.DocumentConverter.PlaySound(null);
                     bool cancelled = ShowMessage(string.Format((string)GetResourceByIndex(5710), (object)(copy + 1)), Localization.StringTable.GetString(5810), MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk) == DialogResult.Cancel;
                     if (cancelled)
@@ -145,7 +145,7 @@ namespace FilePrinting
                 else
                 {
                     int nextCopy = SingletonHolder087.Invoke(ValueConverter.Invoke(copyCount, ValueConverter.Instance), SingletonHolder087.Instance01) + 1;
-                    OliveHolder.Invoke(printButton, 2, nextCopy.ToString(), OliveHolder.Primary);
+                    OliveHolder.Invoke(printWorker, 2, nextCopy.ToString(), OliveHolder.Primary);
                 }
             }
 

@@ -24,7 +24,7 @@ namespace FilePrinting
             ;
           if (this.printStatus == Entities.Enums.PrintingFormStatusEnum.Cancelled)
             return;
-          this.printButton.ReportProgress(3, notifier.File.InternalFilePath);
+          this.printWorker.ReportProgress(3, notifier.File.InternalFilePath);
           int num = 10;
           ((MainForm.EntryRepository) this.fileQueue).Enqueue(new MainForm.FileEntry(notifier.File.InternalFilePath, notifier.File.Pages * notifier.File.Copies * (int) ((NumericUpDown) this.quantityBox).Value * num));
           Thread.Sleep(1000);
@@ -64,7 +64,7 @@ namespace FilePrinting
     private void AppendPrintedFileMessage(string fileName)
     {
       Console.WriteLine((string) GetResourceByIndex(5894) + fileName);
-      this.printButton.ReportProgress(0, fileName);
+      this.printWorker.ReportProgress(0, fileName);
     }
 
     private void LoadSelectableFiles()
@@ -126,13 +126,13 @@ namespace FilePrinting
 
     private void UpdateControlStates()
     {
-      ((Control) this.editPanel).Visible = true;
-      ((ProgressBar) this.editPanel).Style = ProgressBarStyle.Marquee;
-      ((Control) this.cancelButton2).Enabled = false;
-      ((Control) this.cancelButton).Enabled = false;
+      ((Control) this.progressBar).Visible = true;
+      ((ProgressBar) this.progressBar).Style = ProgressBarStyle.Marquee;
+      ((Control) this.summaryListView).Enabled = false;
+      ((Control) this.addFilesButton).Enabled = false;
       if (this.printStatus == Entities.Enums.PrintingFormStatusEnum.Printing)
-        ((Control) this.openButton).Visible = false;
-      ((Control) this.openButton).Enabled = false;
+        ((Control) this.printButton).Visible = false;
+      ((Control) this.printButton).Enabled = false;
       ((ObjectListView) this.fileListView).SelectedObjects = null;
       ((ObjectListView) this.fileListView).CellEditActivation = ObjectListView.CellEditActivateMode.None;
       SingletonHolder109.SetColumnValue(this.fileListView, RavenHolder.GetColumnIndex(RavenHolder.Tertiary), SingletonHolder109.ColumnKey);
@@ -142,16 +142,16 @@ namespace FilePrinting
       List<OLVColumn> list1 = ((ObjectListView) this.fileListView).Columns.Cast<OLVColumn>().ToList<OLVColumn>();
       Func<OLVColumn, bool> func1 = new Func<OLVColumn, bool>(MainForm.DelegateCache.Instance.IsColumnEditable);
       list1.Where<OLVColumn>(func1).ToList<OLVColumn>().ForEach(new Action<OLVColumn>(this.AddColumnName));
-      ((Control) this.refreshButton).Enabled = false;
+      ((Control) this.newJobButton).Enabled = false;
       for (int index = 0; index < ((ObjectListView) this.fileListView).Items.Count; ++index)
         ((ObjectListView) this.fileListView).RefreshItem((OLVListItem) ((ObjectListView) this.fileListView).Items[index]);
       if (this.printStatus == Entities.Enums.PrintingFormStatusEnum.Printing)
       {
-        ((Control) this.deleteButton).Visible = false;
-        ((Control) this.addButton).Visible = true;
-        ((Control) this.previewButton).Visible = false;
-        ((Control) this.saveButton).Visible = true;
-        ((Control) this.startButton).Visible = true;
+        ((Control) this.emptyTempFolderButton).Visible = false;
+        ((Control) this.cancelButton).Visible = true;
+        ((Control) this.resumeButton).Visible = false;
+        ((Control) this.copyCaptionLabel).Visible = true;
+        ((Control) this.pauseButton).Visible = true;
       }
     }
   }

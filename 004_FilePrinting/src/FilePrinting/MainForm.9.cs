@@ -7,11 +7,11 @@ namespace FilePrinting
     {
         private void ConfigureLayout()
         {
-            ControlPropertyHelper.SetVisible(editPanel, false, ControlPropertyHelper.VisibleFlag);
-            SingletonHolder001.SetEnabled(cancelButton2, true, SingletonHolder001.EnabledFlag);
-            SingletonHolder001.SetEnabled(cancelButton, true, SingletonHolder001.EnabledFlag);
-            ControlPropertyHelper.SetVisible(openButton, true, ControlPropertyHelper.VisibleFlag);
-            SingletonHolder001.SetEnabled(openButton, true, SingletonHolder001.EnabledFlag);
+            ControlPropertyHelper.SetVisible(progressBar, false, ControlPropertyHelper.VisibleFlag);
+            SingletonHolder001.SetEnabled(summaryListView, true, SingletonHolder001.EnabledFlag);
+            SingletonHolder001.SetEnabled(addFilesButton, true, SingletonHolder001.EnabledFlag);
+            ControlPropertyHelper.SetVisible(printButton, true, ControlPropertyHelper.VisibleFlag);
+            SingletonHolder001.SetEnabled(printButton, true, SingletonHolder001.EnabledFlag);
 
             SetCellEditActivation(fileListView, ObjectListView.CellEditActivateMode.SingleClick);
             SingletonHolder109.SetColumnValue(fileListView, RavenHolder.GetColumnIndex(RavenHolder.Source), SingletonHolder109.ColumnKey);
@@ -20,14 +20,14 @@ namespace FilePrinting
 
             ItemNames.ForEach(ApplyColumnFilter);
 
-            SingletonHolder001.SetEnabled(refreshButton, true, SingletonHolder001.EnabledFlag);
+            SingletonHolder001.SetEnabled(newJobButton, true, SingletonHolder001.EnabledFlag);
 
             for (int index = 0; index < SingletonHolder035.IsBelowLimit(GetItems(fileListView), SingletonHolder035.Limit); index++)
             {
                 RefreshListItem(fileListView, (OLVListItem)SingletonHolder038.GetRowItem(GetItems(fileListView), index, SingletonHolder038.RowIndex));
             }
 
-            ControlPropertyHelper.SetVisible(addButton, false, ControlPropertyHelper.VisibleFlag);
+            ControlPropertyHelper.SetVisible(cancelButton, false, ControlPropertyHelper.VisibleFlag);
         }
     }
 }

@@ -13,8 +13,8 @@ namespace FilePrinting
     /// </summary>
     internal partial class MainForm
     {
-        private object AARGm8Gboo;
-        private object AUTG5yTwi3;
+        private object bwTwoSidedPagesLabel;
+        private object downButton;
 
         private void InitializeComponent()
         {
@@ -26,21 +26,21 @@ namespace FilePrinting
             fileListView = files;
             BorderColumn = Column(files, "", "", 28, false);
             iconColumn = Column(files, "", "", 28, false);
-            control1 = Column(files, "File", "File", 220, false);
-            control2 = Column(files, "Pages", "Pages", 50, false);
-            fileNameColumn = Column(files, "Copies", "Copies", 60, true);
-            copiesColumn = CheckColumn(files, "Print", "Print");
-            printerColumn = CheckColumn(files, "Two-sided", "Duplex");
-            ErrorColumn = CheckColumn(files, "Colour", "Color");
-            SizeColumn = CheckColumn(files, "Borders", "PrintBorders");
-            printerColumn2 = Column(files, "Printer", "Printer", 140, true);
-            StatusColumn = Column(files, "Range", "Range", 80, true);
-            OrientationColumn = Column(files, "Pages per sheet", "PagesPerPage", 90, true);
-            CopiesColumn = Column(files, "Orientation", "OrientationPrintText", 90, true);
-            NameColumn = Column(files, "Columns", "ColsPrint", 60, true);
-            DuplexColumn = Column(files, "Rows", "RowsPrint", 60, true);
-            CommentColumn = Column(files, "Print type", "PrintingTypeText", 90, true);
-            DateColumn = Column(files, "Modified", "ModifDate", 120, false);
+            fileColumn = Column(files, "File", "File", 220, false);
+            pagesColumn = Column(files, "Pages", "Pages", 50, false);
+            copiesColumn = Column(files, "Copies", "Copies", 60, true);
+            printColumn = CheckColumn(files, "Print", "Print");
+            duplexColumn = CheckColumn(files, "Two-sided", "Duplex");
+            colorColumn = CheckColumn(files, "Colour", "Color");
+            bordersColumn = CheckColumn(files, "Borders", "PrintBorders");
+            printerColumn = Column(files, "Printer", "Printer", 140, true);
+            rangeColumn = Column(files, "Range", "Range", 80, true);
+            pagesPerSheetColumn = Column(files, "Pages per sheet", "PagesPerPage", 90, true);
+            orientationColumn = Column(files, "Orientation", "OrientationPrintText", 90, true);
+            columnsColumn = Column(files, "Columns", "ColsPrint", 60, true);
+            rowsColumn = Column(files, "Rows", "RowsPrint", 60, true);
+            printTypeColumn = Column(files, "Print type", "PrintingTypeText", 90, true);
+            modifiedColumn = Column(files, "Modified", "ModifDate", 120, false);
             files.CellEditStarting += OnCellEditStarting;
             files.CellEditValidating += OnPrinterCellEditing;
             files.CellEditFinishing += OnPrinterCellEditFinished;
@@ -67,13 +67,13 @@ namespace FilePrinting
             Label paperSize = new Label { AutoSize = true };
             Label scale = new Label { AutoSize = true };
             Label status = new Label { AutoSize = true };
-            secondarySource = pageSize;
-            primaryTemplate = paperSize;
-            fallbackTemplate = scale;
+            pageSizeLabel = pageSize;
+            paperSizeLabel = paperSize;
+            scaleLabel = scale;
             statusLabel = status;
             PdfPreviewControl preview = new PdfPreviewControl { BorderStyle = BorderStyle.Fixed3D, Size = new Size(210, 297) };
             preview.Click += OnPrintRequested;
-            dataSource = preview;
+            previewControl = preview;
             FlowLayoutPanel pageButtons = new FlowLayoutPanel { AutoSize = true };
             pageButtons.Controls.AddRange(new Control[]
             {
@@ -83,7 +83,7 @@ namespace FilePrinting
             });
             FlowLayoutPanel previewPanel = new FlowLayoutPanel { Dock = DockStyle.Right, Width = 330, FlowDirection = FlowDirection.TopDown, WrapContents = false };
             previewPanel.Controls.AddRange(new Control[] { preview, pageButtons, pageSize, paperSize, scale, status });
-            control3 = previewPanel;
+            previewArea = previewPanel;
 
             // The price summary and its totals.
             ObjectListView summary = new ObjectListView { Width = 560, Height = 90, FullRowSelect = true, View = View.Details };
@@ -95,61 +95,61 @@ namespace FilePrinting
             Column(summary, "Price", "TwoFacesPrice", 60, false);
             Column(summary, "Total", "TwoFacesTotalPrice", 60, false);
             Column(summary, "Total price", "TotalPrice", 80, false);
-            cancelButton2 = summary;
+            summaryListView = summary;
             TableLayoutPanel totals = new TableLayoutPanel { AutoSize = true, ColumnCount = 2 };
-            pagesValueLabel = Total(totals, "B/W one-sided pages");
-            AARGm8Gboo = Total(totals, "B/W two-sided pages");
-            totalValueLabel = Total(totals, "Colour one-sided pages");
-            amountValueLabel = Total(totals, "Colour two-sided pages");
-            averageValueLabel = Total(totals, "B/W price");
-            sheetsValueLabel = Total(totals, "Colour price");
-            weightValueLabel = Total(totals, "Total price");
+            bwOneSidedPagesLabel = Total(totals, "B/W one-sided pages");
+            bwTwoSidedPagesLabel = Total(totals, "B/W two-sided pages");
+            colorOneSidedPagesLabel = Total(totals, "Colour one-sided pages");
+            colorTwoSidedPagesLabel = Total(totals, "Colour two-sided pages");
+            bwPriceLabel = Total(totals, "B/W price");
+            colorPriceLabel = Total(totals, "Colour price");
+            totalPriceLabel = Total(totals, "Total price");
             itemCountLabel = Total(totals, "Files");
-            control4 = totals;
+            totalsTable = totals;
 
             // The job: copies, stacking or collating, waiting between copies, locked prices.
             NumericUpDown quantity = new NumericUpDown { Minimum = 1, Maximum = 1000, Value = 1, Width = 60 };
             quantity.ValueChanged += RefreshPreview;
             quantityBox = quantity;
-            previewPicture = Toggle("Stack", null);
-            jobOwner = Toggle("Collate", ToggleProgress);
-            activeJobs = Toggle("Wait between copies", null);
+            stackCheckBox = Toggle("Stack", null);
+            collateCheckBox = Toggle("Collate", ToggleProgress);
+            waitBetweenCopiesCheckBox = Toggle("Wait between copies", null);
             CheckBox lockPrices = Toggle("Lock prices", null);
             lockPrices.AutoCheck = false;
             lockPrices.Enabled = true;
             lockPrices.Click += OnLoadTotals;
-            closeButton = lockPrices;
+            lockPricesCheckBox = lockPrices;
             CheckBox offline = new CheckBox { Text = "Print to offline printers", AutoSize = true };
-            activeSelection = offline;
+            offlinePrintersCheckBox = offline;
             copyCount = new Label { AutoSize = true };
-            editPanel = new ProgressBar { Width = 150, Visible = false };
+            progressBar = new ProgressBar { Width = 150, Visible = false };
 
             // The buttons.
-            cancelButton = NewButton("Add files", btnAddOutput_Click);
-            openButton = NewButton("Print", InitializeLayout);
-            refreshButton = NewButton("New job", SetBusy);
-            deleteButton = NewButton("Empty temp folder", RunJob);
-            refreshControl = NewButton("Up", LoadGroups);
-            AUTG5yTwi3 = NewButton("Down", LoadSelectedFiles);
-            startButton = NewButton("Pause", OnPrintClick, false);
-            previewButton = NewButton("Resume", OnStopClick, false);
-            addButton = NewButton("Cancel", OnPreviewClick2, false);
-            saveButton = new Label { Text = "Copy", AutoSize = true, Visible = false };
+            addFilesButton = NewButton("Add files", btnAddOutput_Click);
+            printButton = NewButton("Print", InitializeLayout);
+            newJobButton = NewButton("New job", SetBusy);
+            emptyTempFolderButton = NewButton("Empty temp folder", RunJob);
+            upButton = NewButton("Up", LoadGroups);
+            downButton = NewButton("Down", LoadSelectedFiles);
+            pauseButton = NewButton("Pause", OnPrintClick, false);
+            resumeButton = NewButton("Resume", OnStopClick, false);
+            cancelButton = NewButton("Cancel", OnPreviewClick2, false);
+            copyCaptionLabel = new Label { Text = "Copy", AutoSize = true, Visible = false };
             FlowLayoutPanel jobPanel = new FlowLayoutPanel { Dock = DockStyle.Fill };
             jobPanel.Controls.AddRange(new Control[]
             {
-                (Control)cancelButton, (Control)refreshControl, (Control)AUTG5yTwi3, (Control)refreshButton, (Control)deleteButton,
-                new Label { Text = "Copies", AutoSize = true }, quantity, (Control)previewPicture, (Control)jobOwner, (Control)activeJobs,
-                lockPrices, offline, (Control)openButton, (Control)startButton, (Control)previewButton, (Control)addButton,
-                (Control)saveButton, (Control)copyCount, (Control)editPanel
+                (Control)addFilesButton, (Control)upButton, (Control)downButton, (Control)newJobButton, (Control)emptyTempFolderButton,
+                new Label { Text = "Copies", AutoSize = true }, quantity, (Control)stackCheckBox, (Control)collateCheckBox, (Control)waitBetweenCopiesCheckBox,
+                lockPrices, offline, (Control)printButton, (Control)pauseButton, (Control)resumeButton, (Control)cancelButton,
+                (Control)copyCaptionLabel, (Control)copyCount, (Control)progressBar
             });
-            control5 = jobPanel;
+            jobButtonsPanel = jobPanel;
             FlowLayoutPanel bottom = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 200 };
             bottom.Controls.AddRange(new Control[] { summary, totals });
-            control6 = bottom;
+            summaryPanel = bottom;
             Panel bottomButtons = new Panel { Dock = DockStyle.Bottom, Height = 70 };
             bottomButtons.Controls.Add(jobPanel);
-            control7 = bottomButtons;
+            bottomButtonsPanel = bottomButtons;
 
             // The menus.
             MenuStrip menu = new MenuStrip();
@@ -162,10 +162,10 @@ namespace FilePrinting
             menuStrip = menu;
 
             // Printing runs on this worker.
-            printButton = new BackgroundWorker { WorkerReportsProgress = true };
-            printButton.DoWork += OnDoWork;
-            printButton.ProgressChanged += OnProgressChanged;
-            printButton.RunWorkerCompleted += OnWorkCompleted;
+            printWorker = new BackgroundWorker { WorkerReportsProgress = true };
+            printWorker.DoWork += OnDoWork;
+            printWorker.ProgressChanged += OnProgressChanged;
+            printWorker.RunWorkerCompleted += OnWorkCompleted;
 
             Controls.Add(files);
             Controls.Add(previewPanel);

@@ -125,7 +125,7 @@ namespace FilePrinting
             if (hasPrinter)
             {
                 // Coloca el ícono de la impresora
-                int printerIndex = ((OLVColumn)printerColumn2).Index;
+                int printerIndex = ((OLVColumn)printerColumn).Index;
                 OLVListSubItem printerSubItem = (OLVListSubItem)e.Item.SubItems[printerIndex];
                 PropertyInfo printerProperty = printerSubItem.GetType().GetProperty((string)GetResourceByIndex(10142));
                 printerProperty.SetValue(printerSubItem, 2, null);
@@ -184,17 +184,17 @@ namespace FilePrinting
                 // Limpiar la lista
                 ((ObjectListView)fileListView).Items.Clear();
                 ((ObjectListView)fileListView).SetObjects(null);
-                ((ObjectListView)cancelButton2).Items.Clear();
-                ((ObjectListView)cancelButton2).Objects = null;
+                ((ObjectListView)summaryListView).Items.Clear();
+                ((ObjectListView)summaryListView).Objects = null;
                 ClearPagination(pageHost);
 
                 // Cargar el trabajo seleccionado
                 ((ObjectListView)fileListView).SetObjects(jobListForm.SelectedJob.Files);
                 ((ObjectListView)fileListView).RefreshObjects(jobListForm.SelectedJob.Files);
                 ((Control)quantityBox).Text = jobListForm.SelectedJob.Copies.ToString();
-                ((Control)jobOwner).Visible = jobListForm.SelectedJob.Clasif;
-                ((Control)previewPicture).Visible = !jobListForm.SelectedJob.Clasif;
-                ((Control)activeJobs).Enabled = jobListForm.SelectedJob.WaitCopies;
+                ((Control)collateCheckBox).Visible = jobListForm.SelectedJob.Clasif;
+                ((Control)stackCheckBox).Visible = !jobListForm.SelectedJob.Clasif;
+                ((Control)waitBetweenCopiesCheckBox).Enabled = jobListForm.SelectedJob.WaitCopies;
                 extractFolder = Path.GetDirectoryName(jobListForm.SelectedJob.XmlFile);
                 BuildSummary();
 

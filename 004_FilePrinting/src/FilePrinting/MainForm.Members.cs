@@ -11,7 +11,7 @@ namespace FilePrinting
         internal static string GetResourceByIndex(int id) => Localization.StringTable.GetString(id);
 
         /// <summary>The rows of the price summary, as the print summary shows them.</summary>
-        internal List<PrintingSummaryEn> PrintSummary => (((ObjectListView)cancelButton2).Objects ?? new PrintingSummaryEn[0]).Cast<PrintingSummaryEn>().ToList();
+        internal List<PrintingSummaryEn> PrintSummary => (((ObjectListView)summaryListView).Objects ?? new PrintingSummaryEn[0]).Cast<PrintingSummaryEn>().ToList();
 
         private static void ResetCache() => Localization.StringTable.Initialize();
 
