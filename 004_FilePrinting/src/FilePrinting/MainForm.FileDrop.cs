@@ -37,7 +37,7 @@ namespace FilePrinting
 				int configuredCount = 0;
 				foreach (string fileName in filesNames)
 				{
-					if (DuskHolder.ryXGpoxEI(Helper.FilesConfiguration, DuskHolder.Slot7).Contains(Path.GetExtension(fileName).ToLower()))
+					if (DuskHolder.Invoke(Helper.FilesConfiguration, DuskHolder.Slot7).Contains(Path.GetExtension(fileName).ToLower()))
 						configuredCount++;
 				}
 
@@ -52,7 +52,7 @@ namespace FilePrinting
 				{
 					string extension = Path.GetExtension(filesNames[i]).ToLower();
 
-					if (DuskHolder.ryXGpoxEI(Helper.FilesConfiguration, DuskHolder.Slot7).Contains(extension))
+					if (DuskHolder.Invoke(Helper.FilesConfiguration, DuskHolder.Slot7).Contains(extension))
 						continue;
 
 					if (ignoredNames.Contains(extension))

@@ -41,7 +41,7 @@ namespace FilePrinting
 
             internal bool MatchesPrinterName(Entities.Configuration.Printer p)
             {
-                return JuniperHolder.ryXGpoxEI(p.VisibleName, this.ExpectedName, JuniperHolder.Secondary);
+                return JuniperHolder.Invoke(p.VisibleName, this.ExpectedName, JuniperHolder.Secondary);
             }
 
             internal static void EnsureLoaded()
@@ -74,7 +74,7 @@ namespace FilePrinting
 
             internal bool MatchesFilePrinter(Entities.Configuration.Printer p)
             {
-                return JuniperHolder.ryXGpoxEI(p.VisibleName, ValueConverter.ryXGpoxEI(this.File, ValueConverter.BfQC7pXbsK), JuniperHolder.Secondary);
+                return JuniperHolder.Invoke(p.VisibleName, ValueConverter.Invoke(this.File, ValueConverter.BfQC7pXbsK), JuniperHolder.Secondary);
             }
 
             internal static bool IsInstanceNull()
@@ -102,12 +102,12 @@ namespace FilePrinting
 
             internal bool MatchesCheckedFile(Entities.Configuration.Printer p)
             {
-                return JuniperHolder.ryXGpoxEI(p.VisibleName, ValueConverter.ryXGpoxEI((Entities.FileEn)MainForm.CheckedItemFilter.GetRowObject(this.Args), ValueConverter.BfQC7pXbsK), JuniperHolder.Secondary);
+                return JuniperHolder.Invoke(p.VisibleName, ValueConverter.Invoke((Entities.FileEn)MainForm.CheckedItemFilter.GetRowObject(this.Args), ValueConverter.BfQC7pXbsK), JuniperHolder.Secondary);
             }
 
             internal bool MatchesCheckedRow(Entities.Configuration.Printer p)
             {
-                return JuniperHolder.ryXGpoxEI(p.VisibleName, ValueConverter.ryXGpoxEI((Entities.FileEn)MainForm.CheckedItemFilter.GetRowObject(this.Args), ValueConverter.BfQC7pXbsK), JuniperHolder.Secondary);
+                return JuniperHolder.Invoke(p.VisibleName, ValueConverter.Invoke((Entities.FileEn)MainForm.CheckedItemFilter.GetRowObject(this.Args), ValueConverter.BfQC7pXbsK), JuniperHolder.Secondary);
             }
 
             internal static void EnsureLoaded()
@@ -150,9 +150,9 @@ namespace FilePrinting
 
             internal bool MatchesOrientation(Entities.Configuration.Orientation f)
             {
-                Entities.Enums.OrientationEnum orientation = SingletonHolder049.ryXGpoxEI(f, SingletonHolder049.Instance03);
+                Entities.Enums.OrientationEnum orientation = SingletonHolder049.Invoke(f, SingletonHolder049.Instance03);
                 int expected;
-                if (ColumnHelper.ryXGpoxEI((Entities.FileEn)MainForm.CellEditContext.GetRowObject(this.EditArgs), ColumnHelper.X5uvirvFfO))
+                if (ColumnHelper.Invoke((Entities.FileEn)MainForm.CellEditContext.GetRowObject(this.EditArgs), ColumnHelper.X5uvirvFfO))
                 {
                     expected = 1;
                 }
@@ -164,12 +164,12 @@ namespace FilePrinting
                 {
                     return false;
                 }
-                return JuniperHolder.ryXGpoxEI(ValueConverter.ryXGpoxEI(f, ValueConverter.gdOCecTpr3), ValueConverter.ryXGpoxEI((Entities.FileEn)MainForm.CellEditContext.GetRowObject(this.EditArgs), ValueConverter.zgGB88TawT), JuniperHolder.Secondary);
+                return JuniperHolder.Invoke(ValueConverter.Invoke(f, ValueConverter.gdOCecTpr3), ValueConverter.Invoke((Entities.FileEn)MainForm.CellEditContext.GetRowObject(this.EditArgs), ValueConverter.zgGB88TawT), JuniperHolder.Secondary);
             }
 
             internal bool IsOrientationChecked(Entities.Configuration.Orientation f)
             {
-                if (SingletonHolder049.ryXGpoxEI(f, SingletonHolder049.Instance01) != SingletonHolder049.ryXGpoxEI((Entities.FileEn)MainForm.CellEditContext.GetRowObject(this.EditArgs), SingletonHolder049.Instance02))
+                if (SingletonHolder049.Invoke(f, SingletonHolder049.Instance01) != SingletonHolder049.Invoke((Entities.FileEn)MainForm.CellEditContext.GetRowObject(this.EditArgs), SingletonHolder049.Instance02))
                 {
                     return false;
                 }
@@ -182,12 +182,12 @@ namespace FilePrinting
 
             internal bool MatchesFileName(Entities.Configuration.Printer p)
             {
-                return JuniperHolder.ryXGpoxEI(p.VisibleName, ValueConverter.ryXGpoxEI((Entities.FileEn)MainForm.CellEditContext.GetRowObject(this.EditArgs), ValueConverter.BfQC7pXbsK), JuniperHolder.Secondary);
+                return JuniperHolder.Invoke(p.VisibleName, ValueConverter.Invoke((Entities.FileEn)MainForm.CellEditContext.GetRowObject(this.EditArgs), ValueConverter.BfQC7pXbsK), JuniperHolder.Secondary);
             }
 
             internal bool MatchesRowFileName(Entities.Configuration.Printer p)
             {
-                return JuniperHolder.ryXGpoxEI(p.VisibleName, ValueConverter.ryXGpoxEI((Entities.FileEn)this.EditArgs.RowObject, ValueConverter.BfQC7pXbsK), JuniperHolder.Secondary);
+                return JuniperHolder.Invoke(p.VisibleName, ValueConverter.Invoke((Entities.FileEn)this.EditArgs.RowObject, ValueConverter.BfQC7pXbsK), JuniperHolder.Secondary);
             }
 
             internal static void EnsureLoaded()
@@ -230,7 +230,7 @@ namespace FilePrinting
 
             internal bool MatchesComboValue(Entities.Configuration.Printer p)
             {
-                return JuniperHolder.ryXGpoxEI(p.VisibleName, ValueConverter.ryXGpoxEI(SingletonHolder090.ryXGpoxEI((System.Windows.Forms.ComboBox)this.ComboEditArgs.Control, SingletonHolder090.Instance04), ValueConverter.U6Pfysrbj), JuniperHolder.Secondary);
+                return JuniperHolder.Invoke(p.VisibleName, ValueConverter.Invoke(SingletonHolder090.Invoke((System.Windows.Forms.ComboBox)this.ComboEditArgs.Control, SingletonHolder090.Instance04), ValueConverter.U6Pfysrbj), JuniperHolder.Secondary);
             }
 
             internal static bool IsInstanceNull()
@@ -258,7 +258,7 @@ namespace FilePrinting
 
             internal bool MatchesComboText(Entities.Configuration.Printer p)
             {
-                return JuniperHolder.ryXGpoxEI(p.VisibleName, ValueConverter.ryXGpoxEI(SingletonHolder090.ryXGpoxEI((System.Windows.Forms.ComboBox)this.CellArgs.Control, SingletonHolder090.Instance04), ValueConverter.U6Pfysrbj), JuniperHolder.Secondary);
+                return JuniperHolder.Invoke(p.VisibleName, ValueConverter.Invoke(SingletonHolder090.Invoke((System.Windows.Forms.ComboBox)this.CellArgs.Control, SingletonHolder090.Instance04), ValueConverter.U6Pfysrbj), JuniperHolder.Secondary);
             }
 
             internal static void EnsureLoaded()
@@ -293,7 +293,7 @@ namespace FilePrinting
 
             internal void AddPrinterItem(string p)
             {
-                NarrowHolder.ryXGpoxEI(MainForm.PrintMenuState.GetMenuItems(this.ParentItem), new System.Windows.Forms.MenuItem(p, new System.EventHandler(this.Owner.ShowInfoMessage)), NarrowHolder.Instance);
+                NarrowHolder.Invoke(MainForm.PrintMenuState.GetMenuItems(this.ParentItem), new System.Windows.Forms.MenuItem(p, new System.EventHandler(this.Owner.ShowInfoMessage)), NarrowHolder.Instance);
             }
 
             internal static void EnsureLoaded()
@@ -336,7 +336,7 @@ namespace FilePrinting
 
             internal bool MatchesFileEntry(Entities.Configuration.Printer p)
             {
-                return JuniperHolder.ryXGpoxEI(p.VisibleName, ValueConverter.ryXGpoxEI(this.FileEntry, ValueConverter.BfQC7pXbsK), JuniperHolder.Secondary);
+                return JuniperHolder.Invoke(p.VisibleName, ValueConverter.Invoke(this.FileEntry, ValueConverter.BfQC7pXbsK), JuniperHolder.Secondary);
             }
 
             internal static void EnsureLoaded()
@@ -369,7 +369,7 @@ namespace FilePrinting
 
             internal bool MatchesTargetFile(Entities.Configuration.Printer p)
             {
-                return JuniperHolder.ryXGpoxEI(p.VisibleName, ValueConverter.ryXGpoxEI(this.TargetFile, ValueConverter.BfQC7pXbsK), JuniperHolder.Secondary);
+                return JuniperHolder.Invoke(p.VisibleName, ValueConverter.Invoke(this.TargetFile, ValueConverter.BfQC7pXbsK), JuniperHolder.Secondary);
             }
 
             internal static void EnsureLoaded()
@@ -407,12 +407,12 @@ namespace FilePrinting
 
             internal bool MatchesRealName(Entities.Configuration.Printer p)
             {
-                return JuniperHolder.ryXGpoxEI(p.RealName, this.RealName, JuniperHolder.Secondary);
+                return JuniperHolder.Invoke(p.RealName, this.RealName, JuniperHolder.Secondary);
             }
 
             internal bool MatchesRealNameOrAlias(Entities.Configuration.Printer p)
             {
-                return JuniperHolder.ryXGpoxEI(p.RealName, this.RealName, JuniperHolder.Secondary);
+                return JuniperHolder.Invoke(p.RealName, this.RealName, JuniperHolder.Secondary);
             }
 
             internal static void EnsureLoaded()
@@ -452,17 +452,17 @@ namespace FilePrinting
 
             internal bool MatchesPrinterName(Entities.Configuration.Printer p)
             {
-                return JuniperHolder.ryXGpoxEI(p.VisibleName, this.PrinterName, JuniperHolder.Secondary);
+                return JuniperHolder.Invoke(p.VisibleName, this.PrinterName, JuniperHolder.Secondary);
             }
 
             internal bool MatchesPrinterNameCopy(Entities.Configuration.Printer p)
             {
-                return JuniperHolder.ryXGpoxEI(p.VisibleName, this.PrinterName, JuniperHolder.Secondary);
+                return JuniperHolder.Invoke(p.VisibleName, this.PrinterName, JuniperHolder.Secondary);
             }
 
             internal void ApplyToFile(Entities.FileEn f)
             {
-                LarchHolder.ryXGpoxEI(f, this.PrinterName, LarchHolder.Slot8);
+                LarchHolder.Invoke(f, this.PrinterName, LarchHolder.Slot8);
                 ControlPropertyHelper.SetVisible(f, this.IsEnabled, ControlPropertyHelper.w8gCWa7Ubr);
             }
 
@@ -503,7 +503,7 @@ namespace FilePrinting
 
             internal bool ContainsSelectedFile(System.Windows.Forms.ListViewItem i)
             {
-                return this.Names.Contains(ValueConverter.ryXGpoxEI((Entities.FileEn)MainForm.GroupContext.GetRowObject((BrightIdeasSoftware.OLVListItem)i), ValueConverter.AkK8hroAoq));
+                return this.Names.Contains(ValueConverter.Invoke((Entities.FileEn)MainForm.GroupContext.GetRowObject((BrightIdeasSoftware.OLVListItem)i), ValueConverter.AkK8hroAoq));
             }
 
             internal static void EnsureLoaded()
@@ -560,12 +560,12 @@ namespace FilePrinting
 
             internal string FormatRowValue(object rowObject)
             {
-                return this.Owner.FormatFileSummary(ValueConverter.ryXGpoxEI(rowObject, ValueConverter.U6Pfysrbj));
+                return this.Owner.FormatFileSummary(ValueConverter.Invoke(rowObject, ValueConverter.U6Pfysrbj));
             }
 
             internal bool ContainsListItem(System.Windows.Forms.ListViewItem i)
             {
-                return this.Selected.Contains(ValueConverter.ryXGpoxEI((Entities.FileEn)MainForm.FileListSyncer.GetRowObject((BrightIdeasSoftware.OLVListItem)i), ValueConverter.AkK8hroAoq));
+                return this.Selected.Contains(ValueConverter.Invoke((Entities.FileEn)MainForm.FileListSyncer.GetRowObject((BrightIdeasSoftware.OLVListItem)i), ValueConverter.AkK8hroAoq));
             }
 
             internal static void EnsureLoaded()
@@ -603,16 +603,16 @@ namespace FilePrinting
 
             internal bool MatchesTargetNameLoop(Entities.FileEn f)
             {
-                if (!JuniperHolder.ryXGpoxEI(SingletonHolder116.ryXGpoxEI(f, SingletonHolder116.Instance01), this.TargetName, JuniperHolder.Secondary))
+                if (!JuniperHolder.Invoke(SingletonHolder116.Invoke(f, SingletonHolder116.Instance01), this.TargetName, JuniperHolder.Secondary))
                 {
                     return false;
                 }
-                return ColumnHelper.ryXGpoxEI(f, ColumnHelper.YFmvaxuIDB);
+                return ColumnHelper.Invoke(f, ColumnHelper.YFmvaxuIDB);
             }
 
             internal bool MatchesTargetName(Entities.FileEn f)
             {
-                return JuniperHolder.ryXGpoxEI(SingletonHolder116.ryXGpoxEI(f, SingletonHolder116.Instance01), this.TargetName, JuniperHolder.Secondary);
+                return JuniperHolder.Invoke(SingletonHolder116.Invoke(f, SingletonHolder116.Instance01), this.TargetName, JuniperHolder.Secondary);
             }
 
             internal static void EnsureLoaded()

@@ -82,7 +82,7 @@ namespace FilePrinting
             }
             internal void Enqueue(FileEntry entry) { 
                     Entries.Add(entry);
-                    Task task = WrenHolder.ryXGpoxEI(WrenHolder.Instance).StartNew(new Action(() => entry.Run()));
+                    Task task = WrenHolder.Invoke(WrenHolder.Instance).StartNew(new Action(() => entry.Run()));
                     entry.AddCompleted(new EventHandler<KeyChangedEventArgs>(OnPageEventArgsCompleted));
                     ResourceReleaser.ryXGpoxEI(task, ResourceReleaser.e8Uv3bR6kP);
             }

@@ -19,10 +19,10 @@ namespace FilePrinting
         {
             this.UpdateItemCount(null);
 
-            LarchHolder.ryXGpoxEI(this.bwOneSidedPagesLabel, (string)GetResourceByIndex(182), LarchHolder.eVEnJNesd);
-            LarchHolder.ryXGpoxEI(this.bwTwoSidedPagesLabel, (string)GetResourceByIndex(182), LarchHolder.eVEnJNesd);
-            LarchHolder.ryXGpoxEI(this.colorOneSidedPagesLabel, Localization.StringTable.hlkq7NtrdK(182), LarchHolder.eVEnJNesd);
-            LarchHolder.ryXGpoxEI(this.colorTwoSidedPagesLabel, (string)GetResourceByIndex(182), LarchHolder.eVEnJNesd);
+            LarchHolder.Invoke(this.bwOneSidedPagesLabel, (string)GetResourceByIndex(182), LarchHolder.eVEnJNesd);
+            LarchHolder.Invoke(this.bwTwoSidedPagesLabel, (string)GetResourceByIndex(182), LarchHolder.eVEnJNesd);
+            LarchHolder.Invoke(this.colorOneSidedPagesLabel, Localization.StringTable.hlkq7NtrdK(182), LarchHolder.eVEnJNesd);
+            LarchHolder.Invoke(this.colorTwoSidedPagesLabel, (string)GetResourceByIndex(182), LarchHolder.eVEnJNesd);
 
             bool hasItems = GetObjects(this.fileListView) != null ? ((ObjectListView)this.fileListView).Items != null : false;
 
@@ -53,9 +53,9 @@ namespace FilePrinting
                 {
                     PrintingSummaryEn PSE = new PrintingSummaryEn();
 
-                    SingletonHolder051.ryXGpoxEI(PSE, Entities.Enums.PrinterTypeEnum.BN, SingletonHolder051.Instance01);
-                    ControlPropertySetter.ryXGpoxEI(PSE, evaluator.MinPrice, ControlPropertySetter.ysQdzFVorC);
-                    ControlPropertySetter.ryXGpoxEI(PSE, evaluator.MinOffset, ControlPropertySetter.bp1CAGkRZo);
+                    SingletonHolder051.Invoke(PSE, Entities.Enums.PrinterTypeEnum.BN, SingletonHolder051.Instance01);
+                    ControlPropertySetter.Invoke(PSE, evaluator.MinPrice, ControlPropertySetter.ysQdzFVorC);
+                    ControlPropertySetter.Invoke(PSE, evaluator.MinOffset, ControlPropertySetter.bp1CAGkRZo);
 
                     sourceList.Add(PSE);
                 }
@@ -66,9 +66,9 @@ namespace FilePrinting
                 {
                     PrintingSummaryEn PSE = new PrintingSummaryEn();
 
-                    SingletonHolder051.ryXGpoxEI(PSE, Entities.Enums.PrinterTypeEnum.Color, SingletonHolder051.Instance01);
-                    ControlPropertySetter.ryXGpoxEI(PSE, evaluator.MaxPrice, ControlPropertySetter.ysQdzFVorC);
-                    ControlPropertySetter.ryXGpoxEI(PSE, evaluator.MaxOffset, ControlPropertySetter.bp1CAGkRZo);
+                    SingletonHolder051.Invoke(PSE, Entities.Enums.PrinterTypeEnum.Color, SingletonHolder051.Instance01);
+                    ControlPropertySetter.Invoke(PSE, evaluator.MaxPrice, ControlPropertySetter.ysQdzFVorC);
+                    ControlPropertySetter.Invoke(PSE, evaluator.MaxOffset, ControlPropertySetter.bp1CAGkRZo);
 
                     sourceList.Add(PSE);
                 }
@@ -80,8 +80,8 @@ namespace FilePrinting
                 else
                 {
                     evaluator.FirstSummaryValue = LichenHolder.ryXGpoxEI(
-                        SingletonHolder042.ryXGpoxEI(
-                            PriceListProvider.ryXGpoxEI(Helper.Prices, PriceListProvider.W8wDeh2lD).Find(DelegateCache.Instance.IsThermalPrinter),
+                        SingletonHolder042.Invoke(
+                            PriceListProvider.Invoke(Helper.Prices, PriceListProvider.W8wDeh2lD).Find(DelegateCache.Instance.IsThermalPrinter),
                             SingletonHolder042.Instance).Find(evaluator.IsInRangeA),
                         LichenHolder.Slot1);
                 }
@@ -93,8 +93,8 @@ namespace FilePrinting
                 else
                 {
                     evaluator.SecondSummaryValue = LichenHolder.ryXGpoxEI(
-                        SingletonHolder042.ryXGpoxEI(
-                            PriceListProvider.ryXGpoxEI(Helper.Prices, PriceListProvider.W8wDeh2lD).Find(DelegateCache.Instance.IsThermalPrinterConfig),
+                        SingletonHolder042.Invoke(
+                            PriceListProvider.Invoke(Helper.Prices, PriceListProvider.W8wDeh2lD).Find(DelegateCache.Instance.IsThermalPrinterConfig),
                             SingletonHolder042.Instance).Find(evaluator.IsInRangeB),
                         LichenHolder.Slot2);
                 }
@@ -102,16 +102,16 @@ namespace FilePrinting
                 evaluator.ThirdSummaryValue = ControlActions.ryXGpoxEI(this.lockPricesCheckBox, ControlActions.WiJ8ipxce0) && this.fallbackPriceMulti != 0.0 ?
                     this.fallbackPriceMulti :
                     LichenHolder.ryXGpoxEI(
-                        SingletonHolder042.ryXGpoxEI(
-                            PriceListProvider.ryXGpoxEI(Helper.Prices, PriceListProvider.W8wDeh2lD).Find(DelegateCache.Instance.IsNetworkPrinter),
+                        SingletonHolder042.Invoke(
+                            PriceListProvider.Invoke(Helper.Prices, PriceListProvider.W8wDeh2lD).Find(DelegateCache.Instance.IsNetworkPrinter),
                             SingletonHolder042.Instance).Find(evaluator.IsInRangeC),
                         LichenHolder.Slot1);
 
                 evaluator.FourthSummaryValue = ControlActions.ryXGpoxEI(this.lockPricesCheckBox, ControlActions.WiJ8ipxce0) && this.fallbackPriceExtra != 0.0 ?
                     this.fallbackPriceExtra :
                     LichenHolder.ryXGpoxEI(
-                        SingletonHolder042.ryXGpoxEI(
-                            PriceListProvider.ryXGpoxEI(Helper.Prices, PriceListProvider.W8wDeh2lD).Find(DelegateCache.Instance.IsNetworkPrinterConfig),
+                        SingletonHolder042.Invoke(
+                            PriceListProvider.Invoke(Helper.Prices, PriceListProvider.W8wDeh2lD).Find(DelegateCache.Instance.IsNetworkPrinterConfig),
                             SingletonHolder042.Instance).Find(evaluator.IsInRangeD),
                         LichenHolder.Slot2);
 
@@ -124,19 +124,19 @@ namespace FilePrinting
 
                 int total = sourceList.Where(DelegateCache.Instance.IsSummaryRollPrinter)
                     .Sum(new Func<PrintingSummaryEn, int>(DelegateCache.Instance.GetSummaryTotal));
-                LarchHolder.ryXGpoxEI(this.bwOneSidedPagesLabel, IntegerFormatter.ryXGpoxEI(ref total, IntegerFormatter.KgvdFqdAFD), LarchHolder.eVEnJNesd);
+                LarchHolder.Invoke(this.bwOneSidedPagesLabel, IntegerFormatter.ryXGpoxEI(ref total, IntegerFormatter.KgvdFqdAFD), LarchHolder.eVEnJNesd);
 
                 total = sourceList.Where(DelegateCache.Instance.IsSummaryLabelPrinter)
                     .Sum(new Func<PrintingSummaryEn, int>(DelegateCache.Instance.GetSummaryPages));
-                LarchHolder.ryXGpoxEI(this.bwTwoSidedPagesLabel, IntegerFormatter.ryXGpoxEI(ref total, IntegerFormatter.KgvdFqdAFD), LarchHolder.eVEnJNesd);
+                LarchHolder.Invoke(this.bwTwoSidedPagesLabel, IntegerFormatter.ryXGpoxEI(ref total, IntegerFormatter.KgvdFqdAFD), LarchHolder.eVEnJNesd);
 
                 total = sourceList.Where(DelegateCache.Instance.IsSummaryInkjet)
                     .Sum(new Func<PrintingSummaryEn, int>(DelegateCache.Instance.GetSummaryCopyCount));
-                LarchHolder.ryXGpoxEI(this.colorOneSidedPagesLabel, IntegerFormatter.ryXGpoxEI(ref total, IntegerFormatter.KgvdFqdAFD), LarchHolder.eVEnJNesd);
+                LarchHolder.Invoke(this.colorOneSidedPagesLabel, IntegerFormatter.ryXGpoxEI(ref total, IntegerFormatter.KgvdFqdAFD), LarchHolder.eVEnJNesd);
 
                 total = sourceList.Where(DelegateCache.Instance.IsSummaryMatrix)
                     .Sum(new Func<PrintingSummaryEn, int>(DelegateCache.Instance.GetSummaryPageCount));
-                LarchHolder.ryXGpoxEI(this.colorTwoSidedPagesLabel, IntegerFormatter.ryXGpoxEI(ref total, IntegerFormatter.KgvdFqdAFD), LarchHolder.eVEnJNesd);
+                LarchHolder.Invoke(this.colorTwoSidedPagesLabel, IntegerFormatter.ryXGpoxEI(ref total, IntegerFormatter.KgvdFqdAFD), LarchHolder.eVEnJNesd);
             }
 
             this.ComputeWeightTotals();
@@ -144,29 +144,29 @@ namespace FilePrinting
 
         private void ComputeWeightTotals()
         {
-            LarchHolder.ryXGpoxEI(this.bwPriceLabel, (string)GetResourceByIndex(182), LarchHolder.eVEnJNesd);
-            LarchHolder.ryXGpoxEI(this.colorPriceLabel, (string)GetResourceByIndex(182), LarchHolder.eVEnJNesd);
-            LarchHolder.ryXGpoxEI(this.totalPriceLabel, (string)GetResourceByIndex(182), LarchHolder.eVEnJNesd);
+            LarchHolder.Invoke(this.bwPriceLabel, (string)GetResourceByIndex(182), LarchHolder.eVEnJNesd);
+            LarchHolder.Invoke(this.colorPriceLabel, (string)GetResourceByIndex(182), LarchHolder.eVEnJNesd);
+            LarchHolder.Invoke(this.totalPriceLabel, (string)GetResourceByIndex(182), LarchHolder.eVEnJNesd);
 
             bool hasItems = GetObjects(this.summaryListView) != null ? ((ObjectListView)this.summaryListView).Items != null : false;
 
             if (hasItems)
             {
-                double value = GarnetHolder.ryXGpoxEI(
+                double value = GarnetHolder.Invoke(
                     ((ObjectListView)this.summaryListView).Objects.Cast<PrintingSummaryEn>().ToList<PrintingSummaryEn>()
                         .Sum(new Func<PrintingSummaryEn, double>(DelegateCache.Instance.GetSummaryScale)),
                     2, MidpointRounding.AwayFromZero, GarnetHolder.Instance);
-                LarchHolder.ryXGpoxEI(this.totalPriceLabel, SingletonHolder007.ryXGpoxEI(ref value, SingletonHolder007.Instance), LarchHolder.eVEnJNesd);
+                LarchHolder.Invoke(this.totalPriceLabel, SingletonHolder007.Invoke(ref value, SingletonHolder007.Instance), LarchHolder.eVEnJNesd);
 
                 value = ((IEnumerable)GetObjects(this.summaryListView)).Cast<PrintingSummaryEn>().ToList<PrintingSummaryEn>()
                     .Where(DelegateCache.Instance.IsSummaryColor)
                     .Sum(new Func<PrintingSummaryEn, double>(DelegateCache.Instance.GetSummaryMargin));
-                LarchHolder.ryXGpoxEI(this.bwPriceLabel, SingletonHolder007.ryXGpoxEI(ref value, SingletonHolder007.Instance), LarchHolder.eVEnJNesd);
+                LarchHolder.Invoke(this.bwPriceLabel, SingletonHolder007.Invoke(ref value, SingletonHolder007.Instance), LarchHolder.eVEnJNesd);
 
                 value = ((IEnumerable)GetObjects(this.summaryListView)).Cast<PrintingSummaryEn>().ToList<PrintingSummaryEn>()
                     .Where(DelegateCache.Instance.IsSummaryGrayscale)
                     .Sum(new Func<PrintingSummaryEn, double>(DelegateCache.Instance.GetSummaryCost));
-                LarchHolder.ryXGpoxEI(this.colorPriceLabel, SingletonHolder007.ryXGpoxEI(ref value, SingletonHolder007.Instance), LarchHolder.eVEnJNesd);
+                LarchHolder.Invoke(this.colorPriceLabel, SingletonHolder007.Invoke(ref value, SingletonHolder007.Instance), LarchHolder.eVEnJNesd);
 
                 this.SaveJob(null, null);
             }

@@ -19,5 +19,4 @@ internal static class ColumnHelper
         return slot == Column2 ? file.Color : slot == X5uvirvFfO ? file.IsOriginalPortrait : file.Print;
     }
 
-    internal static bool ryXGpoxEI(object target, int slot) => Invoke(target, slot);
 }

@@ -35,5 +35,4 @@ internal static class ControlPropertySetter
     }
 
     internal static void Set(object target, int value, int slot) => Invoke(target, value, slot);
-    internal static void ryXGpoxEI(object target, int value, int slot) => Invoke(target, value, slot);
 }

@@ -25,5 +25,4 @@ internal static class DuskHolder
         }
     }
 
-    internal static List<string> ryXGpoxEI(FilesConfig files, int slot) => Invoke(files, slot);
 }

@@ -7,8 +7,7 @@ internal static class EbonyHolder
     internal const int Slot2 = 2, Slot3 = 3;
 
     /// <summary>Slot2: the folder exists; Slot3: the text is null or empty.</summary>
-    internal static bool ryXGpoxEI(string text, int slot) => slot == Slot2 ? Directory.Exists(text) : string.IsNullOrEmpty(text);
+    internal static bool Invoke(string text, int slot) => slot == Slot2 ? Directory.Exists(text) : string.IsNullOrEmpty(text);
 
-    internal static bool Invoke(string text, int slot) => ryXGpoxEI(text, slot);
-    internal static bool Check(string text, int slot) => ryXGpoxEI(text, slot);
+    internal static bool Check(string text, int slot) => Invoke(text, slot);
 }

@@ -7,5 +7,5 @@ internal static class FlintHolder
 {
     internal const int Instance = 0;
 
-    internal static byte ryXGpoxEI(IntPtr pointer, int offset, int slot) => Marshal.ReadByte(pointer, offset);
+    internal static byte Invoke(IntPtr pointer, int offset, int slot) => Marshal.ReadByte(pointer, offset);
 }

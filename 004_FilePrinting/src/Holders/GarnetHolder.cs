@@ -6,5 +6,5 @@ internal static class GarnetHolder
 {
     internal const int Instance = 0;
 
-    internal static double ryXGpoxEI(double value, int digits, MidpointRounding mode, int slot) => Math.Round(value, digits, mode);
+    internal static double Invoke(double value, int digits, MidpointRounding mode, int slot) => Math.Round(value, digits, mode);
 }

@@ -8,5 +8,4 @@ internal static class JuniperHolder
 
     internal static bool Invoke(string first, string second, int slot) => string.Equals(first, second) != (slot == Primary);
 
-    internal static bool ryXGpoxEI(string first, string second, int slot) => Invoke(first, second, slot);
 }

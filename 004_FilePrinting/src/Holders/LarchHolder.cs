@@ -26,5 +26,4 @@ internal static class LarchHolder
     }
 
     internal static void SetText(object control, string value, int slot) => Invoke(control, value, slot);
-    internal static void ryXGpoxEI(object control, string value, int slot) => Invoke(control, value, slot);
 }

@@ -6,5 +6,5 @@ internal static class NarrowHolder
 {
     internal const int Instance = 0;
 
-    internal static int ryXGpoxEI(object items, MenuItem item, int slot) => ((Menu.MenuItemCollection)items).Add(item);
+    internal static int Invoke(object items, MenuItem item, int slot) => ((Menu.MenuItemCollection)items).Add(item);
 }

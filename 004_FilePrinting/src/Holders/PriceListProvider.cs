@@ -7,5 +7,5 @@ internal static class PriceListProvider
 {
     internal const int W8wDeh2lD = 0;
 
-    internal static List<TipoImpresora> ryXGpoxEI(Precios prices, int slot) => prices.TipoImpresora;
+    internal static List<TipoImpresora> Invoke(Precios prices, int slot) => prices.TipoImpresora;
 }

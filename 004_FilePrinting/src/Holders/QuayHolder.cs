@@ -7,5 +7,5 @@ internal static class QuayHolder
 {
     internal const int Instance = 0;
 
-    internal static IntPtr ryXGpoxEI(int size, int slot) => Marshal.AllocHGlobal(size);
+    internal static IntPtr Invoke(int size, int slot) => Marshal.AllocHGlobal(size);
 }

@@ -4,5 +4,5 @@ internal static class SingletonHolder007
 {
     internal const int Instance = 0;
 
-    internal static string ryXGpoxEI(ref double value, int slot) => value.ToString();
+    internal static string Invoke(ref double value, int slot) => value.ToString();
 }

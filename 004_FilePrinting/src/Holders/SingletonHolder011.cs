@@ -6,5 +6,5 @@ internal static class SingletonHolder011
 {
     internal const int Instance = 0;
 
-    internal static long ryXGpoxEI(Stream stream, int slot) => stream.Length;
+    internal static long Invoke(Stream stream, int slot) => stream.Length;
 }

@@ -7,5 +7,5 @@ internal static class SingletonHolder042
 {
     internal const int Instance = 0;
 
-    internal static List<PrintingPricesRange> ryXGpoxEI(TipoImpresora printerType, int slot) => printerType.PrintingPricesRange;
+    internal static List<PrintingPricesRange> Invoke(TipoImpresora printerType, int slot) => printerType.PrintingPricesRange;
 }

@@ -6,5 +6,5 @@ internal static class SingletonHolder045
 {
     internal const int Instance = 0;
 
-    internal static int ryXGpoxEI(Stream stream, byte[] buffer, int offset, int count, int slot) => stream.Read(buffer, offset, count);
+    internal static int Invoke(Stream stream, byte[] buffer, int offset, int count, int slot) => stream.Read(buffer, offset, count);
 }

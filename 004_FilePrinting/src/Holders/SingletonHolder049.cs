@@ -9,7 +9,7 @@ internal static class SingletonHolder049
     internal const int Instance01 = 1, Instance02 = 2, Instance03 = 3;
 
     /// <summary>Instance01: the rule's orientation on paper; Instance02: the file's; Instance03: the rule's original orientation.</summary>
-    internal static OrientationEnum ryXGpoxEI(object target, int slot)
+    internal static OrientationEnum Invoke(object target, int slot)
     {
         if (slot == Instance02)
             return ((FileEn)target).OrientationPrint;

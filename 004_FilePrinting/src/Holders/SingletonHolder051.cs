@@ -7,5 +7,5 @@ internal static class SingletonHolder051
 {
     internal const int Instance01 = 1;
 
-    internal static void ryXGpoxEI(PrintingSummaryEn summary, PrinterTypeEnum type, int slot) => summary.PrinterTypeEnum = type;
+    internal static void Invoke(PrintingSummaryEn summary, PrinterTypeEnum type, int slot) => summary.PrinterTypeEnum = type;
 }

@@ -7,5 +7,5 @@ internal static class SingletonHolder052
     internal const int Instance = 0;
 
     /// <summary>True when the handles differ.</summary>
-    internal static bool ryXGpoxEI(IntPtr first, IntPtr second, int slot) => first != second;
+    internal static bool Invoke(IntPtr first, IntPtr second, int slot) => first != second;
 }

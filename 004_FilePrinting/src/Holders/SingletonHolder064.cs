@@ -7,5 +7,5 @@ internal static class SingletonHolder064
     internal const int Instance = 0;
 
     /// <summary>The program's folder, where the setup dialogs write their files.</summary>
-    internal static object ryXGpoxEI(int slot) => Application.StartupPath;
+    internal static object Invoke(int slot) => Application.StartupPath;
 }

@@ -6,5 +6,5 @@ internal static class SingletonHolder082
 {
     internal const int Instance = 0;
 
-    internal static PageSettings ryXGpoxEI(object printerSettings, int slot) => ((PrinterSettings)printerSettings).DefaultPageSettings;
+    internal static PageSettings Invoke(object printerSettings, int slot) => ((PrinterSettings)printerSettings).DefaultPageSettings;
 }

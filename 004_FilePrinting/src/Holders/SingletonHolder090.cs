@@ -20,5 +20,4 @@ internal static class SingletonHolder090
         }
     }
 
-    internal static object ryXGpoxEI(object target, int slot) => Invoke(target, slot);
 }

@@ -20,5 +20,4 @@ internal static class SingletonHolder116
         }
     }
 
-    internal static string ryXGpoxEI(object target, int slot) => Invoke(target, slot);
 }

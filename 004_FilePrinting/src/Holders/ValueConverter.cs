@@ -18,7 +18,6 @@ internal static class ValueConverter
         zgGB88TawT = 17, f2gTsvFSQu = 18;
 
     /// <summary>CMnTunHlYZ: GeneralConfig.TempDir; AYi8COcKJD: the exception's message.</summary>
-    internal static string ryXGpoxEI(object target, int slot) => Invoke(target, slot);
 
     /// <summary>
     /// TextGetter: the control's Text; Instance02: the decimal separator; Default: the object as text; Instance: the

@@ -7,5 +7,5 @@ internal static class VelvetHolder
 {
     internal const int Instance = 0;
 
-    internal static IntPtr ryXGpoxEI(object printerSettings, PageSettings pageSettings, int slot) => ((PrinterSettings)printerSettings).GetHdevmode(pageSettings);
+    internal static IntPtr Invoke(object printerSettings, PageSettings pageSettings, int slot) => ((PrinterSettings)printerSettings).GetHdevmode(pageSettings);
 }

@@ -6,5 +6,5 @@ internal static class WrenHolder
 {
     internal const int Instance = 0;
 
-    internal static TaskFactory ryXGpoxEI(int slot) => Task.Factory;
+    internal static TaskFactory Invoke(int slot) => Task.Factory;
 }

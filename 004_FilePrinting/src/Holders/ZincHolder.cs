@@ -7,5 +7,5 @@ internal static class ZincHolder
 {
     internal const int Instance = 0;
 
-    internal static void ryXGpoxEI(IntPtr pointer, int offset, byte value, int slot) => Marshal.WriteByte(pointer, offset, value);
+    internal static void Invoke(IntPtr pointer, int offset, byte value, int slot) => Marshal.WriteByte(pointer, offset, value);
 }

@@ -41,26 +41,26 @@ namespace PrinterInterop
             IntPtr devModePointer = IntPtr.Zero;
             try
             {
-                hDevMode = VelvetHolder.ryXGpoxEI(printerSettings, SingletonHolder082.ryXGpoxEI(printerSettings, SingletonHolder082.Instance), VelvetHolder.Instance);
+                hDevMode = VelvetHolder.Invoke(printerSettings, SingletonHolder082.Invoke(printerSettings, SingletonHolder082.Instance), VelvetHolder.Instance);
                 devModePointer = GlobalLock(hDevMode);
                 FileStream fileStream = new FileStream((string)fileName, FileMode.Open, FileAccess.Read);
-                byte[] buffer = new byte[SingletonHolder011.ryXGpoxEI(fileStream, SingletonHolder011.Instance)];
-                SingletonHolder045.ryXGpoxEI(fileStream, buffer, 0, buffer.Length, SingletonHolder045.Instance);
+                byte[] buffer = new byte[SingletonHolder011.Invoke(fileStream, SingletonHolder011.Instance)];
+                SingletonHolder045.Invoke(fileStream, buffer, 0, buffer.Length, SingletonHolder045.Instance);
                 SingletonHolder013.ryXGpoxEI(fileStream, SingletonHolder013.Instance13);
                 SingletonHolder013.ryXGpoxEI(fileStream, SingletonHolder013.Instance16);
                 ulong blockSize = GlobalSize(hDevMode).ToUInt64();
                 for (int index = 0; index < buffer.Length && (ulong)index < blockSize; index++)
                 {
-                    ZincHolder.ryXGpoxEI(devModePointer, index, buffer[index], ZincHolder.Instance);
+                    ZincHolder.Invoke(devModePointer, index, buffer[index], ZincHolder.Instance);
                 }
                 GlobalUnlock(hDevMode);
                 ((PrinterSettings)printerSettings).SetHdevmode(hDevMode);
-                SingletonHolder082.ryXGpoxEI(printerSettings, SingletonHolder082.Instance).SetHdevmode(hDevMode);
+                SingletonHolder082.Invoke(printerSettings, SingletonHolder082.Instance).SetHdevmode(hDevMode);
                 GlobalFree(hDevMode);
             }
             catch (Exception)
             {
-                if (SingletonHolder052.ryXGpoxEI(hDevMode, IntPtr.Zero, SingletonHolder052.Instance))
+                if (SingletonHolder052.Invoke(hDevMode, IntPtr.Zero, SingletonHolder052.Instance))
                 {
                     GlobalUnlock(hDevMode);
                     GlobalFree(hDevMode);
@@ -88,7 +88,7 @@ namespace PrinterInterop
             IntPtr handle = windowHandle;
             try
             {
-                hDevMode = VelvetHolder.ryXGpoxEI(printerSettings, SingletonHolder082.ryXGpoxEI(printerSettings, SingletonHolder082.Instance), VelvetHolder.Instance);
+                hDevMode = VelvetHolder.Invoke(printerSettings, SingletonHolder082.Invoke(printerSettings, SingletonHolder082.Instance), VelvetHolder.Instance);
                 devModePointer = GlobalLock(hDevMode);
                 int size = DocumentProperties(handle, IntPtr.Zero, BeechHolder.ryXGpoxEI(printerSettings, BeechHolder.Slot6), IntPtr.Zero, devModePointer, 0);
                 if (size <= 0)
@@ -101,7 +101,7 @@ namespace PrinterInterop
                 FileStream fileStream = new FileStream((string)fileName, FileMode.Create);
                 for (int index = 0; index < size; index++)
                 {
-                    fileStream.WriteByte(FlintHolder.ryXGpoxEI(devModePointer, index, FlintHolder.Instance));
+                    fileStream.WriteByte(FlintHolder.Invoke(devModePointer, index, FlintHolder.Instance));
                 }
                 SingletonHolder013.ryXGpoxEI(fileStream, SingletonHolder013.Instance13);
                 SingletonHolder013.ryXGpoxEI(fileStream, SingletonHolder013.Instance16);
@@ -111,7 +111,7 @@ namespace PrinterInterop
             }
             catch (Exception)
             {
-                if (SingletonHolder052.ryXGpoxEI(hDevMode, IntPtr.Zero, SingletonHolder052.Instance))
+                if (SingletonHolder052.Invoke(hDevMode, IntPtr.Zero, SingletonHolder052.Instance))
                 {
                     GlobalUnlock(hDevMode);
                     GlobalFree(hDevMode);
@@ -136,7 +136,7 @@ namespace PrinterInterop
             {
                 try
                 {
-                    hDevMode = VelvetHolder.ryXGpoxEI(printerSettings, SingletonHolder082.ryXGpoxEI(printerSettings, SingletonHolder082.Instance), VelvetHolder.Instance);
+                    hDevMode = VelvetHolder.Invoke(printerSettings, SingletonHolder082.Invoke(printerSettings, SingletonHolder082.Instance), VelvetHolder.Instance);
                     IntPtr devModePointer = GlobalLock(hDevMode);
                     int size = DocumentProperties(windowHandle, IntPtr.Zero, printerName, devModePointer, devModePointer, 0);
                     if (size < 0)
@@ -148,7 +148,7 @@ namespace PrinterInterop
                         throw new Exception((string)LookupString(14012));
                     }
 
-                    devModeBuffer = QuayHolder.ryXGpoxEI(size, QuayHolder.Instance);
+                    devModeBuffer = QuayHolder.Invoke(size, QuayHolder.Instance);
                     dialogResult = DocumentProperties(windowHandle, IntPtr.Zero, printerName, devModeBuffer, devModePointer, 14);
                     if (dialogResult < 0)
                     {
@@ -162,12 +162,12 @@ namespace PrinterInterop
                     if (dialogResult == 2)
                     {
                         GlobalUnlock(hDevMode);
-                        if (SingletonHolder052.ryXGpoxEI(hDevMode, IntPtr.Zero, SingletonHolder052.Instance))
+                        if (SingletonHolder052.Invoke(hDevMode, IntPtr.Zero, SingletonHolder052.Instance))
                         {
                             Marshal.FreeHGlobal(hDevMode);
                             hDevMode = IntPtr.Zero;
                         }
-                        if (SingletonHolder052.ryXGpoxEI(devModeBuffer, IntPtr.Zero, SingletonHolder052.Instance))
+                        if (SingletonHolder052.Invoke(devModeBuffer, IntPtr.Zero, SingletonHolder052.Instance))
                         {
                             GlobalFree(devModeBuffer);
                             devModeBuffer = IntPtr.Zero;
@@ -175,31 +175,31 @@ namespace PrinterInterop
                     }
 
                     GlobalUnlock(hDevMode);
-                    if (SingletonHolder052.ryXGpoxEI(hDevMode, IntPtr.Zero, SingletonHolder052.Instance))
+                    if (SingletonHolder052.Invoke(hDevMode, IntPtr.Zero, SingletonHolder052.Instance))
                     {
                         Marshal.FreeHGlobal(hDevMode);
                         hDevMode = IntPtr.Zero;
                     }
-                    if (SingletonHolder052.ryXGpoxEI(devModeBuffer, IntPtr.Zero, SingletonHolder052.Instance))
+                    if (SingletonHolder052.Invoke(devModeBuffer, IntPtr.Zero, SingletonHolder052.Instance))
                     {
                         ((PrinterSettings)printerSettings).SetHdevmode(devModeBuffer);
-                        SingletonHolder082.ryXGpoxEI(printerSettings, SingletonHolder082.Instance).SetHdevmode(devModeBuffer);
+                        SingletonHolder082.Invoke(printerSettings, SingletonHolder082.Instance).SetHdevmode(devModeBuffer);
                         GlobalFree(devModeBuffer);
                         devModeBuffer = IntPtr.Zero;
                     }
                 }
                 catch (Exception ex)
                 {
-                    throw new Exception(StringJoiner.ryXGpoxEI((string)LookupString(14226), ValueConverter.ryXGpoxEI(ex, ValueConverter.AYi8COcKJD), StringJoiner.SXOdwOOXkN));
+                    throw new Exception(StringJoiner.ryXGpoxEI((string)LookupString(14226), ValueConverter.Invoke(ex, ValueConverter.AYi8COcKJD), StringJoiner.SXOdwOOXkN));
                 }
             }
             finally
             {
-                if (SingletonHolder052.ryXGpoxEI(hDevMode, IntPtr.Zero, SingletonHolder052.Instance))
+                if (SingletonHolder052.Invoke(hDevMode, IntPtr.Zero, SingletonHolder052.Instance))
                 {
                     Marshal.FreeHGlobal(hDevMode);
                 }
-                if (SingletonHolder052.ryXGpoxEI(devModeBuffer, IntPtr.Zero, SingletonHolder052.Instance))
+                if (SingletonHolder052.Invoke(devModeBuffer, IntPtr.Zero, SingletonHolder052.Instance))
                 {
                     Marshal.FreeHGlobal(devModeBuffer);
                 }

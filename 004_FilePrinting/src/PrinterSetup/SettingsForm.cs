@@ -67,7 +67,7 @@ namespace PrinterSetup
 
 		void LoadSettings()
 		{
-			this.tbSpoolPath.Text = (string)ValueConverter.ryXGpoxEI(configuration, ValueConverter.CMnTunHlYZ);
+			this.tbSpoolPath.Text = (string)ValueConverter.Invoke(configuration, ValueConverter.CMnTunHlYZ);
 			this.chOption2.Checked = (bool)ControlActions.ryXGpoxEI(configuration, ControlActions.kQCd3X2eYw);
 			this.chOption1.Checked = (bool)ControlActions.ryXGpoxEI(configuration, ControlActions.ADDCCwvP5x);
 			this.chOption3.Checked = (bool)ControlActions.ryXGpoxEI(configuration, ControlActions.qQ2d90jFah);
@@ -92,7 +92,7 @@ namespace PrinterSetup
 		bool ValidateInput()
 		{
 			bool isValid = default(bool), isEmpty = default(bool);
-			isEmpty = (bool)EbonyHolder.ryXGpoxEI(this.tbSpoolPath.Text, EbonyHolder.Slot3);
+			isEmpty = (bool)EbonyHolder.Invoke(this.tbSpoolPath.Text, EbonyHolder.Slot3);
 			if (isEmpty)
 			{
 				MessageBox.Show((string)LookupString(19746), (string)LookupString(2974), MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -120,7 +120,7 @@ namespace PrinterSetup
 			TextHelper.ryXGpoxEI(config, this.btnColor2.BackColor, TextHelper.lucEuLAs3e);
 			TextHelper.ryXGpoxEI(config, this.btnColor3.BackColor, TextHelper.pbHE2YvDEF);
 			serialized = Common.CommonMethods.Serialize<Entities.Configuration.GeneralConfig>(config);
-			File.WriteAllText(System.IO.Path.Combine((string)SingletonHolder064.ryXGpoxEI(SingletonHolder064.Instance), Common.CommonKeys.GENERAL_CONFIG_FILE), serialized);
+			File.WriteAllText(System.IO.Path.Combine((string)SingletonHolder064.Invoke(SingletonHolder064.Instance), Common.CommonKeys.GENERAL_CONFIG_FILE), serialized);
 		}
 
 		void btnCancel_Click(object sender, EventArgs e)
@@ -149,7 +149,7 @@ namespace PrinterSetup
 			bool accepted;
 			dialog = new FolderBrowserDialog();
 			dialog.Description = (string)LookupString(19844);
-			dialog.SelectedPath = (string)ValueConverter.ryXGpoxEI(configuration, ValueConverter.CMnTunHlYZ);
+			dialog.SelectedPath = (string)ValueConverter.Invoke(configuration, ValueConverter.CMnTunHlYZ);
 			accepted = dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK;
 			if (accepted)
 			{
