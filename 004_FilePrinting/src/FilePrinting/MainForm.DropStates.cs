@@ -10,7 +10,7 @@ namespace FilePrinting
 	{
 		private sealed partial class DropTargetState
 		{
-			internal bool Matches(ListViewItem i) => AllowedNames.Contains(ValueConverter.Invoke((FileEn)((OLVListItem)i).RowObject, ValueConverter.AkK8hroAoq));
+			internal bool Matches(ListViewItem i) => AllowedNames.Contains(ValueConverter.Invoke((FileEn)((OLVListItem)i).RowObject, ValueConverter.FileToText));
 		}
 
 		private sealed class DragDropState
@@ -18,7 +18,7 @@ namespace FilePrinting
 			public List<string> Names;
 			public Func<ListViewItem, bool> Predicate;
 
-			internal bool Matches(ListViewItem i) => Names.Contains(ValueConverter.Invoke((FileEn)GetRowObject((OLVListItem)i), ValueConverter.AkK8hroAoq));
+			internal bool Matches(ListViewItem i) => Names.Contains(ValueConverter.Invoke((FileEn)GetRowObject((OLVListItem)i), ValueConverter.FileToText));
 
 			internal static object GetRowObject(object a) => ((OLVListItem)a).RowObject;
 		}
@@ -30,7 +30,7 @@ namespace FilePrinting
 			internal void WriteEntry(FileEn f)
 			{
 				MaplesHolder.ryXGpoxEI(f, SingletonHolder116.Invoke(CurrentFile, SingletonHolder116.Instance01), MaplesHolder.Slot12);
-				MaplesHolder.ryXGpoxEI(f, ValueConverter.Invoke(CurrentFile, ValueConverter.f2gTsvFSQu), MaplesHolder.Slot13);
+				MaplesHolder.ryXGpoxEI(f, ValueConverter.Invoke(CurrentFile, ValueConverter.BindingType), MaplesHolder.Slot13);
 			}
 		}
 	}

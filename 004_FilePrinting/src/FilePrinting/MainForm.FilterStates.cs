@@ -74,7 +74,7 @@ namespace FilePrinting
 
             internal bool MatchesFilePrinter(Entities.Configuration.Printer p)
             {
-                return JuniperHolder.Invoke(p.VisibleName, ValueConverter.Invoke(this.File, ValueConverter.BfQC7pXbsK), JuniperHolder.Secondary);
+                return JuniperHolder.Invoke(p.VisibleName, ValueConverter.Invoke(this.File, ValueConverter.PrinterName), JuniperHolder.Secondary);
             }
 
             internal static bool IsInstanceNull()
@@ -102,12 +102,12 @@ namespace FilePrinting
 
             internal bool MatchesCheckedFile(Entities.Configuration.Printer p)
             {
-                return JuniperHolder.Invoke(p.VisibleName, ValueConverter.Invoke((Entities.FileEn)MainForm.CheckedItemFilter.GetRowObject(this.Args), ValueConverter.BfQC7pXbsK), JuniperHolder.Secondary);
+                return JuniperHolder.Invoke(p.VisibleName, ValueConverter.Invoke((Entities.FileEn)MainForm.CheckedItemFilter.GetRowObject(this.Args), ValueConverter.PrinterName), JuniperHolder.Secondary);
             }
 
             internal bool MatchesCheckedRow(Entities.Configuration.Printer p)
             {
-                return JuniperHolder.Invoke(p.VisibleName, ValueConverter.Invoke((Entities.FileEn)MainForm.CheckedItemFilter.GetRowObject(this.Args), ValueConverter.BfQC7pXbsK), JuniperHolder.Secondary);
+                return JuniperHolder.Invoke(p.VisibleName, ValueConverter.Invoke((Entities.FileEn)MainForm.CheckedItemFilter.GetRowObject(this.Args), ValueConverter.PrinterName), JuniperHolder.Secondary);
             }
 
             internal static void EnsureLoaded()
@@ -152,7 +152,7 @@ namespace FilePrinting
             {
                 Entities.Enums.OrientationEnum orientation = SingletonHolder049.Invoke(f, SingletonHolder049.Instance03);
                 int expected;
-                if (ColumnHelper.Invoke((Entities.FileEn)MainForm.CellEditContext.GetRowObject(this.EditArgs), ColumnHelper.X5uvirvFfO))
+                if (ColumnHelper.Invoke((Entities.FileEn)MainForm.CellEditContext.GetRowObject(this.EditArgs), ColumnHelper.OriginalPortrait))
                 {
                     expected = 1;
                 }
@@ -164,7 +164,7 @@ namespace FilePrinting
                 {
                     return false;
                 }
-                return JuniperHolder.Invoke(ValueConverter.Invoke(f, ValueConverter.gdOCecTpr3), ValueConverter.Invoke((Entities.FileEn)MainForm.CellEditContext.GetRowObject(this.EditArgs), ValueConverter.zgGB88TawT), JuniperHolder.Secondary);
+                return JuniperHolder.Invoke(ValueConverter.Invoke(f, ValueConverter.Converter3), ValueConverter.Invoke((Entities.FileEn)MainForm.CellEditContext.GetRowObject(this.EditArgs), ValueConverter.PagesPerPage), JuniperHolder.Secondary);
             }
 
             internal bool IsOrientationChecked(Entities.Configuration.Orientation f)
@@ -182,12 +182,12 @@ namespace FilePrinting
 
             internal bool MatchesFileName(Entities.Configuration.Printer p)
             {
-                return JuniperHolder.Invoke(p.VisibleName, ValueConverter.Invoke((Entities.FileEn)MainForm.CellEditContext.GetRowObject(this.EditArgs), ValueConverter.BfQC7pXbsK), JuniperHolder.Secondary);
+                return JuniperHolder.Invoke(p.VisibleName, ValueConverter.Invoke((Entities.FileEn)MainForm.CellEditContext.GetRowObject(this.EditArgs), ValueConverter.PrinterName), JuniperHolder.Secondary);
             }
 
             internal bool MatchesRowFileName(Entities.Configuration.Printer p)
             {
-                return JuniperHolder.Invoke(p.VisibleName, ValueConverter.Invoke((Entities.FileEn)this.EditArgs.RowObject, ValueConverter.BfQC7pXbsK), JuniperHolder.Secondary);
+                return JuniperHolder.Invoke(p.VisibleName, ValueConverter.Invoke((Entities.FileEn)this.EditArgs.RowObject, ValueConverter.PrinterName), JuniperHolder.Secondary);
             }
 
             internal static void EnsureLoaded()
@@ -230,7 +230,7 @@ namespace FilePrinting
 
             internal bool MatchesComboValue(Entities.Configuration.Printer p)
             {
-                return JuniperHolder.Invoke(p.VisibleName, ValueConverter.Invoke(SingletonHolder090.Invoke((System.Windows.Forms.ComboBox)this.ComboEditArgs.Control, SingletonHolder090.Instance04), ValueConverter.U6Pfysrbj), JuniperHolder.Secondary);
+                return JuniperHolder.Invoke(p.VisibleName, ValueConverter.Invoke(SingletonHolder090.Invoke((System.Windows.Forms.ComboBox)this.ComboEditArgs.Control, SingletonHolder090.Instance04), ValueConverter.Default), JuniperHolder.Secondary);
             }
 
             internal static bool IsInstanceNull()
@@ -258,7 +258,7 @@ namespace FilePrinting
 
             internal bool MatchesComboText(Entities.Configuration.Printer p)
             {
-                return JuniperHolder.Invoke(p.VisibleName, ValueConverter.Invoke(SingletonHolder090.Invoke((System.Windows.Forms.ComboBox)this.CellArgs.Control, SingletonHolder090.Instance04), ValueConverter.U6Pfysrbj), JuniperHolder.Secondary);
+                return JuniperHolder.Invoke(p.VisibleName, ValueConverter.Invoke(SingletonHolder090.Invoke((System.Windows.Forms.ComboBox)this.CellArgs.Control, SingletonHolder090.Instance04), ValueConverter.Default), JuniperHolder.Secondary);
             }
 
             internal static void EnsureLoaded()
@@ -336,7 +336,7 @@ namespace FilePrinting
 
             internal bool MatchesFileEntry(Entities.Configuration.Printer p)
             {
-                return JuniperHolder.Invoke(p.VisibleName, ValueConverter.Invoke(this.FileEntry, ValueConverter.BfQC7pXbsK), JuniperHolder.Secondary);
+                return JuniperHolder.Invoke(p.VisibleName, ValueConverter.Invoke(this.FileEntry, ValueConverter.PrinterName), JuniperHolder.Secondary);
             }
 
             internal static void EnsureLoaded()
@@ -369,7 +369,7 @@ namespace FilePrinting
 
             internal bool MatchesTargetFile(Entities.Configuration.Printer p)
             {
-                return JuniperHolder.Invoke(p.VisibleName, ValueConverter.Invoke(this.TargetFile, ValueConverter.BfQC7pXbsK), JuniperHolder.Secondary);
+                return JuniperHolder.Invoke(p.VisibleName, ValueConverter.Invoke(this.TargetFile, ValueConverter.PrinterName), JuniperHolder.Secondary);
             }
 
             internal static void EnsureLoaded()
@@ -463,7 +463,7 @@ namespace FilePrinting
             internal void ApplyToFile(Entities.FileEn f)
             {
                 LarchHolder.Invoke(f, this.PrinterName, LarchHolder.Slot8);
-                ControlPropertyHelper.SetVisible(f, this.IsEnabled, ControlPropertyHelper.w8gCWa7Ubr);
+                ControlPropertyHelper.SetVisible(f, this.IsEnabled, ControlPropertyHelper.ColorSetter);
             }
 
             internal static void EnsureLoaded()
@@ -503,7 +503,7 @@ namespace FilePrinting
 
             internal bool ContainsSelectedFile(System.Windows.Forms.ListViewItem i)
             {
-                return this.Names.Contains(ValueConverter.Invoke((Entities.FileEn)MainForm.GroupContext.GetRowObject((BrightIdeasSoftware.OLVListItem)i), ValueConverter.AkK8hroAoq));
+                return this.Names.Contains(ValueConverter.Invoke((Entities.FileEn)MainForm.GroupContext.GetRowObject((BrightIdeasSoftware.OLVListItem)i), ValueConverter.FileToText));
             }
 
             internal static void EnsureLoaded()
@@ -560,12 +560,12 @@ namespace FilePrinting
 
             internal string FormatRowValue(object rowObject)
             {
-                return this.Owner.FormatFileSummary(ValueConverter.Invoke(rowObject, ValueConverter.U6Pfysrbj));
+                return this.Owner.FormatFileSummary(ValueConverter.Invoke(rowObject, ValueConverter.Default));
             }
 
             internal bool ContainsListItem(System.Windows.Forms.ListViewItem i)
             {
-                return this.Selected.Contains(ValueConverter.Invoke((Entities.FileEn)MainForm.FileListSyncer.GetRowObject((BrightIdeasSoftware.OLVListItem)i), ValueConverter.AkK8hroAoq));
+                return this.Selected.Contains(ValueConverter.Invoke((Entities.FileEn)MainForm.FileListSyncer.GetRowObject((BrightIdeasSoftware.OLVListItem)i), ValueConverter.FileToText));
             }
 
             internal static void EnsureLoaded()
@@ -607,7 +607,7 @@ namespace FilePrinting
                 {
                     return false;
                 }
-                return ColumnHelper.Invoke(f, ColumnHelper.YFmvaxuIDB);
+                return ColumnHelper.Invoke(f, ColumnHelper.PrintState);
             }
 
             internal bool MatchesTargetName(Entities.FileEn f)

@@ -84,7 +84,7 @@ namespace FilePrinting
                     Entries.Add(entry);
                     Task task = WrenHolder.Invoke(WrenHolder.Instance).StartNew(new Action(() => entry.Run()));
                     entry.AddCompleted(new EventHandler<KeyChangedEventArgs>(OnPageEventArgsCompleted));
-                    ResourceReleaser.ryXGpoxEI(task, ResourceReleaser.e8Uv3bR6kP);
+                    ResourceReleaser.ryXGpoxEI(task, ResourceReleaser.Instance);
             }
 
             private void OnPageEventArgsCompleted(object sender, KeyChangedEventArgs args) => RemoveByName((string)args.GetPageName());

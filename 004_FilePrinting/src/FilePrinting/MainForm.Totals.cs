@@ -19,10 +19,10 @@ namespace FilePrinting
         {
             this.UpdateItemCount(null);
 
-            LarchHolder.Invoke(this.bwOneSidedPagesLabel, (string)GetResourceByIndex(182), LarchHolder.eVEnJNesd);
-            LarchHolder.Invoke(this.bwTwoSidedPagesLabel, (string)GetResourceByIndex(182), LarchHolder.eVEnJNesd);
-            LarchHolder.Invoke(this.colorOneSidedPagesLabel, Localization.StringTable.hlkq7NtrdK(182), LarchHolder.eVEnJNesd);
-            LarchHolder.Invoke(this.colorTwoSidedPagesLabel, (string)GetResourceByIndex(182), LarchHolder.eVEnJNesd);
+            LarchHolder.Invoke(this.bwOneSidedPagesLabel, (string)GetResourceByIndex(182), LarchHolder.TextSlot);
+            LarchHolder.Invoke(this.bwTwoSidedPagesLabel, (string)GetResourceByIndex(182), LarchHolder.TextSlot);
+            LarchHolder.Invoke(this.colorOneSidedPagesLabel, Localization.StringTable.hlkq7NtrdK(182), LarchHolder.TextSlot);
+            LarchHolder.Invoke(this.colorTwoSidedPagesLabel, (string)GetResourceByIndex(182), LarchHolder.TextSlot);
 
             bool hasItems = GetObjects(this.fileListView) != null ? ((ObjectListView)this.fileListView).Items != null : false;
 
@@ -30,7 +30,7 @@ namespace FilePrinting
             {
                 PriceRangeEvaluator evaluator = new PriceRangeEvaluator();
 
-                SingletonHolder013.ryXGpoxEI(GetItems(this.summaryListView), SingletonHolder013.bTjTZARI2D);
+                SingletonHolder013.ryXGpoxEI(GetItems(this.summaryListView), SingletonHolder013.ItemsAction);
                 SetObjectsSource(this.summaryListView, null);
 
                 List<PrintingSummaryEn> sourceList = new List<PrintingSummaryEn>();
@@ -54,8 +54,8 @@ namespace FilePrinting
                     PrintingSummaryEn PSE = new PrintingSummaryEn();
 
                     SingletonHolder051.Invoke(PSE, Entities.Enums.PrinterTypeEnum.BN, SingletonHolder051.Instance01);
-                    ControlPropertySetter.Invoke(PSE, evaluator.MinPrice, ControlPropertySetter.ysQdzFVorC);
-                    ControlPropertySetter.Invoke(PSE, evaluator.MinOffset, ControlPropertySetter.bp1CAGkRZo);
+                    ControlPropertySetter.Invoke(PSE, evaluator.MinPrice, ControlPropertySetter.OneFacePages);
+                    ControlPropertySetter.Invoke(PSE, evaluator.MinOffset, ControlPropertySetter.TwoFacesPages);
 
                     sourceList.Add(PSE);
                 }
@@ -67,13 +67,13 @@ namespace FilePrinting
                     PrintingSummaryEn PSE = new PrintingSummaryEn();
 
                     SingletonHolder051.Invoke(PSE, Entities.Enums.PrinterTypeEnum.Color, SingletonHolder051.Instance01);
-                    ControlPropertySetter.Invoke(PSE, evaluator.MaxPrice, ControlPropertySetter.ysQdzFVorC);
-                    ControlPropertySetter.Invoke(PSE, evaluator.MaxOffset, ControlPropertySetter.bp1CAGkRZo);
+                    ControlPropertySetter.Invoke(PSE, evaluator.MaxPrice, ControlPropertySetter.OneFacePages);
+                    ControlPropertySetter.Invoke(PSE, evaluator.MaxOffset, ControlPropertySetter.TwoFacesPages);
 
                     sourceList.Add(PSE);
                 }
 
-                if (ControlActions.ryXGpoxEI(this.lockPricesCheckBox, ControlActions.WiJ8ipxce0) && this.fallbackPriceSingle != 0.0)
+                if (ControlActions.ryXGpoxEI(this.lockPricesCheckBox, ControlActions.CheckBoxState) && this.fallbackPriceSingle != 0.0)
                 {
                     evaluator.FirstSummaryValue = this.fallbackPriceSingle;
                 }
@@ -81,12 +81,12 @@ namespace FilePrinting
                 {
                     evaluator.FirstSummaryValue = LichenHolder.ryXGpoxEI(
                         SingletonHolder042.Invoke(
-                            PriceListProvider.Invoke(Helper.Prices, PriceListProvider.W8wDeh2lD).Find(DelegateCache.Instance.IsThermalPrinter),
+                            PriceListProvider.Invoke(Helper.Prices, PriceListProvider.Instance).Find(DelegateCache.Instance.IsThermalPrinter),
                             SingletonHolder042.Instance).Find(evaluator.IsInRangeA),
                         LichenHolder.Slot1);
                 }
 
-                if (ControlActions.ryXGpoxEI(this.lockPricesCheckBox, ControlActions.WiJ8ipxce0) && this.fallbackPriceDouble != 0.0)
+                if (ControlActions.ryXGpoxEI(this.lockPricesCheckBox, ControlActions.CheckBoxState) && this.fallbackPriceDouble != 0.0)
                 {
                     evaluator.SecondSummaryValue = this.fallbackPriceDouble;
                 }
@@ -94,24 +94,24 @@ namespace FilePrinting
                 {
                     evaluator.SecondSummaryValue = LichenHolder.ryXGpoxEI(
                         SingletonHolder042.Invoke(
-                            PriceListProvider.Invoke(Helper.Prices, PriceListProvider.W8wDeh2lD).Find(DelegateCache.Instance.IsThermalPrinterConfig),
+                            PriceListProvider.Invoke(Helper.Prices, PriceListProvider.Instance).Find(DelegateCache.Instance.IsThermalPrinterConfig),
                             SingletonHolder042.Instance).Find(evaluator.IsInRangeB),
                         LichenHolder.Slot2);
                 }
 
-                evaluator.ThirdSummaryValue = ControlActions.ryXGpoxEI(this.lockPricesCheckBox, ControlActions.WiJ8ipxce0) && this.fallbackPriceMulti != 0.0 ?
+                evaluator.ThirdSummaryValue = ControlActions.ryXGpoxEI(this.lockPricesCheckBox, ControlActions.CheckBoxState) && this.fallbackPriceMulti != 0.0 ?
                     this.fallbackPriceMulti :
                     LichenHolder.ryXGpoxEI(
                         SingletonHolder042.Invoke(
-                            PriceListProvider.Invoke(Helper.Prices, PriceListProvider.W8wDeh2lD).Find(DelegateCache.Instance.IsNetworkPrinter),
+                            PriceListProvider.Invoke(Helper.Prices, PriceListProvider.Instance).Find(DelegateCache.Instance.IsNetworkPrinter),
                             SingletonHolder042.Instance).Find(evaluator.IsInRangeC),
                         LichenHolder.Slot1);
 
-                evaluator.FourthSummaryValue = ControlActions.ryXGpoxEI(this.lockPricesCheckBox, ControlActions.WiJ8ipxce0) && this.fallbackPriceExtra != 0.0 ?
+                evaluator.FourthSummaryValue = ControlActions.ryXGpoxEI(this.lockPricesCheckBox, ControlActions.CheckBoxState) && this.fallbackPriceExtra != 0.0 ?
                     this.fallbackPriceExtra :
                     LichenHolder.ryXGpoxEI(
                         SingletonHolder042.Invoke(
-                            PriceListProvider.Invoke(Helper.Prices, PriceListProvider.W8wDeh2lD).Find(DelegateCache.Instance.IsNetworkPrinterConfig),
+                            PriceListProvider.Invoke(Helper.Prices, PriceListProvider.Instance).Find(DelegateCache.Instance.IsNetworkPrinterConfig),
                             SingletonHolder042.Instance).Find(evaluator.IsInRangeD),
                         LichenHolder.Slot2);
 
@@ -124,19 +124,19 @@ namespace FilePrinting
 
                 int total = sourceList.Where(DelegateCache.Instance.IsSummaryRollPrinter)
                     .Sum(new Func<PrintingSummaryEn, int>(DelegateCache.Instance.GetSummaryTotal));
-                LarchHolder.Invoke(this.bwOneSidedPagesLabel, IntegerFormatter.ryXGpoxEI(ref total, IntegerFormatter.KgvdFqdAFD), LarchHolder.eVEnJNesd);
+                LarchHolder.Invoke(this.bwOneSidedPagesLabel, IntegerFormatter.ryXGpoxEI(ref total, IntegerFormatter.Total), LarchHolder.TextSlot);
 
                 total = sourceList.Where(DelegateCache.Instance.IsSummaryLabelPrinter)
                     .Sum(new Func<PrintingSummaryEn, int>(DelegateCache.Instance.GetSummaryPages));
-                LarchHolder.Invoke(this.bwTwoSidedPagesLabel, IntegerFormatter.ryXGpoxEI(ref total, IntegerFormatter.KgvdFqdAFD), LarchHolder.eVEnJNesd);
+                LarchHolder.Invoke(this.bwTwoSidedPagesLabel, IntegerFormatter.ryXGpoxEI(ref total, IntegerFormatter.Total), LarchHolder.TextSlot);
 
                 total = sourceList.Where(DelegateCache.Instance.IsSummaryInkjet)
                     .Sum(new Func<PrintingSummaryEn, int>(DelegateCache.Instance.GetSummaryCopyCount));
-                LarchHolder.Invoke(this.colorOneSidedPagesLabel, IntegerFormatter.ryXGpoxEI(ref total, IntegerFormatter.KgvdFqdAFD), LarchHolder.eVEnJNesd);
+                LarchHolder.Invoke(this.colorOneSidedPagesLabel, IntegerFormatter.ryXGpoxEI(ref total, IntegerFormatter.Total), LarchHolder.TextSlot);
 
                 total = sourceList.Where(DelegateCache.Instance.IsSummaryMatrix)
                     .Sum(new Func<PrintingSummaryEn, int>(DelegateCache.Instance.GetSummaryPageCount));
-                LarchHolder.Invoke(this.colorTwoSidedPagesLabel, IntegerFormatter.ryXGpoxEI(ref total, IntegerFormatter.KgvdFqdAFD), LarchHolder.eVEnJNesd);
+                LarchHolder.Invoke(this.colorTwoSidedPagesLabel, IntegerFormatter.ryXGpoxEI(ref total, IntegerFormatter.Total), LarchHolder.TextSlot);
             }
 
             this.ComputeWeightTotals();
@@ -144,9 +144,9 @@ namespace FilePrinting
 
         private void ComputeWeightTotals()
         {
-            LarchHolder.Invoke(this.bwPriceLabel, (string)GetResourceByIndex(182), LarchHolder.eVEnJNesd);
-            LarchHolder.Invoke(this.colorPriceLabel, (string)GetResourceByIndex(182), LarchHolder.eVEnJNesd);
-            LarchHolder.Invoke(this.totalPriceLabel, (string)GetResourceByIndex(182), LarchHolder.eVEnJNesd);
+            LarchHolder.Invoke(this.bwPriceLabel, (string)GetResourceByIndex(182), LarchHolder.TextSlot);
+            LarchHolder.Invoke(this.colorPriceLabel, (string)GetResourceByIndex(182), LarchHolder.TextSlot);
+            LarchHolder.Invoke(this.totalPriceLabel, (string)GetResourceByIndex(182), LarchHolder.TextSlot);
 
             bool hasItems = GetObjects(this.summaryListView) != null ? ((ObjectListView)this.summaryListView).Items != null : false;
 
@@ -156,17 +156,17 @@ namespace FilePrinting
                     ((ObjectListView)this.summaryListView).Objects.Cast<PrintingSummaryEn>().ToList<PrintingSummaryEn>()
                         .Sum(new Func<PrintingSummaryEn, double>(DelegateCache.Instance.GetSummaryScale)),
                     2, MidpointRounding.AwayFromZero, GarnetHolder.Instance);
-                LarchHolder.Invoke(this.totalPriceLabel, SingletonHolder007.Invoke(ref value, SingletonHolder007.Instance), LarchHolder.eVEnJNesd);
+                LarchHolder.Invoke(this.totalPriceLabel, SingletonHolder007.Invoke(ref value, SingletonHolder007.Instance), LarchHolder.TextSlot);
 
                 value = ((IEnumerable)GetObjects(this.summaryListView)).Cast<PrintingSummaryEn>().ToList<PrintingSummaryEn>()
                     .Where(DelegateCache.Instance.IsSummaryColor)
                     .Sum(new Func<PrintingSummaryEn, double>(DelegateCache.Instance.GetSummaryMargin));
-                LarchHolder.Invoke(this.bwPriceLabel, SingletonHolder007.Invoke(ref value, SingletonHolder007.Instance), LarchHolder.eVEnJNesd);
+                LarchHolder.Invoke(this.bwPriceLabel, SingletonHolder007.Invoke(ref value, SingletonHolder007.Instance), LarchHolder.TextSlot);
 
                 value = ((IEnumerable)GetObjects(this.summaryListView)).Cast<PrintingSummaryEn>().ToList<PrintingSummaryEn>()
                     .Where(DelegateCache.Instance.IsSummaryGrayscale)
                     .Sum(new Func<PrintingSummaryEn, double>(DelegateCache.Instance.GetSummaryCost));
-                LarchHolder.Invoke(this.colorPriceLabel, SingletonHolder007.Invoke(ref value, SingletonHolder007.Instance), LarchHolder.eVEnJNesd);
+                LarchHolder.Invoke(this.colorPriceLabel, SingletonHolder007.Invoke(ref value, SingletonHolder007.Instance), LarchHolder.TextSlot);
 
                 this.SaveJob(null, null);
             }

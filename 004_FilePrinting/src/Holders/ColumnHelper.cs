@@ -5,18 +5,18 @@ using Entities.Configuration;
 
 internal static class ColumnHelper
 {
-    internal const int SettingGetter = 1, FileGetter = 2, Column1 = 3, Column2 = 4, X5uvirvFfO = 5, YFmvaxuIDB = 6, Instance = 0;
+    internal const int SettingGetter = 1, FileGetter = 2, Column1 = 3, Column2 = 4, OriginalPortrait = 5, PrintState = 6, Instance = 0;
 
     /// <summary>
-    /// SettingGetter: the printing setting has errors; on a file: FileGetter, Column1 and YFmvaxuIDB whether it
-    /// prints, Column2 whether in colour, X5uvirvFfO whether its pages were portrait.
+    /// SettingGetter: the printing setting has errors; on a file: FileGetter, Column1 and PrintState whether it
+    /// prints, Column2 whether in colour, OriginalPortrait whether its pages were portrait.
     /// </summary>
     internal static bool Invoke(object target, int slot)
     {
         if (slot == SettingGetter)
             return ((PrintingSetting)target).HasErrors;
         FileEn file = (FileEn)target;
-        return slot == Column2 ? file.Color : slot == X5uvirvFfO ? file.IsOriginalPortrait : file.Print;
+        return slot == Column2 ? file.Color : slot == OriginalPortrait ? file.IsOriginalPortrait : file.Print;
     }
 
 }

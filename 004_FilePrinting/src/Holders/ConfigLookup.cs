@@ -5,13 +5,13 @@ using Entities.Configuration;
 
 internal static class ConfigLookup
 {
-    internal const int siXGAtIvPq = 1, qBc8eH3aRI = 2, vTK856K4Cu = 3, Instance = siXGAtIvPq, SecondColor = qBc8eH3aRI, FirstColor = vTK856K4Cu;
+    internal const int BorderColor = 1, PrintingColor = 2, PrintedColor = 3, Instance = BorderColor, SecondColor = PrintingColor, FirstColor = PrintedColor;
 
     /// <summary>The GeneralConfig colour of the slot: border, printing, printed.</summary>
     internal static object ryXGpoxEI(object target, int slot)
     {
         GeneralConfig config = (GeneralConfig)target;
-        return slot == siXGAtIvPq ? config.BorderColor : slot == qBc8eH3aRI ? config.PrintingColor : config.PrintedColor;
+        return slot == BorderColor ? config.BorderColor : slot == PrintingColor ? config.PrintingColor : config.PrintedColor;
     }
 
     internal static Color Invoke(object target, int slot) => (Color)ryXGpoxEI(target, slot);

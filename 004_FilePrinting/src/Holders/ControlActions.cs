@@ -7,23 +7,23 @@ using Entities.Configuration;
 
 internal static class ControlActions
 {
-    internal const int kQCd3X2eYw = 1, ADDCCwvP5x = 2, qQ2d90jFah = 3, WdPd7Arf7Z = 4, NXoCn8RZcB = 5, FocusAction = 6, StateGetter = 7,
-        Default = ADDCCwvP5x, ConfigFlag = NXoCn8RZcB, Focus = FocusAction, ListAction = FocusAction,
-        Instance = 8, Instance01 = 8, Instance02 = 8, Instance03 = 8, OwnerSource = 8, JobsSource = 8, WiJ8ipxce0 = 8,
+    internal const int CheckDiffOrientations = 1, ExcludeHiddenFiles = 2, CheckPlainFiles = 3, FitImages = 4, CheckUSB = 5, FocusAction = 6, StateGetter = 7,
+        Default = ExcludeHiddenFiles, ConfigFlag = CheckUSB, Focus = FocusAction, ListAction = FocusAction,
+        Instance = 8, Instance01 = 8, Instance02 = 8, Instance03 = 8, OwnerSource = 8, JobsSource = 8, CheckBoxState = 8,
         FileCheck = 9, Action1 = 10, PrinterFlag = 11;
 
-    /// <summary>The GeneralConfig option of the slot, in the order SingletonHolder037 sets them; WiJ8ipxce0: the check box's state.</summary>
+    /// <summary>The GeneralConfig option of the slot, in the order SingletonHolder037 sets them; CheckBoxState: the check box's state.</summary>
     internal static bool ryXGpoxEI(object target, int slot)
     {
-        if (slot == WiJ8ipxce0)
+        if (slot == CheckBoxState)
             return ((CheckBox)target).Checked;
         GeneralConfig config = (GeneralConfig)target;
         switch (slot)
         {
-            case kQCd3X2eYw: return config.CheckDiffOrientations;
-            case ADDCCwvP5x: return config.ExcludeHiddenFiles;
-            case qQ2d90jFah: return config.CheckPlainFiles;
-            case WdPd7Arf7Z: return config.FitImages;
+            case CheckDiffOrientations: return config.CheckDiffOrientations;
+            case ExcludeHiddenFiles: return config.ExcludeHiddenFiles;
+            case CheckPlainFiles: return config.CheckPlainFiles;
+            case FitImages: return config.FitImages;
             default: return config.CheckUSB;
         }
     }

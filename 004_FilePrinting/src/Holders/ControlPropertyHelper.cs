@@ -7,7 +7,7 @@ using Entities;
 internal static class ControlPropertyHelper
 {
     internal const int Instance = 0, ItemVisibility = 0, ButtonVisibility = 0, ToggleState = 0, VisibleFlag = 1, Setter = 2,
-        PrinterSetter = 3, Property1 = 3, CopiesSetter = 4, Property3 = 4, ErrorSetter = 5, Property2 = 5, w8gCWa7Ubr = 5,
+        PrinterSetter = 3, Property1 = 3, CopiesSetter = 4, Property3 = 4, ErrorSetter = 5, Property2 = 5, ColorSetter = 5,
         OwnerTarget = 6, JobsTarget = 7, Default = 8, SelectState = 8, CancelState = 9, StateSetter = 10;
 
     /// <summary>

@@ -8,12 +8,12 @@ using Entities;
 internal static class ControlPropertySetter
 {
     internal const int Instance = 0, MaximumSetter = 1, ValueSetter = 2, Value = 2, QuantityTarget = 3, IndexTarget = 4,
-        VisibleIndex = 5, ysQdzFVorC = 6, bp1CAGkRZo = 7;
+        VisibleIndex = 5, OneFacePages = 6, TwoFacesPages = 7;
 
     /// <summary>
     /// Instance: the control's TabIndex, the worker's progress report or the list's selected row; the progress bar's
     /// Maximum and Value; the job's copies; IndexTarget: selects the row; VisibleIndex: scrolls to it; the summary
-    /// row's one-sided (ysQdzFVorC) and two-sided (bp1CAGkRZo) pages.
+    /// row's one-sided (OneFacePages) and two-sided (TwoFacesPages) pages.
     /// </summary>
     internal static void Invoke(object target, int value, int slot)
     {
@@ -29,7 +29,7 @@ internal static class ControlPropertySetter
             case QuantityTarget: ((JobEn)target).Copies = value; break;
             case IndexTarget: ((ObjectListView)target).SelectedIndex = value; break;
             case VisibleIndex: ((ListView)target).EnsureVisible(value); break;
-            case ysQdzFVorC: ((PrintingSummaryEn)target).OneFacePages = value; break;
+            case OneFacePages: ((PrintingSummaryEn)target).OneFacePages = value; break;
             default: ((PrintingSummaryEn)target).TwoFacesPages = value; break;
         }
     }

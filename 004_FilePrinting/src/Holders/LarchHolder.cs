@@ -5,7 +5,7 @@ using Entities;
 
 internal static class LarchHolder
 {
-    internal const int TextSlot = 1, Slot2 = 2, Slot4 = 4, Instance = TextSlot, Default = TextSlot, TextSetter = TextSlot, eVEnJNesd = TextSlot,
+    internal const int TextSlot = 1, Slot2 = 2, Slot4 = 4, Instance = TextSlot, Default = TextSlot, TextSetter = TextSlot,
         Slot8 = 8, Slot10 = 10, Slot11 = 11, Slot12 = 12;
 
     /// <summary>

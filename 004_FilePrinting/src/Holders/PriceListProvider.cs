@@ -5,7 +5,7 @@ using Entities.Configuration;
 
 internal static class PriceListProvider
 {
-    internal const int W8wDeh2lD = 0;
+    internal const int Instance = 0;
 
     internal static List<TipoImpresora> Invoke(Precios prices, int slot) => prices.TipoImpresora;
 }

@@ -2,7 +2,7 @@
 // the slot names the call site's kind (where one member serves several, the slot picks the member).
 internal static class ResourceReleaser
 {
-    internal const int e8Uv3bR6kP = 0, Instance = 0, ltVwnoy1V8 = 0;
+    internal const int Instance = 0, ltVwnoy1V8 = 0;
 
     /// <summary>Keeps the started task reachable; nothing waits on it.</summary>
     internal static void ryXGpoxEI(System.Threading.Tasks.Task task, int slot) => System.GC.KeepAlive(task);

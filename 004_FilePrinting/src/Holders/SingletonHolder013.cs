@@ -7,7 +7,7 @@ using System.Windows.Forms;
 internal static class SingletonHolder013
 {
     internal const int Instance01 = 1, Instance02 = 2, Instance05 = 5, Instance08 = 8, Instance10 = 10, Instance11 = 11, Instance12 = 12,
-        Instance13 = 13, Instance16 = 16, ItemsAction = 0, bTjTZARI2D = 0;
+        Instance13 = 13, Instance16 = 16, ItemsAction = 0;
 
     /// <summary>
     /// Instance01: closes the form; Instance02: disposes the container; Instance05: SuspendLayout; Instance08:

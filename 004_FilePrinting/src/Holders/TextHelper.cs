@@ -5,15 +5,15 @@ using Entities.Configuration;
 
 internal static class TextHelper
 {
-    internal const int bP7EwIQ9c8 = 1, lucEuLAs3e = 2, pbHE2YvDEF = 3, Default = 4, ItemSetter = 5, SubItemSetter = 6;
+    internal const int BorderColor = 1, PrintingColor = 2, PrintedColor = 3, Default = 4, ItemSetter = 5, SubItemSetter = 6;
 
     /// <summary>Sets the GeneralConfig colour of the slot: border, printing, printed.</summary>
     internal static void ryXGpoxEI(object target, Color color, int slot)
     {
         GeneralConfig config = (GeneralConfig)target;
-        if (slot == bP7EwIQ9c8)
+        if (slot == BorderColor)
             config.BorderColor = color;
-        else if (slot == lucEuLAs3e)
+        else if (slot == PrintingColor)
             config.PrintingColor = color;
         else
             config.PrintedColor = color;

@@ -8,31 +8,31 @@ using Entities.Configuration;
 
 internal static class ValueConverter
 {
-    internal const int CMnTunHlYZ = 1, TextGetter = 2, AYi8COcKJD = 3, Instance01 = TextGetter, Instance02 = 4, Default = 5,
-        First = CMnTunHlYZ, FolderPath = CMnTunHlYZ, ErrorText = AYi8COcKJD, FormInstance = TextGetter, SeparatorAccessor = Instance02,
-        DefaultInstance = Default, KeyText = Default, ObjectToText = Default, TextAccessor = Default, U6Pfysrbj = Default,
+    internal const int TempDir = 1, TextGetter = 2, ExceptionMessage = 3, Instance01 = TextGetter, Instance02 = 4, Default = 5,
+        First = TempDir, FolderPath = TempDir, ErrorText = ExceptionMessage, FormInstance = TextGetter, SeparatorAccessor = Instance02,
+        DefaultInstance = Default, KeyText = Default, ObjectToText = Default, TextAccessor = Default,
         Instance = 6, Getter = 7, Second = 8, Converter1 = Second, Slot2 = Second, Normalize = Second, SourceText = 9,
         NameAccessor = 10, Converter5 = NameAccessor, JobSource = 11, FileSource = 12, Converter2 = FileSource, FileName = FileSource,
-        FileToText = 13, FullPath = FileToText, NameGetter = FileToText, Slot1 = FileToText, AkK8hroAoq = FileToText,
-        Converter3 = 14, gdOCecTpr3 = Converter3, Converter4 = 15, Slot3 = 16, BfQC7pXbsK = Slot3, PrinterName = Slot3,
-        zgGB88TawT = 17, f2gTsvFSQu = 18;
+        FileToText = 13, FullPath = FileToText, NameGetter = FileToText, Slot1 = FileToText,
+        Converter3 = 14, Converter4 = 15, Slot3 = 16, PrinterName = Slot3,
+        PagesPerPage = 17, BindingType = 18;
 
-    /// <summary>CMnTunHlYZ: GeneralConfig.TempDir; AYi8COcKJD: the exception's message.</summary>
+    /// <summary>TempDir: GeneralConfig.TempDir; ExceptionMessage: the exception's message.</summary>
 
     /// <summary>
     /// TextGetter: the control's Text; Instance02: the decimal separator; Default: the object as text; Instance: the
     /// exception's message, the file's binding type or the control's text; Getter: the file dialog filter; Second:
     /// the text in lower case; SourceText: the process name; on a file: its name (NameAccessor), the file added
     /// (FileSource), its PDF (FileToText), advanced settings file (Converter4), printer (Slot3), pages per sheet
-    /// (zgGB88TawT), binding type (f2gTsvFSQu); JobSource: the job's file; Converter3: an orientation rule's pages per sheet.
+    /// (PagesPerPage), binding type (BindingType); JobSource: the job's file; Converter3: an orientation rule's pages per sheet.
     /// </summary>
     internal static string Invoke(object target, int slot)
     {
         switch (slot)
         {
-            case CMnTunHlYZ: return ((GeneralConfig)target).TempDir;
+            case TempDir: return ((GeneralConfig)target).TempDir;
             case TextGetter: return ((Control)target).Text;
-            case AYi8COcKJD: return ((Exception)target).Message;
+            case ExceptionMessage: return ((Exception)target).Message;
             case Instance02: return ((System.Globalization.NumberFormatInfo)target).NumberDecimalSeparator;
             case Instance:
                 return target is Exception exception ? exception.Message : target is FileEn binding ? binding.BindingType
@@ -47,8 +47,8 @@ internal static class ValueConverter
             case Converter3: return ((Entities.Configuration.Orientation)target).Pagesperpage;
             case Converter4: return ((FileEn)target).AdvPrintingConfigFile;
             case Slot3: return ((FileEn)target).Printer;
-            case zgGB88TawT: return ((FileEn)target).PagesPerPage;
-            case f2gTsvFSQu: return ((FileEn)target).BindingType;
+            case PagesPerPage: return ((FileEn)target).PagesPerPage;
+            case BindingType: return ((FileEn)target).BindingType;
             default: return System.Convert.ToString(target);
         }
     }

@@ -190,7 +190,7 @@ namespace PrinterInterop
                 }
                 catch (Exception ex)
                 {
-                    throw new Exception(StringJoiner.ryXGpoxEI((string)LookupString(14226), ValueConverter.Invoke(ex, ValueConverter.AYi8COcKJD), StringJoiner.SXOdwOOXkN));
+                    throw new Exception(StringJoiner.ryXGpoxEI((string)LookupString(14226), ValueConverter.Invoke(ex, ValueConverter.ExceptionMessage), StringJoiner.SXOdwOOXkN));
                 }
             }
             finally

@@ -67,15 +67,15 @@ namespace PrinterSetup
 
 		void LoadSettings()
 		{
-			this.tbSpoolPath.Text = (string)ValueConverter.Invoke(configuration, ValueConverter.CMnTunHlYZ);
-			this.chOption2.Checked = (bool)ControlActions.ryXGpoxEI(configuration, ControlActions.kQCd3X2eYw);
-			this.chOption1.Checked = (bool)ControlActions.ryXGpoxEI(configuration, ControlActions.ADDCCwvP5x);
-			this.chOption3.Checked = (bool)ControlActions.ryXGpoxEI(configuration, ControlActions.qQ2d90jFah);
-			this.chOption4.Checked = (bool)ControlActions.ryXGpoxEI(configuration, ControlActions.WdPd7Arf7Z);
-			this.chOption5.Checked = (bool)ControlActions.ryXGpoxEI(configuration, ControlActions.NXoCn8RZcB);
-			this.btnColor1.BackColor = (Color)ConfigLookup.ryXGpoxEI(configuration, ConfigLookup.siXGAtIvPq);
-			this.btnColor2.BackColor = (Color)ConfigLookup.ryXGpoxEI(configuration, ConfigLookup.qBc8eH3aRI);
-			this.btnColor3.BackColor = (Color)ConfigLookup.ryXGpoxEI(configuration, ConfigLookup.vTK856K4Cu);
+			this.tbSpoolPath.Text = (string)ValueConverter.Invoke(configuration, ValueConverter.TempDir);
+			this.chOption2.Checked = (bool)ControlActions.ryXGpoxEI(configuration, ControlActions.CheckDiffOrientations);
+			this.chOption1.Checked = (bool)ControlActions.ryXGpoxEI(configuration, ControlActions.ExcludeHiddenFiles);
+			this.chOption3.Checked = (bool)ControlActions.ryXGpoxEI(configuration, ControlActions.CheckPlainFiles);
+			this.chOption4.Checked = (bool)ControlActions.ryXGpoxEI(configuration, ControlActions.FitImages);
+			this.chOption5.Checked = (bool)ControlActions.ryXGpoxEI(configuration, ControlActions.CheckUSB);
+			this.btnColor1.BackColor = (Color)ConfigLookup.ryXGpoxEI(configuration, ConfigLookup.BorderColor);
+			this.btnColor2.BackColor = (Color)ConfigLookup.ryXGpoxEI(configuration, ConfigLookup.PrintingColor);
+			this.btnColor3.BackColor = (Color)ConfigLookup.ryXGpoxEI(configuration, ConfigLookup.PrintedColor);
 		}
 
 		private void btnOK_Click(object sender, EventArgs e)
@@ -116,9 +116,9 @@ namespace PrinterSetup
 			SingletonHolder037.ryXGpoxEI(config, this.chOption3.Checked, SingletonHolder037.Instance13);
 			SingletonHolder037.ryXGpoxEI(config, this.chOption4.Checked, SingletonHolder037.Instance14);
 			SingletonHolder037.ryXGpoxEI(config, this.chOption5.Checked, SingletonHolder037.Instance15);
-			TextHelper.ryXGpoxEI(config, this.btnColor1.BackColor, TextHelper.bP7EwIQ9c8);
-			TextHelper.ryXGpoxEI(config, this.btnColor2.BackColor, TextHelper.lucEuLAs3e);
-			TextHelper.ryXGpoxEI(config, this.btnColor3.BackColor, TextHelper.pbHE2YvDEF);
+			TextHelper.ryXGpoxEI(config, this.btnColor1.BackColor, TextHelper.BorderColor);
+			TextHelper.ryXGpoxEI(config, this.btnColor2.BackColor, TextHelper.PrintingColor);
+			TextHelper.ryXGpoxEI(config, this.btnColor3.BackColor, TextHelper.PrintedColor);
 			serialized = Common.CommonMethods.Serialize<Entities.Configuration.GeneralConfig>(config);
 			File.WriteAllText(System.IO.Path.Combine((string)SingletonHolder064.Invoke(SingletonHolder064.Instance), Common.CommonKeys.GENERAL_CONFIG_FILE), serialized);
 		}
@@ -149,7 +149,7 @@ namespace PrinterSetup
 			bool accepted;
 			dialog = new FolderBrowserDialog();
 			dialog.Description = (string)LookupString(19844);
-			dialog.SelectedPath = (string)ValueConverter.Invoke(configuration, ValueConverter.CMnTunHlYZ);
+			dialog.SelectedPath = (string)ValueConverter.Invoke(configuration, ValueConverter.TempDir);
 			accepted = dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK;
 			if (accepted)
 			{
