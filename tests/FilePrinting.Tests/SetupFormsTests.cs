@@ -135,27 +135,27 @@ namespace FilePrinting.Tests
                     form.Show();
                     void AddPrice(string name)
                     {
-                        Field<ComboBox>(form, "ItemComboBox").Text = name;
-                        Field<Button>(form, "ToolTipHelper").PerformClick();
-                        var finish = Field<ComboBox>(form, "FinishNameText");
+                        Field<ComboBox>(form, "finishNameComboBox").Text = name;
+                        Field<Button>(form, "addFinishNameButton").PerformClick();
+                        var finish = Field<ComboBox>(form, "priceFinishComboBox");
                         finish.SelectedIndex = finish.FindStringExact(name);
-                        Field<TextBox>(form, "ImportButton").Text = "1";
-                        Field<TextBox>(form, "ExportButton").Text = "50";
-                        Field<TextBox>(form, "ConfigSaver").Text = "1.5";
-                        Field<Button>(form, "TabControl").PerformClick();
+                        Field<TextBox>(form, "priceFromBox").Text = "1";
+                        Field<TextBox>(form, "priceToBox").Text = "50";
+                        Field<TextBox>(form, "priceBox").Text = "1.5";
+                        Field<Button>(form, "addPriceButton").PerformClick();
                     }
                     AddPrice("Spiral");
                     AddPrice("Wire");
 
                     // The row's delete icon takes it out for good: adding another finish name reloads the lists.
-                    var prices = Field<BrightIdeasSoftware.ObjectListView>(form, "FinishListView");
+                    var prices = Field<BrightIdeasSoftware.ObjectListView>(form, "pricesListView");
                     var wire = prices.Items.Cast<BrightIdeasSoftware.OLVListItem>().Single(i => ((PlainFinishPrices)i.RowObject).FinishName == "Wire");
                     var icon = wire.GetBounds(ItemBoundsPortion.Icon);
                     typeof(Control).GetMethod("OnMouseClick", BindingFlags.Instance | BindingFlags.NonPublic)
                         .Invoke(prices, new object[] { new MouseEventArgs(MouseButtons.Left, 1, icon.X + 2, icon.Y + 2, 0) });
-                    Field<ComboBox>(form, "ItemComboBox").Text = "Ring";
-                    Field<Button>(form, "ToolTipHelper").PerformClick();
-                    Field<Button>(form, "PriceList").PerformClick();
+                    Field<ComboBox>(form, "finishNameComboBox").Text = "Ring";
+                    Field<Button>(form, "addFinishNameButton").PerformClick();
+                    Field<Button>(form, "saveButton").PerformClick();
                     Assert.Equal(DialogResult.OK, form.DialogResult);
                 }
 
@@ -324,16 +324,16 @@ namespace FilePrinting.Tests
             using (var form = new FinishPricing.ColumnEditorForm())
             {
                 form.Show();
-                Field<ComboBox>(form, "ItemComboBox").Text = "Stapled";
-                Field<Button>(form, "ToolTipHelper").PerformClick();
+                Field<ComboBox>(form, "finishNameComboBox").Text = "Stapled";
+                Field<Button>(form, "addFinishNameButton").PerformClick();
                 foreach (var range in new[] { ("1", "50"), ("40", "60") })
                 {
-                    var finish = Field<ComboBox>(form, "FinishNameText");
+                    var finish = Field<ComboBox>(form, "priceFinishComboBox");
                     finish.SelectedIndex = finish.FindStringExact("Stapled");
-                    Field<TextBox>(form, "ImportButton").Text = range.Item1;
-                    Field<TextBox>(form, "ExportButton").Text = range.Item2;
-                    Field<TextBox>(form, "ConfigSaver").Text = "2";
-                    Assert.Equal(range.Item1 == "1" ? 0 : 1, CountMessageBoxes(() => Field<Button>(form, "TabControl").PerformClick()));
+                    Field<TextBox>(form, "priceFromBox").Text = range.Item1;
+                    Field<TextBox>(form, "priceToBox").Text = range.Item2;
+                    Field<TextBox>(form, "priceBox").Text = "2";
+                    Assert.Equal(range.Item1 == "1" ? 0 : 1, CountMessageBoxes(() => Field<Button>(form, "addPriceButton").PerformClick()));
                 }
                 Assert.Single(form.CurrentConfig.Prices, p => p.FinishName == "Stapled");
             }

@@ -82,7 +82,7 @@ namespace FinishPricing
             }
         }
 
-        private void SaveFinish(object sender, EventArgs e)
+        private void AddPrice(object sender, EventArgs e)
         {
             int intValue;
             double doubleValue;
@@ -90,10 +90,10 @@ namespace FinishPricing
             Entities.Configuration.PlainFinishesConfig config;
             Entities.Configuration.PlainFinishPrices prices;
 
-            if (EbonyHolder.Invoke(ValueConverter.Invoke(ImportButton, ValueConverter.Instance01), EbonyHolder.Slot3)
-                || EbonyHolder.Invoke(ValueConverter.Invoke(ExportButton, ValueConverter.Instance01), EbonyHolder.Slot3)
-                || EbonyHolder.Invoke(ValueConverter.Invoke(ConfigSaver, ValueConverter.Instance01), EbonyHolder.Slot3)
-                || EbonyHolder.Invoke(ValueConverter.Invoke(FinishNameText, ValueConverter.Instance01), EbonyHolder.Slot3))
+            if (EbonyHolder.Invoke(ValueConverter.Invoke(priceFromBox, ValueConverter.Instance01), EbonyHolder.Slot3)
+                || EbonyHolder.Invoke(ValueConverter.Invoke(priceToBox, ValueConverter.Instance01), EbonyHolder.Slot3)
+                || EbonyHolder.Invoke(ValueConverter.Invoke(priceBox, ValueConverter.Instance01), EbonyHolder.Slot3)
+                || EbonyHolder.Invoke(ValueConverter.Invoke(priceFinishComboBox, ValueConverter.Instance01), EbonyHolder.Slot3))
             {
                 isEmpty = true;
             }
@@ -107,28 +107,28 @@ namespace FinishPricing
                 return;
             }
             intValue = 0;
-            if (!LimeHolder.Invoke(ValueConverter.Invoke(ImportButton, ValueConverter.Instance01), ref intValue, LimeHolder.Instance))
+            if (!LimeHolder.Invoke(ValueConverter.Invoke(priceFromBox, ValueConverter.Instance01), ref intValue, LimeHolder.Instance))
             {
                 LogHelper.Invoke(Localization.StringTable.GetString(18666), LogHelper.Instance);
                 return;
             }
-            if (!LimeHolder.Invoke(ValueConverter.Invoke(ExportButton, ValueConverter.Instance01), ref intValue, LimeHolder.Instance))
+            if (!LimeHolder.Invoke(ValueConverter.Invoke(priceToBox, ValueConverter.Instance01), ref intValue, LimeHolder.Instance))
             {
                 LogHelper.Invoke(Localization.StringTable.GetString(18730), LogHelper.Instance);
                 return;
             }
             doubleValue = 0d;
-            if (!PebbleHolder.Invoke(ValueConverter.Invoke(ConfigSaver, ValueConverter.Instance01), ref doubleValue, PebbleHolder.Instance))
+            if (!PebbleHolder.Invoke(ValueConverter.Invoke(priceBox, ValueConverter.Instance01), ref doubleValue, PebbleHolder.Instance))
             {
                 LogHelper.Invoke((string)ToObject(18794), LogHelper.Instance);
                 return;
             }
             config = (Entities.Configuration.PlainFinishesConfig)CloneObject(UpdateConfig());
             prices = new Entities.Configuration.PlainFinishPrices();
-            MaplesHolder.Invoke(prices, ValueConverter.Invoke(FinishNameText, ValueConverter.Instance01), MaplesHolder.Slot2);
-            UmbelHolder.Invoke(prices, SingletonHolder087.Invoke(ValueConverter.Invoke(ImportButton, ValueConverter.Instance01), SingletonHolder087.Instance01), UmbelHolder.Slot4);
-            UmbelHolder.Invoke(prices, SingletonHolder087.Invoke(ValueConverter.Invoke(ExportButton, ValueConverter.Instance01), SingletonHolder087.Instance01), UmbelHolder.Slot5);
-            RiverHolder.Invoke(prices, ZenithHolder.Invoke(ValueConverter.Invoke(ConfigSaver, ValueConverter.Instance01), ZenithHolder.Instance), RiverHolder.Slot6);
+            MaplesHolder.Invoke(prices, ValueConverter.Invoke(priceFinishComboBox, ValueConverter.Instance01), MaplesHolder.Slot2);
+            UmbelHolder.Invoke(prices, SingletonHolder087.Invoke(ValueConverter.Invoke(priceFromBox, ValueConverter.Instance01), SingletonHolder087.Instance01), UmbelHolder.Slot4);
+            UmbelHolder.Invoke(prices, SingletonHolder087.Invoke(ValueConverter.Invoke(priceToBox, ValueConverter.Instance01), SingletonHolder087.Instance01), UmbelHolder.Slot5);
+            RiverHolder.Invoke(prices, ZenithHolder.Invoke(ValueConverter.Invoke(priceBox, ValueConverter.Instance01), ZenithHolder.Instance), RiverHolder.Slot6);
             config.Prices.Add(prices);
             if (!validateSizes(config, false))
             {
@@ -137,22 +137,22 @@ namespace FinishPricing
             CurrentConfig = (Entities.Configuration.PlainFinishesConfig)CloneObject(config);
             IsDirty = true;
             SortColumns();
-            LarchHolder.Invoke(ImportButton, "", LarchHolder.Instance);
-            LarchHolder.Invoke(ExportButton, "", LarchHolder.Instance);
-            LarchHolder.Invoke(ConfigSaver, "", LarchHolder.Instance);
+            LarchHolder.Invoke(priceFromBox, "", LarchHolder.Instance);
+            LarchHolder.Invoke(priceToBox, "", LarchHolder.Instance);
+            LarchHolder.Invoke(priceBox, "", LarchHolder.Instance);
         }
 
-        private void SaveFinishSizes(object sender, EventArgs e)
+        private void AddSize(object sender, EventArgs e)
         {
             int intValue;
             bool isEmpty;
             Entities.Configuration.PlainFinishesConfig config;
             Entities.Configuration.PlainFinishSizes sizes;
 
-            if (EbonyHolder.Invoke(ValueConverter.Invoke(CancelButton, ValueConverter.Instance01), EbonyHolder.Slot3)
-                || EbonyHolder.Invoke(ValueConverter.Invoke(SaveButton, ValueConverter.Instance01), EbonyHolder.Slot3)
-                || EbonyHolder.Invoke(ValueConverter.Invoke(FinishNameBox, ValueConverter.Instance01), EbonyHolder.Slot3)
-                || EbonyHolder.Invoke(ValueConverter.Invoke(SizeComboBox, ValueConverter.Instance01), EbonyHolder.Slot3))
+            if (EbonyHolder.Invoke(ValueConverter.Invoke(sizeFromBox, ValueConverter.Instance01), EbonyHolder.Slot3)
+                || EbonyHolder.Invoke(ValueConverter.Invoke(sizeToBox, ValueConverter.Instance01), EbonyHolder.Slot3)
+                || EbonyHolder.Invoke(ValueConverter.Invoke(suggestedSizeBox, ValueConverter.Instance01), EbonyHolder.Slot3)
+                || EbonyHolder.Invoke(ValueConverter.Invoke(sizeFinishComboBox, ValueConverter.Instance01), EbonyHolder.Slot3))
             {
                 isEmpty = true;
             }
@@ -166,27 +166,27 @@ namespace FinishPricing
                 return;
             }
             intValue = 0;
-            if (!LimeHolder.Invoke(ValueConverter.Invoke(CancelButton, ValueConverter.Instance01), ref intValue, LimeHolder.Instance))
+            if (!LimeHolder.Invoke(ValueConverter.Invoke(sizeFromBox, ValueConverter.Instance01), ref intValue, LimeHolder.Instance))
             {
                 LogHelper.Invoke((string)ToObject(18666), LogHelper.Instance);
                 return;
             }
-            if (!LimeHolder.Invoke(ValueConverter.Invoke(SaveButton, ValueConverter.Instance01), ref intValue, LimeHolder.Instance))
+            if (!LimeHolder.Invoke(ValueConverter.Invoke(sizeToBox, ValueConverter.Instance01), ref intValue, LimeHolder.Instance))
             {
                 LogHelper.Invoke((string)ToObject(18730), LogHelper.Instance);
                 return;
             }
-            if (EbonyHolder.Invoke(ValueConverter.Invoke(FinishNameBox, ValueConverter.Instance01), EbonyHolder.Slot3))
+            if (EbonyHolder.Invoke(ValueConverter.Invoke(suggestedSizeBox, ValueConverter.Instance01), EbonyHolder.Slot3))
             {
                 LogHelper.Invoke(Localization.StringTable.GetString(18860), LogHelper.Instance);
                 return;
             }
             config = (Entities.Configuration.PlainFinishesConfig)CloneObject(UpdateConfig());
             sizes = new Entities.Configuration.PlainFinishSizes();
-            MaplesHolder.Invoke(sizes, ValueConverter.Invoke(SizeComboBox, ValueConverter.Instance01), MaplesHolder.Slot3);
-            UmbelHolder.Invoke(sizes, SingletonHolder087.Invoke(ValueConverter.Invoke(CancelButton, ValueConverter.Instance01), SingletonHolder087.Instance01), UmbelHolder.Slot6);
-            UmbelHolder.Invoke(sizes, SingletonHolder087.Invoke(ValueConverter.Invoke(SaveButton, ValueConverter.Instance01), SingletonHolder087.Instance01), UmbelHolder.Slot7);
-            MaplesHolder.Invoke(sizes, ValueConverter.Invoke(FinishNameBox, ValueConverter.Instance01), MaplesHolder.Slot4);
+            MaplesHolder.Invoke(sizes, ValueConverter.Invoke(sizeFinishComboBox, ValueConverter.Instance01), MaplesHolder.Slot3);
+            UmbelHolder.Invoke(sizes, SingletonHolder087.Invoke(ValueConverter.Invoke(sizeFromBox, ValueConverter.Instance01), SingletonHolder087.Instance01), UmbelHolder.Slot6);
+            UmbelHolder.Invoke(sizes, SingletonHolder087.Invoke(ValueConverter.Invoke(sizeToBox, ValueConverter.Instance01), SingletonHolder087.Instance01), UmbelHolder.Slot7);
+            MaplesHolder.Invoke(sizes, ValueConverter.Invoke(suggestedSizeBox, ValueConverter.Instance01), MaplesHolder.Slot4);
             config.Sizes.Add(sizes);
             if (!validateSizes(config, false))
             {
@@ -195,9 +195,9 @@ namespace FinishPricing
             CurrentConfig = (Entities.Configuration.PlainFinishesConfig)CloneObject(config);
             IsDirty = true;
             SortColumns();
-            LarchHolder.Invoke(CancelButton, "", LarchHolder.Instance);
-            LarchHolder.Invoke(SaveButton, "", LarchHolder.Instance);
-            LarchHolder.Invoke(FinishNameBox, "", LarchHolder.Instance);
+            LarchHolder.Invoke(sizeFromBox, "", LarchHolder.Instance);
+            LarchHolder.Invoke(sizeToBox, "", LarchHolder.Instance);
+            LarchHolder.Invoke(suggestedSizeBox, "", LarchHolder.Instance);
         }
     }
 }

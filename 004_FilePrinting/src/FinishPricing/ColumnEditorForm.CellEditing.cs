@@ -11,8 +11,8 @@ namespace FinishPricing
         #region  Listview Cell Editing
         private void OnCellEditStarting(object sender, BrightIdeasSoftware.CellEditEventArgs e)
         {
-            if (e.Column == ErrorProvider || e.Column == FinishColumn || e.Column == StatusLabel ||
-                e.Column == PriceTotalColumn || e.Column == TotalLabel)
+            if (e.Column == pricesPriceColumn || e.Column == pricesFromColumn || e.Column == pricesToColumn ||
+                e.Column == sizesFromColumn || e.Column == sizesToColumn)
             {
                 MonitorsPlus.NumericUpDownTouchScreen.SetTouchScreenNumeric((NumericUpDown)e.Control, 0, 1000);
                 MonitorsPlus.NumericUpDownTouchScreen.SetTouchScreenNumeric((NumericUpDown)e.Control, ReplaceDecimalSeparatorKeyPress);
@@ -28,27 +28,27 @@ namespace FinishPricing
 
             var finishConfig = (PlainFinishesConfig)CloneObject(UpdateConfig());
 
-            if (e.Column == FinishColumn)
+            if (e.Column == pricesFromColumn)
             {
                 finishConfig.Prices.Find(p => p == (PlainFinishPrices)e.RowObject).From = (int)e.NewValue;
             }
-            else if (e.Column == StatusLabel)
+            else if (e.Column == pricesToColumn)
             {
                 finishConfig.Prices.Find(p => p == (PlainFinishPrices)e.RowObject).To = (int)e.NewValue;
             }
-            else if (e.Column == ErrorProvider)
+            else if (e.Column == pricesPriceColumn)
             {
                 finishConfig.Prices.Find(p => p == (PlainFinishPrices)e.RowObject).Price = (double)e.NewValue;
             }
-            else if (e.Column == PriceTotalColumn)
+            else if (e.Column == sizesFromColumn)
             {
                 finishConfig.Sizes.Find(p => p == (PlainFinishSizes)e.RowObject).From = (int)e.NewValue;
             }
-            else if (e.Column == TotalLabel)
+            else if (e.Column == sizesToColumn)
             {
                 finishConfig.Sizes.Find(p => p == (PlainFinishSizes)e.RowObject).To = (int)e.NewValue;
             }
-            else if (e.Column == DiscountBox)
+            else if (e.Column == sizesSuggestedSizeColumn)
             {
                 finishConfig.Sizes.Find(p => p == (PlainFinishSizes)e.RowObject).SuggestedFinishSize = Convert.ToString(e.NewValue);
             }

@@ -17,48 +17,48 @@ namespace FinishPricing
         internal PlainFinishesConfig CurrentConfig;
         private List<string> ExtraFinishNames;
         private System.ComponentModel.IContainer PriceGroupColumn;
-        private Button SizeGroupColumn;
-        private Button PriceList;
-        private TabControl SizeList;
-        private TabPage PageNumberBox;
-        private TabPage NameColumn;
-        private GroupBox CodeColumn;
-        private TextBox FinishNameBox;
-        private TextBox SaveButton;
-        private TextBox CancelButton;
-        private Label PriceEditor;
-        private Label SizeEditor;
-        private Label PriceGridView;
-        private ComboBox SizeComboBox;
-        private Label PriceComboBox;
-        private Button ImageList;
-        private ObjectListView SizeListView;
-        private OLVColumn SizeColumn;
-        private OLVColumn PriceKeyColumn;
-        private OLVColumn PriceTotalColumn;
-        private OLVColumn TotalLabel;
-        private OLVColumn DiscountBox;
-        private GroupBox TaxBox;
-        private ComboBox ItemComboBox;
-        private Label ItemListBox;
-        private Button FilterBox;
-        private Button ToolTipHelper;
-        private ObjectListView FinishListView;
-        private OLVColumn PriceColumn;
-        private OLVColumn FinishColumn;
-        private OLVColumn StatusLabel;
-        private OLVColumn ErrorProvider;
-        private GroupBox ValidationTimer;
-        private TextBox ConfigSaver;
-        private TextBox ExportButton;
-        private TextBox ImportButton;
-        private Label MenuStrip;
-        private Label ContextMenu;
-        private Label ToolbarPanel;
-        private ComboBox FinishNameText;
-        private Label SplitPanel;
-        private Button TabControl;
-        private OLVColumn SizeKeyColumn;
+        private Button closeButton;
+        private Button saveButton;
+        private TabControl finishTabs;
+        private TabPage pricesTab;
+        private TabPage sizesTab;
+        private GroupBox sizeInputGroup;
+        private TextBox suggestedSizeBox;
+        private TextBox sizeToBox;
+        private TextBox sizeFromBox;
+        private Label suggestedSizeLabel;
+        private Label sizeToLabel;
+        private Label sizeFromLabel;
+        private ComboBox sizeFinishComboBox;
+        private Label sizeFinishLabel;
+        private Button addSizeButton;
+        private ObjectListView sizesListView;
+        private OLVColumn sizesDeleteColumn;
+        private OLVColumn sizesFinishColumn;
+        private OLVColumn sizesFromColumn;
+        private OLVColumn sizesToColumn;
+        private OLVColumn sizesSuggestedSizeColumn;
+        private GroupBox finishNameGroup;
+        private ComboBox finishNameComboBox;
+        private Label finishNameLabel;
+        private Button renameFinishButton;
+        private Button addFinishNameButton;
+        private ObjectListView pricesListView;
+        private OLVColumn pricesDeleteColumn;
+        private OLVColumn pricesFromColumn;
+        private OLVColumn pricesToColumn;
+        private OLVColumn pricesPriceColumn;
+        private GroupBox priceInputGroup;
+        private TextBox priceBox;
+        private TextBox priceToBox;
+        private TextBox priceFromBox;
+        private Label priceLabel;
+        private Label priceToLabel;
+        private Label priceFromLabel;
+        private ComboBox priceFinishComboBox;
+        private Label priceFinishLabel;
+        private Button addPriceButton;
+        private OLVColumn pricesFinishColumn;
         private static ColumnEditorForm SharedCache;
 
         internal ColumnEditorForm()
@@ -75,22 +75,22 @@ namespace FinishPricing
         {
             Icon = (Icon)GetPrinterImage();
             ConfigureColumnGroups();
-            ConfigureColumn(SizeListView, SizeColumn);
-            ConfigureColumn(FinishListView, PriceColumn);
+            ConfigureColumn(sizesListView, sizesDeleteColumn);
+            ConfigureColumn(pricesListView, pricesDeleteColumn);
             FillTypes();
             SortColumns();
         }
 
         private void ConfigureColumnGroups()
         {
-            FinishListView.ShowGroups = true;
-            foreach (OLVColumn column in FinishListView.Columns)
+            pricesListView.ShowGroups = true;
+            foreach (OLVColumn column in pricesListView.Columns)
             {
                 column.Sortable = false;
             }
 
-            SizeListView.ShowGroups = true;
-            foreach (OLVColumn column in SizeListView.Columns)
+            sizesListView.ShowGroups = true;
+            foreach (OLVColumn column in sizesListView.Columns)
             {
                 column.Sortable = false;
             }
@@ -114,8 +114,8 @@ namespace FinishPricing
                                                            return "Папка " + groupKey;
                                                        };
 
-            FinishListView.BuildGroups(GroupColumn, SortOrder.None);
-            SizeListView.BuildGroups(SortColumn, SortOrder.None);
+            pricesListView.BuildGroups(GroupColumn, SortOrder.None);
+            sizesListView.BuildGroups(SortColumn, SortOrder.None);
         }
 
         private void ConfigureColumn(ObjectListView listView, OLVColumn nameColumn)
@@ -166,9 +166,9 @@ namespace FinishPricing
             var items = new List<Item>();
             var finishNames = GetFinishNames();
             finishNames.ForEach(name => items.Add(new Item(name, name)));
-            FillComboBox(items, ItemComboBox);
-            FillComboBox(new List<Item>(items), FinishNameText);
-            FillComboBox(new List<Item>(items), SizeComboBox);
+            FillComboBox(items, finishNameComboBox);
+            FillComboBox(new List<Item>(items), priceFinishComboBox);
+            FillComboBox(new List<Item>(items), sizeFinishComboBox);
         }
 
         private List<string> GetFinishNames()
@@ -185,28 +185,28 @@ namespace FinishPricing
 
         private void SortColumns()
         {
-            SizeListView.Items.Clear();
-            SizeListView.SetObjects(null);
-            SizeListView.SetObjects(CurrentConfig.Sizes);
-            SizeListView.PrimarySortColumn = PriceKeyColumn;
-            SizeListView.PrimarySortOrder = SortOrder.Descending;
-            SizeListView.SecondarySortColumn = PriceTotalColumn;
-            SizeListView.SecondarySortOrder = SortOrder.Ascending;
-            SizeListView.Sort(SortColumn, SortOrder.Ascending);
+            sizesListView.Items.Clear();
+            sizesListView.SetObjects(null);
+            sizesListView.SetObjects(CurrentConfig.Sizes);
+            sizesListView.PrimarySortColumn = sizesFinishColumn;
+            sizesListView.PrimarySortOrder = SortOrder.Descending;
+            sizesListView.SecondarySortColumn = sizesFromColumn;
+            sizesListView.SecondarySortOrder = SortOrder.Ascending;
+            sizesListView.Sort(SortColumn, SortOrder.Ascending);
 
-            FinishListView.Items.Clear();
-            FinishListView.SetObjects(null);
-            FinishListView.SetObjects(CurrentConfig.Prices);
-            FinishListView.PrimarySortColumn = SizeKeyColumn;
-            FinishListView.PrimarySortOrder = SortOrder.Descending;
-            FinishListView.SecondarySortColumn = FinishColumn;
-            FinishListView.SecondarySortOrder = SortOrder.Ascending;
-            FinishListView.Sort(GroupColumn, SortOrder.Ascending);
+            pricesListView.Items.Clear();
+            pricesListView.SetObjects(null);
+            pricesListView.SetObjects(CurrentConfig.Prices);
+            pricesListView.PrimarySortColumn = pricesFinishColumn;
+            pricesListView.PrimarySortOrder = SortOrder.Descending;
+            pricesListView.SecondarySortColumn = pricesFromColumn;
+            pricesListView.SecondarySortOrder = SortOrder.Ascending;
+            pricesListView.Sort(GroupColumn, SortOrder.Ascending);
         }
 
-        private void OnSaveClicked(object sender, EventArgs e)
+        private void OnAddFinishNameClick(object sender, EventArgs e)
         {
-            string finishName = ItemComboBox.Text.Trim();
+            string finishName = finishNameComboBox.Text.Trim();
             if (string.IsNullOrEmpty(finishName))
             {
                 MessageBox.Show((string)ToObject(17824), "", MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -223,7 +223,7 @@ namespace FinishPricing
             IsDirty = true;
             ExtraFinishNames.Add(finishName);
             FillTypes();
-            ItemComboBox.SelectedIndex = ItemComboBox.FindStringExact(finishName);
+            finishNameComboBox.SelectedIndex = finishNameComboBox.FindStringExact(finishName);
             SortColumns();
         }
     }

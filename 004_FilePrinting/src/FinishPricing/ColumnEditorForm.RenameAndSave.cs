@@ -6,16 +6,16 @@ using System.Windows.Forms;
 namespace FinishPricing {
     partial class ColumnEditorForm : Form {
 
-        private void OnFormLoad(object sender, EventArgs e) {
+        private void OnRenameFinishClick(object sender, EventArgs e) {
             NameFilter filter = new NameFilter();
-            filter.nameFilterText = ItemComboBox.Text.Trim();
+            filter.nameFilterText = finishNameComboBox.Text.Trim();
 
             if (string.IsNullOrEmpty(filter.nameFilterText)) {
                 MessageBox.Show(Idiomas.getTranslation(17824), "", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
 
-            filter.priceFilterText = FinishNameText.Text;
+            filter.priceFilterText = priceFinishComboBox.Text;
 
             if (filter.nameFilterText == filter.priceFilterText) {
                 return;
@@ -38,7 +38,7 @@ namespace FinishPricing {
 
             FillTypes();
 
-            ItemComboBox.SelectedIndex = ItemComboBox.FindStringExact(filter.nameFilterText);
+            finishNameComboBox.SelectedIndex = finishNameComboBox.FindStringExact(filter.nameFilterText);
 
             SortColumns();
         }
@@ -56,8 +56,8 @@ namespace FinishPricing {
 
         private Entities.Configuration.PlainFinishesConfig UpdateConfig() {
             Entities.Configuration.PlainFinishesConfig newInstanceFinishesConfig = new Entities.Configuration.PlainFinishesConfig();
-            newInstanceFinishesConfig.Sizes = SizeListView.Objects.Cast<Entities.Configuration.PlainFinishSizes>().ToList();
-            newInstanceFinishesConfig.Prices = FinishListView.Objects.Cast<Entities.Configuration.PlainFinishPrices>().ToList();
+            newInstanceFinishesConfig.Sizes = sizesListView.Objects.Cast<Entities.Configuration.PlainFinishSizes>().ToList();
+            newInstanceFinishesConfig.Prices = pricesListView.Objects.Cast<Entities.Configuration.PlainFinishPrices>().ToList();
             return newInstanceFinishesConfig;
         }
 
@@ -68,7 +68,7 @@ namespace FinishPricing {
             }
         }
 
-        private void PlainFinishesForm_FormClosing(object sender, EventArgs e) {
+        private void OnCloseClick(object sender, EventArgs e) {
             if (!IsDirty) {
                 return;
             }
@@ -82,7 +82,7 @@ namespace FinishPricing {
         }
 
         private void OnFormatCell(object sender, BrightIdeasSoftware.FormatCellEventArgs e) {
-            bool format = e.Column.IsEditable && e.Column != SizeColumn && e.Column != PriceColumn;
+            bool format = e.Column.IsEditable && e.Column != sizesDeleteColumn && e.Column != pricesDeleteColumn;
 
             if (format) {
                 BrightIdeasSoftware.CellBorderDecoration border = new BrightIdeasSoftware.CellBorderDecoration();
