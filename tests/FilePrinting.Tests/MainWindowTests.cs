@@ -222,9 +222,9 @@ namespace FilePrinting.Tests
             FileEn first = Add(5);
             FileEn second = Add(5);
             List.SelectedObject = second;
-            Call("LoadGroups", null, EventArgs.Empty);
+            Call("OnMoveUpClicked", null, EventArgs.Empty);
             Assert.Equal(new[] { second, first }, List.Objects.Cast<FileEn>());
-            Call("LoadSelectedFiles", null, EventArgs.Empty);
+            Call("OnMoveDownClicked", null, EventArgs.Empty);
             Assert.Equal(new[] { first, second }, List.Objects.Cast<FileEn>());
 
             Call("CopySelectedFiles", null, EventArgs.Empty);
@@ -249,7 +249,7 @@ namespace FilePrinting.Tests
             string saved = SavedJob();
             Assert.Equal(2, Assert.Single(((JobEn)DocumentConversion.DocumentConverter.ReadJob(saved)).Files).Copies);
 
-            Assert.Equal(1, Answer(() => Call("SetBusy", null, EventArgs.Empty), DialogResult.OK));
+            Assert.Equal(1, Answer(() => Call("OnNewJobClicked", null, EventArgs.Empty), DialogResult.OK));
             Assert.Null(List.Objects);
             Assert.NotEqual(extractFolder, Field<string>(form, "extractFolder"));
             Directory.Delete(Field<string>(form, "extractFolder"), true);
@@ -272,7 +272,7 @@ namespace FilePrinting.Tests
         public void EmptyingTheTempFolderClearsTheList()
         {
             Add(5);
-            Answer(() => Call("RunJob", null, EventArgs.Empty), DialogResult.OK);
+            Answer(() => Call("OnEmptyTempFolderClicked", null, EventArgs.Empty), DialogResult.OK);
             Assert.Null(List.Objects);
             Assert.True(Directory.Exists(Field<string>(form, "extractFolder")));
         }
@@ -285,7 +285,7 @@ namespace FilePrinting.Tests
             Call("ShowSelectedPdf");
             var preview = (MiriVio.Controls.PdfPreviewControl)Field<object>(form, "previewControl");
             Assert.Equal(1, preview.CurrentPage);
-            Call("OnSelectionChanged", null, EventArgs.Empty);
+            Call("OnNextPageClicked", null, EventArgs.Empty);
             Assert.Equal(2, preview.CurrentPage);
             Assert.Equal("2" + Localization.StringTable.GetString(1484) + file.Pages, Text("statusLabel"));
             Call("OnLastPageClicked", null, EventArgs.Empty);
@@ -300,11 +300,11 @@ namespace FilePrinting.Tests
             Assert.Equal(PrintingFormStatusEnum.Printing, Field<PrintingFormStatusEnum>(form, "printStatus"));
 
             // Pause and resume only while printing.
-            Call("OnPrintClick", null, EventArgs.Empty);
+            Call("OnPauseClicked", null, EventArgs.Empty);
             Assert.Equal(PrintingFormStatusEnum.Paused, Field<PrintingFormStatusEnum>(form, "printStatus"));
-            Call("OnPrintClick", null, EventArgs.Empty);
+            Call("OnPauseClicked", null, EventArgs.Empty);
             Assert.Equal(PrintingFormStatusEnum.Paused, Field<PrintingFormStatusEnum>(form, "printStatus"));
-            Call("OnStopClick", null, EventArgs.Empty);
+            Call("OnResumeClicked", null, EventArgs.Empty);
             Assert.Equal(PrintingFormStatusEnum.Printing, Field<PrintingFormStatusEnum>(form, "printStatus"));
 
             DateTime end = DateTime.Now.AddSeconds(30);

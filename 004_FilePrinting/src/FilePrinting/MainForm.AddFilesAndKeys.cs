@@ -148,11 +148,11 @@ namespace FilePrinting
             }
             else if (e.KeyCode == Keys.Right && ((ObjectListView)fileListView).Focused)
             {
-                UpdatePagingState();
+                ShowNextPage();
             }
             else if (e.KeyCode == Keys.Left && ((ObjectListView)fileListView).Focused)
             {
-                PrintSelectedFile();
+                ShowPreviousPage();
             }
 
             if (e.KeyCode == Keys.P && ctrlPressed)

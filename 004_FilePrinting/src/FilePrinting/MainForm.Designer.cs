@@ -77,7 +77,7 @@ namespace FilePrinting
             FlowLayoutPanel pageButtons = new FlowLayoutPanel { AutoSize = true };
             pageButtons.Controls.AddRange(new Control[]
             {
-                NewButton("<<", OnFirstPageClicked), NewButton("<", OnFormShown), NewButton(">", OnSelectionChanged),
+                NewButton("<<", OnFirstPageClicked), NewButton("<", OnPreviousPageClicked), NewButton(">", OnNextPageClicked),
                 NewButton(">>", OnLastPageClicked), NewButton("< File", OnPreviousFileClicked), NewButton("File >", OnNextFileClicked),
                 NewButton("Preview", OnPrintRequested)
             });
@@ -109,7 +109,7 @@ namespace FilePrinting
 
             // The job: copies, stacking or collating, waiting between copies, locked prices.
             NumericUpDown quantity = new NumericUpDown { Minimum = 1, Maximum = 1000, Value = 1, Width = 60 };
-            quantity.ValueChanged += RefreshPreview;
+            quantity.ValueChanged += OnCopiesChanged;
             quantityBox = quantity;
             stackCheckBox = Toggle("Stack", null);
             collateCheckBox = Toggle("Collate", ToggleProgress);
@@ -126,14 +126,14 @@ namespace FilePrinting
 
             // The buttons.
             addFilesButton = NewButton("Add files", btnAddOutput_Click);
-            printButton = NewButton("Print", InitializeLayout);
-            newJobButton = NewButton("New job", SetBusy);
-            emptyTempFolderButton = NewButton("Empty temp folder", RunJob);
-            upButton = NewButton("Up", LoadGroups);
-            downButton = NewButton("Down", LoadSelectedFiles);
-            pauseButton = NewButton("Pause", OnPrintClick, false);
-            resumeButton = NewButton("Resume", OnStopClick, false);
-            cancelButton = NewButton("Cancel", OnPreviewClick2, false);
+            printButton = NewButton("Print", OnPrintClicked);
+            newJobButton = NewButton("New job", OnNewJobClicked);
+            emptyTempFolderButton = NewButton("Empty temp folder", OnEmptyTempFolderClicked);
+            upButton = NewButton("Up", OnMoveUpClicked);
+            downButton = NewButton("Down", OnMoveDownClicked);
+            pauseButton = NewButton("Pause", OnPauseClicked, false);
+            resumeButton = NewButton("Resume", OnResumeClicked, false);
+            cancelButton = NewButton("Cancel", OnCancelPrintClicked, false);
             copyCaptionLabel = new Label { Text = "Copy", AutoSize = true, Visible = false };
             FlowLayoutPanel jobPanel = new FlowLayoutPanel { Dock = DockStyle.Fill };
             jobPanel.Controls.AddRange(new Control[]
@@ -153,11 +153,11 @@ namespace FilePrinting
 
             // The menus.
             MenuStrip menu = new MenuStrip();
-            menu.Items.Add(Menu("Job", MenuItem("New job", SetBusy2), MenuItem("Open saved job", ReloadFileList),
-                MenuItem("Paste file list", ReportDuplicateFiles), MenuItem("Empty temp folder", RefreshListing), MenuItem("Print summary", PrintFiles)));
-            menu.Items.Add(Menu("Setup", MenuItem("Printers", OnExportClick), MenuItem("Prices", OnSaveClick), MenuItem("Layouts", OnPreviewClick),
-                MenuItem("Finishes", OnSettingsClick), MenuItem("Advanced printing", OnLookupClick), MenuItem("File types", OnWizardClick),
-                MenuItem("General", ShowConfirmationDialog)));
+            menu.Items.Add(Menu("Job", MenuItem("New job", OnNewJobMenuClicked), MenuItem("Open saved job", ReloadFileList),
+                MenuItem("Paste file list", ReportDuplicateFiles), MenuItem("Empty temp folder", OnEmptyTempFolderMenuClicked), MenuItem("Print summary", PrintFiles)));
+            menu.Items.Add(Menu("Setup", MenuItem("Printers", OnPrintersMenuClicked), MenuItem("Prices", OnPricesMenuClicked), MenuItem("Layouts", OnLayoutsMenuClicked),
+                MenuItem("Finishes", OnFinishesMenuClicked), MenuItem("Advanced printing", OnAdvancedPrintingMenuClicked), MenuItem("File types", OnFileTypesMenuClicked),
+                MenuItem("General", OnGeneralMenuClicked)));
             menu.Items.Add(Menu("Help", MenuItem("Help", OnHelpClick), MenuItem("Manual", OnManualClick), MenuItem("About", OnAboutClick)));
             menuStrip = menu;
 

@@ -163,7 +163,7 @@ namespace FilePrinting
         /// </summary>
         /// <param name="sender">Objeto generador</param>
         /// <param name="e">Datos del evento</param>
-        private void SetBusy2(object sender, EventArgs e)
+        private void OnNewJobMenuClicked(object sender, EventArgs e)
         {
             ConfirmAndLoad(true);
         }
@@ -245,9 +245,9 @@ namespace FilePrinting
         /// </summary>
         /// <param name="sender">Objeto generador</param>
         /// <param name="e">Datos del evento</param>
-        private void RefreshListing(object sender, EventArgs e)
+        private void OnEmptyTempFolderMenuClicked(object sender, EventArgs e)
         {
-            RunPrintJob();
+            EmptyTempFolder();
         }
 
         /// <summary>
@@ -255,7 +255,7 @@ namespace FilePrinting
         /// </summary>
         /// <param name="sender">Objeto generador</param>
         /// <param name="e">Datos del evento</param>
-        private void ShowConfirmationDialog(object sender, EventArgs e)
+        private void OnGeneralMenuClicked(object sender, EventArgs e)
         {
             SettingsForm settingsForm = new SettingsForm();
 

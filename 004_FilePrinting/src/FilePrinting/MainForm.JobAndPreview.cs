@@ -55,7 +55,7 @@ namespace FilePrinting
             ControlPropertyHelper.SetVisible(lockPricesCheckBox, false, ControlPropertyHelper.ButtonVisibility);
         }
 
-        private void RunPrintJob()
+        private void EmptyTempFolder()
         {
             string value = ValueConverter.GetText(ValueSource.GetValue(ValueSource.Getter), ValueConverter.SourceText);
             bool flag = EntryReader.Read(value, EntryReader.Reader).Length > 1;
@@ -194,9 +194,9 @@ namespace FilePrinting
             LarchHolder.SetText(statusLabel, string.Concat(((IPdfPreviewView)pageHost).CurrentPage, GetResourceByIndex(1484), GetTotalPages(pageHost)), LarchHolder.TextSetter);
         }
 
-        private void OnFormShown(object sender, EventArgs e)
+        private void OnPreviousPageClicked(object sender, EventArgs e)
         {
-            PrintSelectedFile();
+            ShowPreviousPage();
         }
     }
 }

@@ -23,7 +23,7 @@ namespace FilePrinting
             }
         }
 
-        private void RefreshPreview(object a, EventArgs c)
+        private void OnCopiesChanged(object a, EventArgs c)
         {
             bool e = ValeHolder.Compare(DriftHolder.GetValue(quantityBox, DriftHolder.Instance), decimal.One, ValeHolder.Secondary);
             if (e)
@@ -50,12 +50,12 @@ namespace FilePrinting
             BuildSummary();
         }
 
-        private void RunJob(object a, EventArgs c)
+        private void OnEmptyTempFolderClicked(object a, EventArgs c)
         {
-            RunPrintJob();
+            EmptyTempFolder();
         }
 
-        private void LoadGroups(object a, EventArgs c)
+        private void OnMoveUpClicked(object a, EventArgs c)
         {
             try
             {
@@ -92,7 +92,7 @@ namespace FilePrinting
             }
         }
 
-        private void LoadSelectedFiles(object a, EventArgs c)
+        private void OnMoveDownClicked(object a, EventArgs c)
         {
             try
             {
@@ -131,12 +131,12 @@ namespace FilePrinting
             }
         }
 
-        private void SetBusy(object a, EventArgs c)
+        private void OnNewJobClicked(object a, EventArgs c)
         {
             ConfirmAndLoad(true);
         }
 
-        private void InitializeLayout(object a, EventArgs c)
+        private void OnPrintClicked(object a, EventArgs c)
         {
             StartPrint();
         }

@@ -10,7 +10,7 @@ namespace FilePrinting
 {
     internal partial class MainForm : Form
     {
-        private void OnExportClick(object sender, EventArgs e)
+        private void OnPrintersMenuClicked(object sender, EventArgs e)
         {
             PrinterConfiguration.PrinterConfigForm f = new PrinterConfiguration.PrinterConfigForm();
             bool flag = HollowHolder.Invoke(f, HollowHolder.Primary) == DialogResult.OK;
@@ -18,7 +18,7 @@ namespace FilePrinting
                 LogHelper.Invoke((string)GetResourceByIndex(4236), LogHelper.Instance);
         }
 
-        private void OnPreviewClick(object sender, EventArgs e)
+        private void OnLayoutsMenuClicked(object sender, EventArgs e)
         {
             OrientationEditor.MainForm f = new OrientationEditor.MainForm();
             bool flag = HollowHolder.Invoke(f, HollowHolder.Primary) == DialogResult.OK;
@@ -26,7 +26,7 @@ namespace FilePrinting
                 LogHelper.Invoke((string)GetResourceByIndex(4236), LogHelper.Instance);
         }
 
-        private void OnSettingsClick(object sender, EventArgs e)
+        private void OnFinishesMenuClicked(object sender, EventArgs e)
         {
             FinishPricing.ColumnEditorForm d = new FinishPricing.ColumnEditorForm();
             bool flag = HollowHolder.Invoke(d, HollowHolder.Primary) == DialogResult.OK;
@@ -34,7 +34,7 @@ namespace FilePrinting
                 LogHelper.Invoke((string)GetResourceByIndex(4236), LogHelper.Instance);
         }
 
-        private void OnLookupClick(object sender, EventArgs e)
+        private void OnAdvancedPrintingMenuClicked(object sender, EventArgs e)
         {
             PrintingSettingsUi.PrintingSettingsForm d = new PrintingSettingsUi.PrintingSettingsForm();
             bool flag = HollowHolder.Invoke(d, HollowHolder.Primary) == DialogResult.OK;
@@ -42,7 +42,7 @@ namespace FilePrinting
                 LogHelper.Invoke((string)GetResourceByIndex(4236), LogHelper.Instance);
         }
 
-        private void OnSaveClick(object sender, EventArgs e)
+        private void OnPricesMenuClicked(object sender, EventArgs e)
         {
             PriceSettingsForm f = new PriceSettingsForm();
             bool flag = HollowHolder.Invoke(f, HollowHolder.Primary) == DialogResult.OK;
@@ -50,7 +50,7 @@ namespace FilePrinting
                 LogHelper.Invoke((string)GetResourceByIndex(4236), LogHelper.Instance);
         }
 
-        private void OnWizardClick(object sender, EventArgs e)
+        private void OnFileTypesMenuClicked(object sender, EventArgs e)
         {
             FileAttachments.AttachmentForm app = new FileAttachments.AttachmentForm();
             bool flag = HollowHolder.Invoke(app, HollowHolder.Primary) == System.Windows.Forms.DialogResult.OK;

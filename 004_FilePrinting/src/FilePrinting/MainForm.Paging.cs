@@ -14,7 +14,7 @@ namespace FilePrinting
 {
     internal partial class MainForm : Form
     {
-        private void PrintSelectedFile()
+        private void ShowPreviousPage()
         {
             var hasSelection = GetSelectedObject(fileListView) != null;
             if (!hasSelection)
@@ -24,12 +24,12 @@ namespace FilePrinting
             LarchHolder.SetText(statusLabel, QuartzHolder.Concat(((IPdfPreviewView)pageHost).CurrentPage, GetResourceByIndex(1484), SingletonHolder035.IsBelowLimit((FileEn)((ObjectListView)fileListView).SelectedObject, SingletonHolder035.Instance01), QuartzHolder.Instance), LarchHolder.Instance);
         }
 
-        private void OnSelectionChanged(object sender, EventArgs e)
+        private void OnNextPageClicked(object sender, EventArgs e)
         {
-            UpdatePagingState();
+            ShowNextPage();
         }
 
-        private void UpdatePagingState()
+        private void ShowNextPage()
         {
             var hasSelection = GetSelectedObject(fileListView) != null;
             if (!hasSelection)

@@ -11,7 +11,7 @@ namespace FilePrinting {
     using Entities;
 
     internal partial class MainForm : Form {
-        private void OnPrintClick(object sender, EventArgs e) {
+        private void OnPauseClicked(object sender, EventArgs e) {
             if (printStatus != Entities.Enums.PrintingFormStatusEnum.Printing) return;
             printStatus = Entities.Enums.PrintingFormStatusEnum.Paused;
             RefreshSource(fileQueue);
@@ -19,7 +19,7 @@ namespace FilePrinting {
             ControlPropertyHelper.SetVisible(resumeButton, true, ControlPropertyHelper.VisibleFlag);
         }
 
-        private void OnStopClick(object sender, EventArgs e) {
+        private void OnResumeClicked(object sender, EventArgs e) {
             if (printStatus != Entities.Enums.PrintingFormStatusEnum.Paused) return;
             printStatus = Entities.Enums.PrintingFormStatusEnum.Printing;
             ((EntryRepository)fileQueue).RunAll();
@@ -27,7 +27,7 @@ namespace FilePrinting {
             ControlPropertyHelper.SetVisible(resumeButton, false, ControlPropertyHelper.VisibleFlag);
         }
 
-        private void OnPreviewClick2(object sender, EventArgs e) {
+        private void OnCancelPrintClicked(object sender, EventArgs e) {
             if (printStatus != Entities.Enums.PrintingFormStatusEnum.Printing && printStatus != Entities.Enums.PrintingFormStatusEnum.Paused) return;
             printStatus = Entities.Enums.PrintingFormStatusEnum.Cancelled;
             ClearEntries(((EntryRepository)fileQueue).Entries);
