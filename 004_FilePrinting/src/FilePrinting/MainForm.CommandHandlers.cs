@@ -95,19 +95,19 @@ namespace FilePrinting
 			{
 				return x.Key;
 			}
-			internal bool IsNetworkPrinter(Entities.PrintingSummaryEn p)
+			internal bool IsBlackAndWhiteRowForOneSidedPrice(Entities.PrintingSummaryEn p)
 			{
 				return PrintSummaryReader.Invoke(p, PrintSummaryReader.Primary) == Entities.Enums.PrinterTypeEnum.BN;
 			}
-			internal bool IsNetworkPrinterSummary(Entities.PrintingSummaryEn p)
+			internal bool IsBlackAndWhiteRowForTwoSidedPrice(Entities.PrintingSummaryEn p)
 			{
 				return PrintSummaryReader.Invoke(p, PrintSummaryReader.Primary) == Entities.Enums.PrinterTypeEnum.BN;
 			}
-			internal bool IsLocalPrinter(Entities.PrintingSummaryEn p)
+			internal bool IsColorRowForOneSidedPrice(Entities.PrintingSummaryEn p)
 			{
 				return PrintSummaryReader.Invoke(p, PrintSummaryReader.Primary) == Entities.Enums.PrinterTypeEnum.Color;
 			}
-			internal bool IsLocalPrinterSummary(Entities.PrintingSummaryEn p)
+			internal bool IsColorRowForTwoSidedPrice(Entities.PrintingSummaryEn p)
 			{
 				return PrintSummaryReader.Invoke(p, PrintSummaryReader.Primary) == Entities.Enums.PrinterTypeEnum.Color;
 			}

@@ -55,61 +55,61 @@ namespace FilePrinting
                 ColumnHelper.Column1)
                 && !(SingletonHolder035.IsBelowLimit(t,
                 SingletonHolder035.Instance01) == 1);
-            internal bool IsThermalPrinter(Entities.Configuration.TipoImpresora t)
+            internal bool IsBlackAndWhitePricesForOneSided(Entities.Configuration.TipoImpresora t)
                 => PrinterTypeHolder.Invoke(t,
                 PrinterTypeHolder.Secondary) == Entities.Enums.PrinterTypeEnum.BN;
-            internal bool IsThermalPrinterConfig(Entities.Configuration.TipoImpresora t)
+            internal bool IsBlackAndWhitePricesForTwoSided(Entities.Configuration.TipoImpresora t)
                 => PrinterTypeHolder.Invoke(t,
                 PrinterTypeHolder.Secondary) == Entities.Enums.PrinterTypeEnum.BN;
-            internal bool IsNetworkPrinter(Entities.Configuration.TipoImpresora t)
+            internal bool IsColorPricesForOneSided(Entities.Configuration.TipoImpresora t)
                 => PrinterTypeHolder.Invoke(t,
                 PrinterTypeHolder.Secondary) == Entities.Enums.PrinterTypeEnum.Color;
-            internal bool IsNetworkPrinterConfig(Entities.Configuration.TipoImpresora t)
+            internal bool IsColorPricesForTwoSided(Entities.Configuration.TipoImpresora t)
                 => PrinterTypeHolder.Invoke(t,
                 PrinterTypeHolder.Secondary) == Entities.Enums.PrinterTypeEnum.Color;
-            internal bool IsSummaryThermal(Entities.PrintingSummaryEn p)
+            internal bool IsBlackAndWhiteRowToPrice(Entities.PrintingSummaryEn p)
                 => PrinterTypeHolder.Invoke(p,
                 PrinterTypeHolder.Primary) == Entities.Enums.PrinterTypeEnum.BN;
-            internal bool IsSummaryNetwork(Entities.PrintingSummaryEn p)
+            internal bool IsColorRowToPrice(Entities.PrintingSummaryEn p)
                 => PrinterTypeHolder.Invoke(p,
                 PrinterTypeHolder.Primary) == Entities.Enums.PrinterTypeEnum.Color;
-            internal bool IsSummaryRollPrinter(Entities.PrintingSummaryEn p)
+            internal bool IsBlackAndWhiteRowForOneSidedPages(Entities.PrintingSummaryEn p)
                 => PrinterTypeHolder.Invoke(p,
                 PrinterTypeHolder.Primary) == Entities.Enums.PrinterTypeEnum.BN;
-            internal int GetSummaryTotal(Entities.PrintingSummaryEn p2)
+            internal int GetOneSidedPages(Entities.PrintingSummaryEn p2)
                 => MemberTokens.Invoke(p2,
                 MemberTokens.Token1);
-            internal bool IsSummaryLabelPrinter(Entities.PrintingSummaryEn p)
+            internal bool IsBlackAndWhiteRowForTwoSidedPages(Entities.PrintingSummaryEn p)
                 => PrinterTypeHolder.Invoke(p,
                 PrinterTypeHolder.Primary) == Entities.Enums.PrinterTypeEnum.BN;
-            internal int GetSummaryPages(Entities.PrintingSummaryEn p2)
+            internal int GetTwoSidedPages(Entities.PrintingSummaryEn p2)
                 => MemberTokens.Invoke(p2,
                 MemberTokens.Token2);
-            internal bool IsSummaryInkjet(Entities.PrintingSummaryEn p)
+            internal bool IsColorRowForOneSidedPages(Entities.PrintingSummaryEn p)
                 => PrinterTypeHolder.Invoke(p,
                 PrinterTypeHolder.Primary) == Entities.Enums.PrinterTypeEnum.Color;
-            internal int GetSummaryCopyCount(Entities.PrintingSummaryEn p2)
+            internal int GetColorOneSidedPages(Entities.PrintingSummaryEn p2)
                 => MemberTokens.Invoke(p2,
                 MemberTokens.Token1);
-            internal bool IsSummaryMatrix(Entities.PrintingSummaryEn p)
+            internal bool IsColorRowForTwoSidedPages(Entities.PrintingSummaryEn p)
                 => PrinterTypeHolder.Invoke(p,
                 PrinterTypeHolder.Primary) == Entities.Enums.PrinterTypeEnum.Color;
-            internal int GetSummaryPageCount(Entities.PrintingSummaryEn p2)
+            internal int GetColorTwoSidedPages(Entities.PrintingSummaryEn p2)
                 => MemberTokens.Invoke(p2,
                 MemberTokens.Token2);
-            internal double GetSummaryScale(Entities.PrintingSummaryEn p)
+            internal double GetTotalPrice(Entities.PrintingSummaryEn p)
                 => LichenHolder.Invoke(p,
                 LichenHolder.Slot11);
-            internal bool IsSummaryColor(Entities.PrintingSummaryEn p)
+            internal bool IsBlackAndWhiteRowForPrice(Entities.PrintingSummaryEn p)
                 => PrinterTypeHolder.Invoke(p,
                 PrinterTypeHolder.Primary) == Entities.Enums.PrinterTypeEnum.BN;
-            internal double GetSummaryMargin(Entities.PrintingSummaryEn p2)
+            internal double GetBlackAndWhiteTotalPrice(Entities.PrintingSummaryEn p2)
                 => LichenHolder.Invoke(p2,
                 LichenHolder.Slot11);
-            internal bool IsSummaryGrayscale(Entities.PrintingSummaryEn p)
+            internal bool IsColorRowForPrice(Entities.PrintingSummaryEn p)
                 => PrinterTypeHolder.Invoke(p,
                 PrinterTypeHolder.Primary) == Entities.Enums.PrinterTypeEnum.Color;
-            internal double GetSummaryCost(Entities.PrintingSummaryEn p2)
+            internal double GetColorTotalPrice(Entities.PrintingSummaryEn p2)
                 => LichenHolder.Invoke(p2,
                 LichenHolder.Slot11);
             internal bool IsFileInConfiguredList(string f)

@@ -36,7 +36,7 @@ namespace FilePrinting
 				ControlPropertyHelper.SetVisible(item, true, ControlPropertyHelper.Default);
 				SingletonHolder013.Invoke(item, SingletonHolder013.Instance10);
 			}
-			ComputeWeightTotals();
+			ComputePriceTotals();
 		}
 
 		private string FormatFileSummary(string fileName)

@@ -71,16 +71,16 @@ namespace FilePrinting
             {
                 source = System.Linq.Enumerable.ToList<PrintingSummaryEn>(System.Linq.Enumerable.Cast<PrintingSummaryEn>((System.Collections.IEnumerable)GetObjects(summaryListView)));
 
-                PrintingSummaryEn summary = source.Find(DelegateCache.Instance.IsNetworkPrinter);
+                PrintingSummaryEn summary = source.Find(DelegateCache.Instance.IsBlackAndWhiteRowForOneSidedPrice);
                 this.fallbackPriceSingle = summary != null ? LichenHolder.Invoke(summary, LichenHolder.Slot3) : 0.0;
 
-                summary = source.Find(DelegateCache.Instance.IsNetworkPrinterSummary);
+                summary = source.Find(DelegateCache.Instance.IsBlackAndWhiteRowForTwoSidedPrice);
                 this.fallbackPriceDouble = summary != null ? LichenHolder.Invoke(summary, LichenHolder.Slot4) : 0.0;
 
-                summary = source.Find(DelegateCache.Instance.IsLocalPrinter);
+                summary = source.Find(DelegateCache.Instance.IsColorRowForOneSidedPrice);
                 this.fallbackPriceMulti = summary != null ? LichenHolder.Invoke(summary, LichenHolder.Slot3) : 0.0;
 
-                summary = source.Find(DelegateCache.Instance.IsLocalPrinterSummary);
+                summary = source.Find(DelegateCache.Instance.IsColorRowForTwoSidedPrice);
                 this.fallbackPriceExtra = summary != null ? LichenHolder.Invoke(summary, LichenHolder.Slot4) : 0.0;
             }
             BuildSummary();

@@ -129,7 +129,7 @@ namespace FilePrinting
 
         private void OnCellEditFinished(object sender, CellEditEventArgs e)
         {
-            ComputeWeightTotals();
+            ComputePriceTotals();
         }
 
         private void OnFormatCell2(object sender, FormatCellEventArgs e)

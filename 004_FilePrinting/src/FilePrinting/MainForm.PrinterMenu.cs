@@ -123,7 +123,7 @@ namespace FilePrinting
                 item.Selected = true;
                 item.EnsureVisible();
             }
-            ComputeWeightTotals();
+            ComputePriceTotals();
         }
 
     }

@@ -81,7 +81,7 @@ namespace FilePrinting
                 {
                     evaluator.FirstSummaryValue = LichenHolder.ryXGpoxEI(
                         SingletonHolder042.Invoke(
-                            PriceListProvider.Invoke(Helper.Prices, PriceListProvider.Instance).Find(DelegateCache.Instance.IsThermalPrinter),
+                            PriceListProvider.Invoke(Helper.Prices, PriceListProvider.Instance).Find(DelegateCache.Instance.IsBlackAndWhitePricesForOneSided),
                             SingletonHolder042.Instance).Find(evaluator.IsInRangeA),
                         LichenHolder.Slot1);
                 }
@@ -94,7 +94,7 @@ namespace FilePrinting
                 {
                     evaluator.SecondSummaryValue = LichenHolder.ryXGpoxEI(
                         SingletonHolder042.Invoke(
-                            PriceListProvider.Invoke(Helper.Prices, PriceListProvider.Instance).Find(DelegateCache.Instance.IsThermalPrinterConfig),
+                            PriceListProvider.Invoke(Helper.Prices, PriceListProvider.Instance).Find(DelegateCache.Instance.IsBlackAndWhitePricesForTwoSided),
                             SingletonHolder042.Instance).Find(evaluator.IsInRangeB),
                         LichenHolder.Slot2);
                 }
@@ -103,7 +103,7 @@ namespace FilePrinting
                     this.fallbackPriceMulti :
                     LichenHolder.ryXGpoxEI(
                         SingletonHolder042.Invoke(
-                            PriceListProvider.Invoke(Helper.Prices, PriceListProvider.Instance).Find(DelegateCache.Instance.IsNetworkPrinter),
+                            PriceListProvider.Invoke(Helper.Prices, PriceListProvider.Instance).Find(DelegateCache.Instance.IsColorPricesForOneSided),
                             SingletonHolder042.Instance).Find(evaluator.IsInRangeC),
                         LichenHolder.Slot1);
 
@@ -111,38 +111,38 @@ namespace FilePrinting
                     this.fallbackPriceExtra :
                     LichenHolder.ryXGpoxEI(
                         SingletonHolder042.Invoke(
-                            PriceListProvider.Invoke(Helper.Prices, PriceListProvider.Instance).Find(DelegateCache.Instance.IsNetworkPrinterConfig),
+                            PriceListProvider.Invoke(Helper.Prices, PriceListProvider.Instance).Find(DelegateCache.Instance.IsColorPricesForTwoSided),
                             SingletonHolder042.Instance).Find(evaluator.IsInRangeD),
                         LichenHolder.Slot2);
 
-                sourceList.Where(DelegateCache.Instance.IsSummaryThermal).ToList<PrintingSummaryEn>()
+                sourceList.Where(DelegateCache.Instance.IsBlackAndWhiteRowToPrice).ToList<PrintingSummaryEn>()
                     .ForEach(evaluator.ApplySummaryPair);
-                sourceList.Where(DelegateCache.Instance.IsSummaryNetwork).ToList<PrintingSummaryEn>()
+                sourceList.Where(DelegateCache.Instance.IsColorRowToPrice).ToList<PrintingSummaryEn>()
                     .ForEach(evaluator.ApplySummaryValues);
 
                 SetListObjects(this.summaryListView, sourceList);
 
-                int total = sourceList.Where(DelegateCache.Instance.IsSummaryRollPrinter)
-                    .Sum(new Func<PrintingSummaryEn, int>(DelegateCache.Instance.GetSummaryTotal));
+                int total = sourceList.Where(DelegateCache.Instance.IsBlackAndWhiteRowForOneSidedPages)
+                    .Sum(new Func<PrintingSummaryEn, int>(DelegateCache.Instance.GetOneSidedPages));
                 LarchHolder.Invoke(this.bwOneSidedPagesLabel, IntegerFormatter.ryXGpoxEI(ref total, IntegerFormatter.Total), LarchHolder.TextSlot);
 
-                total = sourceList.Where(DelegateCache.Instance.IsSummaryLabelPrinter)
-                    .Sum(new Func<PrintingSummaryEn, int>(DelegateCache.Instance.GetSummaryPages));
+                total = sourceList.Where(DelegateCache.Instance.IsBlackAndWhiteRowForTwoSidedPages)
+                    .Sum(new Func<PrintingSummaryEn, int>(DelegateCache.Instance.GetTwoSidedPages));
                 LarchHolder.Invoke(this.bwTwoSidedPagesLabel, IntegerFormatter.ryXGpoxEI(ref total, IntegerFormatter.Total), LarchHolder.TextSlot);
 
-                total = sourceList.Where(DelegateCache.Instance.IsSummaryInkjet)
-                    .Sum(new Func<PrintingSummaryEn, int>(DelegateCache.Instance.GetSummaryCopyCount));
+                total = sourceList.Where(DelegateCache.Instance.IsColorRowForOneSidedPages)
+                    .Sum(new Func<PrintingSummaryEn, int>(DelegateCache.Instance.GetColorOneSidedPages));
                 LarchHolder.Invoke(this.colorOneSidedPagesLabel, IntegerFormatter.ryXGpoxEI(ref total, IntegerFormatter.Total), LarchHolder.TextSlot);
 
-                total = sourceList.Where(DelegateCache.Instance.IsSummaryMatrix)
-                    .Sum(new Func<PrintingSummaryEn, int>(DelegateCache.Instance.GetSummaryPageCount));
+                total = sourceList.Where(DelegateCache.Instance.IsColorRowForTwoSidedPages)
+                    .Sum(new Func<PrintingSummaryEn, int>(DelegateCache.Instance.GetColorTwoSidedPages));
                 LarchHolder.Invoke(this.colorTwoSidedPagesLabel, IntegerFormatter.ryXGpoxEI(ref total, IntegerFormatter.Total), LarchHolder.TextSlot);
             }
 
-            this.ComputeWeightTotals();
+            this.ComputePriceTotals();
         }
 
-        private void ComputeWeightTotals()
+        private void ComputePriceTotals()
         {
             LarchHolder.Invoke(this.bwPriceLabel, (string)GetResourceByIndex(182), LarchHolder.TextSlot);
             LarchHolder.Invoke(this.colorPriceLabel, (string)GetResourceByIndex(182), LarchHolder.TextSlot);
@@ -154,18 +154,18 @@ namespace FilePrinting
             {
                 double value = GarnetHolder.Invoke(
                     ((ObjectListView)this.summaryListView).Objects.Cast<PrintingSummaryEn>().ToList<PrintingSummaryEn>()
-                        .Sum(new Func<PrintingSummaryEn, double>(DelegateCache.Instance.GetSummaryScale)),
+                        .Sum(new Func<PrintingSummaryEn, double>(DelegateCache.Instance.GetTotalPrice)),
                     2, MidpointRounding.AwayFromZero, GarnetHolder.Instance);
                 LarchHolder.Invoke(this.totalPriceLabel, SingletonHolder007.Invoke(ref value, SingletonHolder007.Instance), LarchHolder.TextSlot);
 
                 value = ((IEnumerable)GetObjects(this.summaryListView)).Cast<PrintingSummaryEn>().ToList<PrintingSummaryEn>()
-                    .Where(DelegateCache.Instance.IsSummaryColor)
-                    .Sum(new Func<PrintingSummaryEn, double>(DelegateCache.Instance.GetSummaryMargin));
+                    .Where(DelegateCache.Instance.IsBlackAndWhiteRowForPrice)
+                    .Sum(new Func<PrintingSummaryEn, double>(DelegateCache.Instance.GetBlackAndWhiteTotalPrice));
                 LarchHolder.Invoke(this.bwPriceLabel, SingletonHolder007.Invoke(ref value, SingletonHolder007.Instance), LarchHolder.TextSlot);
 
                 value = ((IEnumerable)GetObjects(this.summaryListView)).Cast<PrintingSummaryEn>().ToList<PrintingSummaryEn>()
-                    .Where(DelegateCache.Instance.IsSummaryGrayscale)
-                    .Sum(new Func<PrintingSummaryEn, double>(DelegateCache.Instance.GetSummaryCost));
+                    .Where(DelegateCache.Instance.IsColorRowForPrice)
+                    .Sum(new Func<PrintingSummaryEn, double>(DelegateCache.Instance.GetColorTotalPrice));
                 LarchHolder.Invoke(this.colorPriceLabel, SingletonHolder007.Invoke(ref value, SingletonHolder007.Instance), LarchHolder.TextSlot);
 
                 this.SaveJob(null, null);
