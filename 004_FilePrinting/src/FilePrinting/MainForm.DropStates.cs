@@ -29,8 +29,8 @@ namespace FilePrinting
 
 			internal void WriteEntry(FileEn f)
 			{
-				MaplesHolder.ryXGpoxEI(f, SingletonHolder116.Invoke(CurrentFile, SingletonHolder116.Instance01), MaplesHolder.Slot12);
-				MaplesHolder.ryXGpoxEI(f, ValueConverter.Invoke(CurrentFile, ValueConverter.BindingType), MaplesHolder.Slot13);
+				MaplesHolder.SetValue(f, SingletonHolder116.Invoke(CurrentFile, SingletonHolder116.Instance01), MaplesHolder.Slot12);
+				MaplesHolder.SetValue(f, ValueConverter.Invoke(CurrentFile, ValueConverter.BindingType), MaplesHolder.Slot13);
 			}
 		}
 	}

@@ -554,8 +554,8 @@ namespace FilePrinting
 
             internal void SyncFileToList(Entities.FileEn f)
             {
-                MaplesHolder.ryXGpoxEI(f, this.PrimaryValue, MaplesHolder.Slot12);
-                MaplesHolder.ryXGpoxEI(f, this.SecondaryValue, MaplesHolder.Slot13);
+                MaplesHolder.SetValue(f, this.PrimaryValue, MaplesHolder.Slot12);
+                MaplesHolder.SetValue(f, this.SecondaryValue, MaplesHolder.Slot13);
             }
 
             internal string FormatRowValue(object rowObject)

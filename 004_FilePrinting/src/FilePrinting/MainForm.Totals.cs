@@ -30,7 +30,7 @@ namespace FilePrinting
             {
                 PriceRangeEvaluator evaluator = new PriceRangeEvaluator();
 
-                SingletonHolder013.ryXGpoxEI(GetItems(this.summaryListView), SingletonHolder013.ItemsAction);
+                SingletonHolder013.Run(GetItems(this.summaryListView), SingletonHolder013.ItemsAction);
                 SetObjectsSource(this.summaryListView, null);
 
                 List<PrintingSummaryEn> sourceList = new List<PrintingSummaryEn>();
@@ -73,43 +73,43 @@ namespace FilePrinting
                     sourceList.Add(PSE);
                 }
 
-                if (ControlActions.ryXGpoxEI(this.lockPricesCheckBox, ControlActions.CheckBoxState) && this.fallbackPriceSingle != 0.0)
+                if (ControlActions.GetOption(this.lockPricesCheckBox, ControlActions.CheckBoxState) && this.fallbackPriceSingle != 0.0)
                 {
                     evaluator.FirstSummaryValue = this.fallbackPriceSingle;
                 }
                 else
                 {
-                    evaluator.FirstSummaryValue = LichenHolder.ryXGpoxEI(
+                    evaluator.FirstSummaryValue = LichenHolder.GetRangePrice(
                         SingletonHolder042.Invoke(
                             PriceListProvider.Invoke(Helper.Prices, PriceListProvider.Instance).Find(DelegateCache.Instance.IsBlackAndWhitePricesForOneSided),
                             SingletonHolder042.Instance).Find(evaluator.IsInRangeA),
                         LichenHolder.Slot1);
                 }
 
-                if (ControlActions.ryXGpoxEI(this.lockPricesCheckBox, ControlActions.CheckBoxState) && this.fallbackPriceDouble != 0.0)
+                if (ControlActions.GetOption(this.lockPricesCheckBox, ControlActions.CheckBoxState) && this.fallbackPriceDouble != 0.0)
                 {
                     evaluator.SecondSummaryValue = this.fallbackPriceDouble;
                 }
                 else
                 {
-                    evaluator.SecondSummaryValue = LichenHolder.ryXGpoxEI(
+                    evaluator.SecondSummaryValue = LichenHolder.GetRangePrice(
                         SingletonHolder042.Invoke(
                             PriceListProvider.Invoke(Helper.Prices, PriceListProvider.Instance).Find(DelegateCache.Instance.IsBlackAndWhitePricesForTwoSided),
                             SingletonHolder042.Instance).Find(evaluator.IsInRangeB),
                         LichenHolder.Slot2);
                 }
 
-                evaluator.ThirdSummaryValue = ControlActions.ryXGpoxEI(this.lockPricesCheckBox, ControlActions.CheckBoxState) && this.fallbackPriceMulti != 0.0 ?
+                evaluator.ThirdSummaryValue = ControlActions.GetOption(this.lockPricesCheckBox, ControlActions.CheckBoxState) && this.fallbackPriceMulti != 0.0 ?
                     this.fallbackPriceMulti :
-                    LichenHolder.ryXGpoxEI(
+                    LichenHolder.GetRangePrice(
                         SingletonHolder042.Invoke(
                             PriceListProvider.Invoke(Helper.Prices, PriceListProvider.Instance).Find(DelegateCache.Instance.IsColorPricesForOneSided),
                             SingletonHolder042.Instance).Find(evaluator.IsInRangeC),
                         LichenHolder.Slot1);
 
-                evaluator.FourthSummaryValue = ControlActions.ryXGpoxEI(this.lockPricesCheckBox, ControlActions.CheckBoxState) && this.fallbackPriceExtra != 0.0 ?
+                evaluator.FourthSummaryValue = ControlActions.GetOption(this.lockPricesCheckBox, ControlActions.CheckBoxState) && this.fallbackPriceExtra != 0.0 ?
                     this.fallbackPriceExtra :
-                    LichenHolder.ryXGpoxEI(
+                    LichenHolder.GetRangePrice(
                         SingletonHolder042.Invoke(
                             PriceListProvider.Invoke(Helper.Prices, PriceListProvider.Instance).Find(DelegateCache.Instance.IsColorPricesForTwoSided),
                             SingletonHolder042.Instance).Find(evaluator.IsInRangeD),
@@ -124,19 +124,19 @@ namespace FilePrinting
 
                 int total = sourceList.Where(DelegateCache.Instance.IsBlackAndWhiteRowForOneSidedPages)
                     .Sum(new Func<PrintingSummaryEn, int>(DelegateCache.Instance.GetOneSidedPages));
-                LarchHolder.Invoke(this.bwOneSidedPagesLabel, IntegerFormatter.ryXGpoxEI(ref total, IntegerFormatter.Total), LarchHolder.TextSlot);
+                LarchHolder.Invoke(this.bwOneSidedPagesLabel, IntegerFormatter.Invoke(ref total, IntegerFormatter.Total), LarchHolder.TextSlot);
 
                 total = sourceList.Where(DelegateCache.Instance.IsBlackAndWhiteRowForTwoSidedPages)
                     .Sum(new Func<PrintingSummaryEn, int>(DelegateCache.Instance.GetTwoSidedPages));
-                LarchHolder.Invoke(this.bwTwoSidedPagesLabel, IntegerFormatter.ryXGpoxEI(ref total, IntegerFormatter.Total), LarchHolder.TextSlot);
+                LarchHolder.Invoke(this.bwTwoSidedPagesLabel, IntegerFormatter.Invoke(ref total, IntegerFormatter.Total), LarchHolder.TextSlot);
 
                 total = sourceList.Where(DelegateCache.Instance.IsColorRowForOneSidedPages)
                     .Sum(new Func<PrintingSummaryEn, int>(DelegateCache.Instance.GetColorOneSidedPages));
-                LarchHolder.Invoke(this.colorOneSidedPagesLabel, IntegerFormatter.ryXGpoxEI(ref total, IntegerFormatter.Total), LarchHolder.TextSlot);
+                LarchHolder.Invoke(this.colorOneSidedPagesLabel, IntegerFormatter.Invoke(ref total, IntegerFormatter.Total), LarchHolder.TextSlot);
 
                 total = sourceList.Where(DelegateCache.Instance.IsColorRowForTwoSidedPages)
                     .Sum(new Func<PrintingSummaryEn, int>(DelegateCache.Instance.GetColorTwoSidedPages));
-                LarchHolder.Invoke(this.colorTwoSidedPagesLabel, IntegerFormatter.ryXGpoxEI(ref total, IntegerFormatter.Total), LarchHolder.TextSlot);
+                LarchHolder.Invoke(this.colorTwoSidedPagesLabel, IntegerFormatter.Invoke(ref total, IntegerFormatter.Total), LarchHolder.TextSlot);
             }
 
             this.ComputePriceTotals();

@@ -13,7 +13,7 @@ internal static class ControlActions
         FileCheck = 9, Action1 = 10, PrinterFlag = 11;
 
     /// <summary>The GeneralConfig option of the slot, in the order SingletonHolder037 sets them; CheckBoxState: the check box's state.</summary>
-    internal static bool ryXGpoxEI(object target, int slot)
+    internal static bool GetOption(object target, int slot)
     {
         if (slot == CheckBoxState)
             return ((CheckBox)target).Checked;
@@ -43,7 +43,7 @@ internal static class ControlActions
             case FileCheck: return ((FileEn)target).Printed;
             case Action1: return ((FileEn)target).Duplex;
             case PrinterFlag: return ((Printer)target).IsColorPrinter;
-            default: return ryXGpoxEI(target, slot);
+            default: return GetOption(target, slot);
         }
     }
 

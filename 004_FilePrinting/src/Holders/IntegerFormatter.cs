@@ -5,5 +5,4 @@ internal static class IntegerFormatter
     internal const int Default = 0, Text = 1, Total = 2;
 
     internal static string Invoke(ref int value, int slot) => value.ToString();
-    internal static string ryXGpoxEI(ref int value, int slot) => value.ToString();
 }

@@ -8,7 +8,7 @@ internal static class MaplesHolder
     internal const int Slot2 = 2, Slot3 = 3, Slot4 = 4, Slot5 = 5, Slot12 = 12, Slot13 = 13;
 
     /// <summary>Slot5: sets GeneralConfig.TempDir; Slot12/Slot13: a file's binding group and binding type.</summary>
-    internal static void ryXGpoxEI(object target, string value, int slot)
+    internal static void SetValue(object target, string value, int slot)
     {
         if (slot == Slot5)
             ((GeneralConfig)target).TempDir = value;

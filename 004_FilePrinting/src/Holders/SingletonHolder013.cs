@@ -29,7 +29,7 @@ internal static class SingletonHolder013
     }
 
     /// <summary>Instance13: flushes the stream; Instance16: closes it.</summary>
-    internal static void ryXGpoxEI(Stream stream, int slot)
+    internal static void FlushOrClose(Stream stream, int slot)
     {
         if (slot == Instance13)
             stream.Flush();
@@ -41,5 +41,4 @@ internal static class SingletonHolder013
 
     /// <summary>Empties the list's rows.</summary>
     internal static void Run(object items, int slot) => ((ListView.ListViewItemCollection)items).Clear();
-    internal static void ryXGpoxEI(object items, int slot) => Run(items, slot);
 }

@@ -7,7 +7,7 @@ internal static class SingletonHolder037
     internal const int Instance11 = 11, Instance12 = 12, Instance13 = 13, Instance14 = 14, Instance15 = 15, Instance19 = 19, Instance20 = 20;
 
     /// <summary>Sets the GeneralConfig option of the slot (11 to 15: the options in declaration order).</summary>
-    internal static void ryXGpoxEI(object target, bool value, int slot)
+    internal static void SetOption(object target, bool value, int slot)
     {
         GeneralConfig config = (GeneralConfig)target;
         switch (slot)

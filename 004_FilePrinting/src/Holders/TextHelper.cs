@@ -8,7 +8,7 @@ internal static class TextHelper
     internal const int BorderColor = 1, PrintingColor = 2, PrintedColor = 3, Default = 4, ItemSetter = 5, SubItemSetter = 6;
 
     /// <summary>Sets the GeneralConfig colour of the slot: border, printing, printed.</summary>
-    internal static void ryXGpoxEI(object target, Color color, int slot)
+    internal static void SetConfigColor(object target, Color color, int slot)
     {
         GeneralConfig config = (GeneralConfig)target;
         if (slot == BorderColor)

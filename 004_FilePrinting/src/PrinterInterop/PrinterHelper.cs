@@ -46,8 +46,8 @@ namespace PrinterInterop
                 FileStream fileStream = new FileStream((string)fileName, FileMode.Open, FileAccess.Read);
                 byte[] buffer = new byte[SingletonHolder011.Invoke(fileStream, SingletonHolder011.Instance)];
                 SingletonHolder045.Invoke(fileStream, buffer, 0, buffer.Length, SingletonHolder045.Instance);
-                SingletonHolder013.ryXGpoxEI(fileStream, SingletonHolder013.Instance13);
-                SingletonHolder013.ryXGpoxEI(fileStream, SingletonHolder013.Instance16);
+                SingletonHolder013.FlushOrClose(fileStream, SingletonHolder013.Instance13);
+                SingletonHolder013.FlushOrClose(fileStream, SingletonHolder013.Instance16);
                 ulong blockSize = GlobalSize(hDevMode).ToUInt64();
                 for (int index = 0; index < buffer.Length && (ulong)index < blockSize; index++)
                 {
@@ -90,7 +90,7 @@ namespace PrinterInterop
             {
                 hDevMode = VelvetHolder.Invoke(printerSettings, SingletonHolder082.Invoke(printerSettings, SingletonHolder082.Instance), VelvetHolder.Instance);
                 devModePointer = GlobalLock(hDevMode);
-                int size = DocumentProperties(handle, IntPtr.Zero, BeechHolder.ryXGpoxEI(printerSettings, BeechHolder.Slot6), IntPtr.Zero, devModePointer, 0);
+                int size = DocumentProperties(handle, IntPtr.Zero, BeechHolder.GetPrinterName(printerSettings, BeechHolder.Slot6), IntPtr.Zero, devModePointer, 0);
                 if (size <= 0)
                 {
                     GlobalUnlock(hDevMode);
@@ -103,8 +103,8 @@ namespace PrinterInterop
                 {
                     fileStream.WriteByte(FlintHolder.Invoke(devModePointer, index, FlintHolder.Instance));
                 }
-                SingletonHolder013.ryXGpoxEI(fileStream, SingletonHolder013.Instance13);
-                SingletonHolder013.ryXGpoxEI(fileStream, SingletonHolder013.Instance16);
+                SingletonHolder013.FlushOrClose(fileStream, SingletonHolder013.Instance13);
+                SingletonHolder013.FlushOrClose(fileStream, SingletonHolder013.Instance16);
                 GlobalUnlock(hDevMode);
                 GlobalFree(hDevMode);
                 hDevMode = IntPtr.Zero;
@@ -131,7 +131,7 @@ namespace PrinterInterop
 
             IntPtr hDevMode = IntPtr.Zero;
             IntPtr devModeBuffer = IntPtr.Zero;
-            string printerName = BeechHolder.ryXGpoxEI(printerSettings, BeechHolder.Slot6);
+            string printerName = BeechHolder.GetPrinterName(printerSettings, BeechHolder.Slot6);
             try
             {
                 try

@@ -68,14 +68,14 @@ namespace PrinterSetup
 		void LoadSettings()
 		{
 			this.tbSpoolPath.Text = (string)ValueConverter.Invoke(configuration, ValueConverter.TempDir);
-			this.chOption2.Checked = (bool)ControlActions.ryXGpoxEI(configuration, ControlActions.CheckDiffOrientations);
-			this.chOption1.Checked = (bool)ControlActions.ryXGpoxEI(configuration, ControlActions.ExcludeHiddenFiles);
-			this.chOption3.Checked = (bool)ControlActions.ryXGpoxEI(configuration, ControlActions.CheckPlainFiles);
-			this.chOption4.Checked = (bool)ControlActions.ryXGpoxEI(configuration, ControlActions.FitImages);
-			this.chOption5.Checked = (bool)ControlActions.ryXGpoxEI(configuration, ControlActions.CheckUSB);
-			this.btnColor1.BackColor = (Color)ConfigLookup.ryXGpoxEI(configuration, ConfigLookup.BorderColor);
-			this.btnColor2.BackColor = (Color)ConfigLookup.ryXGpoxEI(configuration, ConfigLookup.PrintingColor);
-			this.btnColor3.BackColor = (Color)ConfigLookup.ryXGpoxEI(configuration, ConfigLookup.PrintedColor);
+			this.chOption2.Checked = (bool)ControlActions.GetOption(configuration, ControlActions.CheckDiffOrientations);
+			this.chOption1.Checked = (bool)ControlActions.GetOption(configuration, ControlActions.ExcludeHiddenFiles);
+			this.chOption3.Checked = (bool)ControlActions.GetOption(configuration, ControlActions.CheckPlainFiles);
+			this.chOption4.Checked = (bool)ControlActions.GetOption(configuration, ControlActions.FitImages);
+			this.chOption5.Checked = (bool)ControlActions.GetOption(configuration, ControlActions.CheckUSB);
+			this.btnColor1.BackColor = (Color)ConfigLookup.GetConfigColor(configuration, ConfigLookup.BorderColor);
+			this.btnColor2.BackColor = (Color)ConfigLookup.GetConfigColor(configuration, ConfigLookup.PrintingColor);
+			this.btnColor3.BackColor = (Color)ConfigLookup.GetConfigColor(configuration, ConfigLookup.PrintedColor);
 		}
 
 		private void btnOK_Click(object sender, EventArgs e)
@@ -110,15 +110,15 @@ namespace PrinterSetup
 			if (!isModified)
 				return;
 			config = new Entities.Configuration.GeneralConfig();
-			MaplesHolder.ryXGpoxEI(config, this.tbSpoolPath.Text, MaplesHolder.Slot5);
-			SingletonHolder037.ryXGpoxEI(config, this.chOption2.Checked, SingletonHolder037.Instance11);
-			SingletonHolder037.ryXGpoxEI(config, this.chOption1.Checked, SingletonHolder037.Instance12);
-			SingletonHolder037.ryXGpoxEI(config, this.chOption3.Checked, SingletonHolder037.Instance13);
-			SingletonHolder037.ryXGpoxEI(config, this.chOption4.Checked, SingletonHolder037.Instance14);
-			SingletonHolder037.ryXGpoxEI(config, this.chOption5.Checked, SingletonHolder037.Instance15);
-			TextHelper.ryXGpoxEI(config, this.btnColor1.BackColor, TextHelper.BorderColor);
-			TextHelper.ryXGpoxEI(config, this.btnColor2.BackColor, TextHelper.PrintingColor);
-			TextHelper.ryXGpoxEI(config, this.btnColor3.BackColor, TextHelper.PrintedColor);
+			MaplesHolder.SetValue(config, this.tbSpoolPath.Text, MaplesHolder.Slot5);
+			SingletonHolder037.SetOption(config, this.chOption2.Checked, SingletonHolder037.Instance11);
+			SingletonHolder037.SetOption(config, this.chOption1.Checked, SingletonHolder037.Instance12);
+			SingletonHolder037.SetOption(config, this.chOption3.Checked, SingletonHolder037.Instance13);
+			SingletonHolder037.SetOption(config, this.chOption4.Checked, SingletonHolder037.Instance14);
+			SingletonHolder037.SetOption(config, this.chOption5.Checked, SingletonHolder037.Instance15);
+			TextHelper.SetConfigColor(config, this.btnColor1.BackColor, TextHelper.BorderColor);
+			TextHelper.SetConfigColor(config, this.btnColor2.BackColor, TextHelper.PrintingColor);
+			TextHelper.SetConfigColor(config, this.btnColor3.BackColor, TextHelper.PrintedColor);
 			serialized = Common.CommonMethods.Serialize<Entities.Configuration.GeneralConfig>(config);
 			File.WriteAllText(System.IO.Path.Combine((string)SingletonHolder064.Invoke(SingletonHolder064.Instance), Common.CommonKeys.GENERAL_CONFIG_FILE), serialized);
 		}
