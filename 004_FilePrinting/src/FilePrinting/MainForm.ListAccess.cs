@@ -84,7 +84,7 @@ namespace FilePrinting
                     Entries.Add(entry);
                     Task task = WrenHolder.Invoke(WrenHolder.Instance).StartNew(new Action(() => entry.Run()));
                     entry.AddCompleted(new EventHandler<KeyChangedEventArgs>(OnPageEventArgsCompleted));
-                    ResourceReleaser.ryXGpoxEI(task, ResourceReleaser.Instance);
+                    ResourceReleaser.KeepAlive(task, ResourceReleaser.Instance);
             }
 
             private void OnPageEventArgsCompleted(object sender, KeyChangedEventArgs args) => RemoveByName((string)args.GetPageName());

@@ -5,7 +5,7 @@ internal static class ResourceReleaser
     internal const int Instance = 0, ltVwnoy1V8 = 0;
 
     /// <summary>Keeps the started task reachable; nothing waits on it.</summary>
-    internal static void ryXGpoxEI(System.Threading.Tasks.Task task, int slot) => System.GC.KeepAlive(task);
+    internal static void KeepAlive(System.Threading.Tasks.Task task, int slot) => System.GC.KeepAlive(task);
 
     /// <summary>Disposes the writer or stream.</summary>
     internal static void Invoke(System.IDisposable target, int slot) => target.Dispose();
