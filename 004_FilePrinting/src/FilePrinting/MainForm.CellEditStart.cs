@@ -112,7 +112,7 @@ namespace FilePrinting
 			bool numericEnable = IsColumnEditable(e.Column)
 				&& e.Column != this.printerColumn
 				&& !HasCheckBoxes(e.Column)
-				&& e.Column != this.BorderColumn
+				&& e.Column != this.deleteColumn
 				&& e.Column != this.rangeColumn
 				&& e.Column != this.orientationColumn
 				&& e.Column != this.printTypeColumn;

@@ -72,7 +72,7 @@ namespace FilePrinting
         {
             var job = (FileEn)((FormatRowEventArgs)e).Model;
             var invalid = ShouldShowColumn(job, e.Column);
-            if (e.Column.IsEditable && e.Column != this.BorderColumn && !invalid)
+            if (e.Column.IsEditable && e.Column != this.deleteColumn && !invalid)
             {
                 var border = new CellBorderDecoration();
                 border.BorderPen = new Pen(Helper.GeneralConfiguration.BorderColor, 2);

@@ -59,7 +59,7 @@ namespace FilePrinting
                 return;
             }
 
-            if ((object)e.Column == BorderColumn)
+            if ((object)e.Column == deleteColumn)
             {
                 RemoveListObject(fileListView, GetRowObject(GetCellItem(e)));
                 BuildSummary();
@@ -67,7 +67,7 @@ namespace FilePrinting
                 return;
             }
 
-            if ((object)e.Column == iconColumn)
+            if ((object)e.Column == infoColumn)
             {
                 bool notAvailable = !EbonyHolder.Invoke(BeechHolder.Invoke((Entities.FileEn)GetRowObject(GetCellItem(e)), BeechHolder.Slot4), EbonyHolder.Slot3);
 

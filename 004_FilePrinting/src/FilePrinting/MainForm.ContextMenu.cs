@@ -112,10 +112,10 @@ namespace FilePrinting
                 menu6_other.MenuItems.Add(new MenuItem(Localization.StringTable.GetString(9022), new EventHandler(SaveJob)));
 
                 MenuItem selectionMenu = new MenuItem(Localization.StringTable.GetString(9056));
-                selectionMenu.MenuItems.Add(new MenuItem((string)GetResourceByIndex(9070), new EventHandler(UpdateSelectionState2)));
+                selectionMenu.MenuItems.Add(new MenuItem((string)GetResourceByIndex(9070), new EventHandler(ShowSelectedFileInFolder)));
                 if (gFileEnable)
                 {
-                    selectionMenu.MenuItems.Add(new MenuItem((string)GetResourceByIndex(9100), new EventHandler(UpdateSelectionState)));
+                    selectionMenu.MenuItems.Add(new MenuItem((string)GetResourceByIndex(9100), new EventHandler(SaveJobIfAny)));
                     selectionMenu.MenuItems.Add(new MenuItem((string)GetResourceByIndex(9152), new EventHandler(RefreshFileList)));
                 }
                 menu6_other.MenuItems.Add(selectionMenu);

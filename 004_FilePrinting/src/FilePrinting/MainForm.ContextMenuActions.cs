@@ -125,7 +125,7 @@ namespace FilePrinting
             ControlActions.Invoke(fileListView, ControlActions.ListAction);
         }
 
-        private void UpdateSelectionState2(object sender, EventArgs e)
+        private void ShowSelectedFileInFolder(object sender, EventArgs e)
         {
             bool openFolder;
             if (GetSelectedObjects(fileListView) == null)

@@ -24,8 +24,8 @@ namespace FilePrinting
             // The file list and its columns.
             ObjectListView files = new ObjectListView { Dock = DockStyle.Fill, FullRowSelect = true, HideSelection = false, UseCellFormatEvents = true, View = View.Details, CellEditActivation = ObjectListView.CellEditActivateMode.SingleClick, IsSimpleDropSink = true };
             fileListView = files;
-            BorderColumn = Column(files, "", "", 28, false);
-            iconColumn = Column(files, "", "", 28, false);
+            deleteColumn = Column(files, "", "", 28, false);
+            infoColumn = Column(files, "", "", 28, false);
             fileColumn = Column(files, "File", "File", 220, false);
             pagesColumn = Column(files, "Pages", "Pages", 50, false);
             copiesColumn = Column(files, "Copies", "Copies", 60, true);

@@ -137,7 +137,7 @@ namespace FilePrinting
         /// </summary>
         /// <param name="sender">Objeto generador</param>
         /// <param name="e">Datos del evento</param>
-        private void UpdateSelectionState(object sender, EventArgs e)
+        private void SaveJobIfAny(object sender, EventArgs e)
         {
             // Confirmar si tenemos algún elemento para guardar
             bool canEnable = ((ObjectListView)fileListView).Objects != null && ((ObjectListView)fileListView).Items.Count > 0;

@@ -39,8 +39,8 @@ namespace FilePrinting
 		private void ConfigureFileList()
 		{
 			((BrightIdeasSoftware.ObjectListView)fileListView).CellClick += new System.EventHandler<BrightIdeasSoftware.CellClickEventArgs>(HandleCellClick);
-			((BrightIdeasSoftware.OLVColumn)BorderColumn).IsEditable = false;
-			SetAspectGetter(BorderColumn, new BrightIdeasSoftware.AspectGetterDelegate(MainForm.DelegateCache.Instance.LoadResourceObject));
+			((BrightIdeasSoftware.OLVColumn)deleteColumn).IsEditable = false;
+			SetAspectGetter(deleteColumn, new BrightIdeasSoftware.AspectGetterDelegate(MainForm.DelegateCache.Instance.LoadResourceObject));
 
 			var imageList = new System.Windows.Forms.ImageList();
 			SingletonHolder078.Invoke(imageList, new System.Drawing.Size(18, 18), SingletonHolder078.Instance03);
@@ -48,14 +48,14 @@ namespace FilePrinting
 			SingletonHolder113.Invoke(GetImageListImages(imageList), Localization.StringTable.Get(7146), MiriVio.Properties.Resources.delete40, SingletonHolder113.Instance);
 			SetSmallImageList(fileListView, imageList);
 
-			SetImageGetter(BorderColumn, new BrightIdeasSoftware.ImageGetterDelegate(MainForm.DelegateCache.Instance.GetEmptyObject));
-			SetAspectToStringConverter(BorderColumn, new BrightIdeasSoftware.AspectToStringConverterDelegate(MainForm.DelegateCache.Instance.GetEmptyText));
+			SetImageGetter(deleteColumn, new BrightIdeasSoftware.ImageGetterDelegate(MainForm.DelegateCache.Instance.GetEmptyObject));
+			SetAspectToStringConverter(deleteColumn, new BrightIdeasSoftware.AspectToStringConverterDelegate(MainForm.DelegateCache.Instance.GetEmptyText));
 			SingletonHolder113.Invoke(imageList.Images, (string)GetResourceByIndex(7164), (System.Drawing.Image)GetInfoIcon(), SingletonHolder113.Instance);
 
-			SetColumnEditable(iconColumn, false);
-			SetAspectGetter(iconColumn, new BrightIdeasSoftware.AspectGetterDelegate(MainForm.DelegateCache.Instance.LoadObjectResource));
-			SetImageGetter(iconColumn, new BrightIdeasSoftware.ImageGetterDelegate(MainForm.DelegateCache.Instance.GetNotFoundValue));
-			((BrightIdeasSoftware.OLVColumn)iconColumn).AspectToStringConverter = new BrightIdeasSoftware.AspectToStringConverterDelegate(MainForm.DelegateCache.Instance.GetBlankText);
+			SetColumnEditable(infoColumn, false);
+			SetAspectGetter(infoColumn, new BrightIdeasSoftware.AspectGetterDelegate(MainForm.DelegateCache.Instance.LoadObjectResource));
+			SetImageGetter(infoColumn, new BrightIdeasSoftware.ImageGetterDelegate(MainForm.DelegateCache.Instance.GetNotFoundValue));
+			((BrightIdeasSoftware.OLVColumn)infoColumn).AspectToStringConverter = new BrightIdeasSoftware.AspectToStringConverterDelegate(MainForm.DelegateCache.Instance.GetBlankText);
 			SingletonHolder113.Invoke(GetImageListImages(imageList), (string)GetResourceByIndex(7178), (System.Drawing.Image)GetPrinterSettingsIcon(), SingletonHolder113.Instance);
 		}
 

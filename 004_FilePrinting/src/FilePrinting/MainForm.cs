@@ -55,7 +55,7 @@ namespace FilePrinting
         private object control10;
         private object printButton;
         private object control11;
-        private object BorderColumn;
+        private object deleteColumn;
         private object control12;
         private object control13;
         private object statusLabel;
@@ -122,7 +122,7 @@ namespace FilePrinting
         private object control53;
         private object control54;
         private object control55;
-        private object iconColumn;
+        private object infoColumn;
         private object bordersColumn;
         private object modifiedColumn;
         private object printTypeColumn;
