@@ -153,6 +153,11 @@ namespace FilePrinting.Tests
                     var icon = wire.GetBounds(ItemBoundsPortion.Icon);
                     typeof(Control).GetMethod("OnMouseClick", BindingFlags.Instance | BindingFlags.NonPublic)
                         .Invoke(prices, new object[] { new MouseEventArgs(MouseButtons.Left, 1, icon.X + 2, icon.Y + 2, 0) });
+                    // A price cell edited in the list to a value that keeps the ranges apart is taken.
+                    var edit = new BrightIdeasSoftware.CellEditEventArgs(Field<BrightIdeasSoftware.OLVColumn>(form, "pricesToColumn"), null,
+                        default(System.Drawing.Rectangle), prices.Items.Cast<BrightIdeasSoftware.OLVListItem>().Single(), 2) { NewValue = 60 };
+                    Assert.Equal(0, CountMessageBoxes(() => form.GetType().GetMethod("OnCellEditFinishing", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { prices, edit })));
+                    Assert.False(edit.Cancel);
                     Field<ComboBox>(form, "finishNameComboBox").Text = "Ring";
                     Field<Button>(form, "addFinishNameButton").PerformClick();
                     Field<Button>(form, "saveButton").PerformClick();

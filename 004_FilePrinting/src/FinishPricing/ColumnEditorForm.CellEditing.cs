@@ -30,27 +30,27 @@ namespace FinishPricing
 
             if (e.Column == pricesFromColumn)
             {
-                finishConfig.Prices.Find(p => p == (PlainFinishPrices)e.RowObject).From = (int)e.NewValue;
+                finishConfig.Prices.Find(p => p.ID == ((PlainFinishPrices)e.RowObject).ID).From = (int)e.NewValue;
             }
             else if (e.Column == pricesToColumn)
             {
-                finishConfig.Prices.Find(p => p == (PlainFinishPrices)e.RowObject).To = (int)e.NewValue;
+                finishConfig.Prices.Find(p => p.ID == ((PlainFinishPrices)e.RowObject).ID).To = (int)e.NewValue;
             }
             else if (e.Column == pricesPriceColumn)
             {
-                finishConfig.Prices.Find(p => p == (PlainFinishPrices)e.RowObject).Price = (double)e.NewValue;
+                finishConfig.Prices.Find(p => p.ID == ((PlainFinishPrices)e.RowObject).ID).Price = (double)e.NewValue;
             }
             else if (e.Column == sizesFromColumn)
             {
-                finishConfig.Sizes.Find(p => p == (PlainFinishSizes)e.RowObject).From = (int)e.NewValue;
+                finishConfig.Sizes.Find(p => p.ID == ((PlainFinishSizes)e.RowObject).ID).From = (int)e.NewValue;
             }
             else if (e.Column == sizesToColumn)
             {
-                finishConfig.Sizes.Find(p => p == (PlainFinishSizes)e.RowObject).To = (int)e.NewValue;
+                finishConfig.Sizes.Find(p => p.ID == ((PlainFinishSizes)e.RowObject).ID).To = (int)e.NewValue;
             }
             else if (e.Column == sizesSuggestedSizeColumn)
             {
-                finishConfig.Sizes.Find(p => p == (PlainFinishSizes)e.RowObject).SuggestedFinishSize = Convert.ToString(e.NewValue);
+                finishConfig.Sizes.Find(p => p.ID == ((PlainFinishSizes)e.RowObject).ID).SuggestedFinishSize = Convert.ToString(e.NewValue);
             }
 
             if (!validateSizes(finishConfig, false))
