@@ -316,6 +316,13 @@ namespace FilePrinting.Tests
             }, DialogResult.OK);
             Assert.Equal(PrintingFormStatusEnum.None, Field<PrintingFormStatusEnum>(form, "printStatus"));
             Assert.True(file.Printed);
+
+            // Cancelling the queue takes out every entry still waiting.
+            object queue = Field<object>(form, "fileQueue");
+            foreach (string key in new[] { "a", "b" })
+                queue.GetType().GetMethod("Enqueue", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(queue, new object[] { new MainForm.FileEntry(key, 2000) });
+            queue.GetType().GetMethod("Cancel", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(queue, null);
+            Assert.Empty(Field<List<MainForm.FileEntry>>(queue, "Entries"));
         }
 
         [Fact]

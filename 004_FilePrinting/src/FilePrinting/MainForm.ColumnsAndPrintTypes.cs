@@ -211,7 +211,7 @@ namespace FilePrinting
 
         internal static void RefreshSource(object repository) => ((EntryRepository)repository).StartAll();
 
-        internal static void ClearEntries(object entries) => ((List<FileEntry>)entries).Clear();
+        internal static void ClearEntries(object entries) { lock (entries) ((List<FileEntry>)entries).Clear(); }
 
         internal static object GetTasksArray(object tasks) => ((List<Task>)tasks).ToArray();
 

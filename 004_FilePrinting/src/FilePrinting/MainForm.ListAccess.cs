@@ -70,20 +70,23 @@ namespace FilePrinting
         }
         private class EntryRepository
         {
-            internal void StartAll() => Entries.ForEach(entry => entry.Start());
-            internal void Cancel() => Entries.ForEach(entry => entry.Cancel());
-            internal void RunAll() => Entries.ForEach(entry => entry.Stop());
-            internal void ClearPages() => Entries.Clear();
+            // Entries are added by the print worker, removed by each entry's task as it completes and read or cleared by
+            // the window, so each use of the list holds its lock.
+            internal void StartAll() { lock (Entries) Entries.ForEach(entry => entry.Start()); }
+            internal void Cancel() { lock (Entries) new List<FileEntry>(Entries).ForEach(entry => entry.Cancel()); }
+            internal void RunAll() { lock (Entries) Entries.ForEach(entry => entry.Stop()); }
+            internal void ClearPages() { lock (Entries) Entries.Clear(); }
+            internal FileEntry[] Snapshot() { lock (Entries) return Entries.ToArray(); }
             internal void RemoveByName(string name) {
-                    Entries.Remove(Entries.Find(entry => ((string)entry.Key).Equals(name)));
+                    lock (Entries) Entries.Remove(Entries.Find(entry => ((string)entry.Key).Equals(name)));
             }
             internal FileEntry FindByName(string name) {
-                    return Entries.Find(entry => ((string)entry.Key).Equals(name));
+                    lock (Entries) return Entries.Find(entry => ((string)entry.Key).Equals(name));
             }
             internal void Enqueue(FileEntry entry) { 
-                    Entries.Add(entry);
-                    Task task = WrenHolder.Invoke(WrenHolder.Instance).StartNew(new Action(() => entry.Run()));
+                    lock (Entries) Entries.Add(entry);
                     entry.AddCompleted(new EventHandler<KeyChangedEventArgs>(OnPageEventArgsCompleted));
+                    Task task = WrenHolder.Invoke(WrenHolder.Instance).StartNew(new Action(() => entry.Run()));
                     ResourceReleaser.KeepAlive(task, ResourceReleaser.Instance);
             }
 

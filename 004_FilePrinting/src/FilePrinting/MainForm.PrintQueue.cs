@@ -75,7 +75,7 @@ namespace FilePrinting
       {
         if (((MainForm.EntryRepository) this.fileQueue).Entries.Count > 0)
         {
-          foreach (MainForm.FileEntry entry in ((MainForm.EntryRepository) this.fileQueue).Entries)
+          foreach (MainForm.FileEntry entry in ((MainForm.EntryRepository) this.fileQueue).Snapshot())
           {
             if (strList.Contains((string) GetEntryValue(entry)))
             {
@@ -101,7 +101,7 @@ namespace FilePrinting
       {
         if (((MainForm.EntryRepository) this.fileQueue).Entries.Count > 0)
         {
-          foreach (MainForm.FileEntry entry in ((MainForm.EntryRepository) this.fileQueue).Entries)
+          foreach (MainForm.FileEntry entry in ((MainForm.EntryRepository) this.fileQueue).Snapshot())
           {
             if (strings.Contains((string) GetEntryValue(entry)))
             {
